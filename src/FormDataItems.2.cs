@@ -63,7 +63,7 @@ namespace IxviRa
                 {
                     if (m_iIsDataItemsType == 0)
                     {
-                        Fatek.CompOPC.DataSetOPC.DataItemsRootRow dataItemsRootRow = (Fatek.CompOPC.DataSetOPC.DataItemsRootRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow dataItemsRootRow = (Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow)dataRow[0];
                         // A name must be unique only among rows with the same ParentID. The row
                         // being edited is skipped by ID, so saving an item under its current name
                         // is allowed. String == is ordinal and case-sensitive, so "Tank1" and
@@ -109,7 +109,7 @@ namespace IxviRa
                         // the register combo index, the type combo index and the entered address.
                         // The stored StartingAddress is the helper's output and can differ from
                         // the number the user typed.
-                        Fatek.CompOPC.CompMDB.GetFatekLocationInfo(cbxFatekRegister.SelectedIndex,
+                        Ralmerio.CompOPC.CompMDB.GetRalmerioLocationInfo(cbxFatekRegister.SelectedIndex,
                             cbxFatekType.SelectedIndex, (int)numRegisterAddress.Value, out iLocType, out iAddr, out iModbusType);
                         dataItemsRootRow.StartingAddress = iAddr;
                         dataItemsRootRow.LocationType = iLocType;
@@ -122,13 +122,13 @@ namespace IxviRa
                         // at a signal.
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
                             // The lookup tables have no "none" row, so combo index n maps to table
                             // row n - 1. For example, SelectedIndex 3 stores the ID of row 2. The
                             // combo items must stay in the same order as the table rows, or the
                             // wrong ID is saved. An index past the last row throws, and the catch
                             // at the end reports that exception.
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             dataItemsRootRow.SimulationSignal = data.ID;
 
                         }
@@ -149,8 +149,8 @@ namespace IxviRa
 
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             dataItemsRootRow.Conversion = data.ID;
                         }
                         else
@@ -165,9 +165,9 @@ namespace IxviRa
                             dataItemsRootRow.SetMessagePrefixNull();
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             dataItemsRootRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -177,9 +177,9 @@ namespace IxviRa
 
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             dataItemsRootRow.DigitalAlarmDefinition = data.ID;
                         }
                         else
@@ -241,7 +241,7 @@ namespace IxviRa
                         // Child items follow the same rules as root items. Uniqueness is still
                         // scoped by ParentID, but it checks the DataItems table rather than the
                         // root table.
-                        Fatek.CompOPC.DataSetOPC.DataItemsRow dataItemsRow = (Fatek.CompOPC.DataSetOPC.DataItemsRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.DataItemsRow dataItemsRow = (Ralmerio.CompOPC.DataSetOPC.DataItemsRow)dataRow[0];
 
                         for (int i = 0; i < m_compMDB.dataSet.DataItems.Rows.Count; i++)
                         {
@@ -269,7 +269,7 @@ namespace IxviRa
                         int iLocType;
                         int iAddr;
                         int iModbusType;
-                        Fatek.CompOPC.CompMDB.GetFatekLocationInfo(cbxFatekRegister.SelectedIndex,
+                        Ralmerio.CompOPC.CompMDB.GetRalmerioLocationInfo(cbxFatekRegister.SelectedIndex,
                             cbxFatekType.SelectedIndex, (int)numRegisterAddress.Value, out iLocType, out iAddr, out iModbusType);
                         dataItemsRow.StartingAddress = iAddr;
                         dataItemsRow.LocationType = iLocType;
@@ -279,8 +279,8 @@ namespace IxviRa
 
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             dataItemsRow.SimulationSignal = data.ID;
                         }
                         else
@@ -297,8 +297,8 @@ namespace IxviRa
                         dataItemsRow.UseConversion = this.chbxConversion.Checked;
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             dataItemsRow.Conversion = data.ID;
                         }
                         else
@@ -315,9 +315,9 @@ namespace IxviRa
 
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             dataItemsRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -326,9 +326,9 @@ namespace IxviRa
                         }
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             dataItemsRow.DigitalAlarmDefinition = data.ID;
                         }
                         else
@@ -364,8 +364,8 @@ namespace IxviRa
                     {
                         // Template roots take location and data type directly from the radio
                         // buttons instead of from the location helper used for plain items.
-                        Fatek.CompOPC.DataSetOPC.Template1DataItemsRootRow templateRootRow =
-                            (Fatek.CompOPC.DataSetOPC.Template1DataItemsRootRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow templateRootRow =
+                            (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow)dataRow[0];
                         for (int i = 0; i < m_compMDB.dataSet.Template1DataItemsRoot.Rows.Count; i++)
                         {
                             if ((m_compMDB.dataSet.Template1DataItemsRoot[i].ID != m_ID) &&
@@ -396,20 +396,20 @@ namespace IxviRa
                         // stores Holding.
                         if (this.radio0X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Coil;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Coil;
 
                         }
                         else if (this.radio1X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Discrete;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Discrete;
                         }
                         else if (radio3X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Input;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Input;
                         }
                         else
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Holding;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Holding;
                         }
 
 
@@ -417,45 +417,45 @@ namespace IxviRa
                         // same value.
                         if (this.radioBOOL.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Bool;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Bool;
                         }
                         else if (this.radioINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int16;
                         }
                         else if (this.radioDINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int32;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int32;
                         }
 
                         else if (this.radioUINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
 
                         else if (this.radioUDINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt32;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt32;
                         }
                         else if (this.radioREAL.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Float;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Float;
                         }
                         else if (radioSTRING.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.String;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.String;
                         }
                         else
                         {
                             // No data type radio checked falls back to UInt16.
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
                         templateRootRow.Simulate = this.chbxSimulate.Checked;
 
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             templateRootRow.SimulationSignal = data.ID;
                         }
                         else
@@ -472,8 +472,8 @@ namespace IxviRa
                         templateRootRow.UseConversion = this.chbxConversion.Checked;
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             templateRootRow.Conversion = data.ID;
                         }
                         else
@@ -490,9 +490,9 @@ namespace IxviRa
 
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             templateRootRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -501,9 +501,9 @@ namespace IxviRa
                         }
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             templateRootRow.DigitalAlarmDefinition = data.ID;
                         }
                         else
@@ -536,7 +536,7 @@ namespace IxviRa
                     }
                     else if (m_iIsDataItemsType == 3)
                     {
-                        Fatek.CompOPC.DataSetOPC.Template1DataItemsRow templateRow = (Fatek.CompOPC.DataSetOPC.Template1DataItemsRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow templateRow = (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow)dataRow[0];
 
                         for (int i = 0; i < m_compMDB.dataSet.Template1DataItems.Rows.Count; i++)
                         {
@@ -564,63 +564,63 @@ namespace IxviRa
                         templateRow.StartingAddress = (int)numUDStartAddr.Value;
                         if (this.radio0X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Coil;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Coil;
 
                         }
                         else if (this.radio1X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Discrete;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Discrete;
                         }
                         else if (radio3X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Input;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Input;
                         }
                         else
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Holding;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Holding;
                         }
 
 
                         if (this.radioBOOL.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Bool;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Bool;
                         }
                         else if (this.radioINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int16;
                         }
                         else if (this.radioDINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int32;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int32;
                         }
 
                         else if (this.radioUINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
 
                         else if (this.radioUDINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt32;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt32;
                         }
                         else if (this.radioREAL.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Float;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Float;
                         }
                         else if (radioSTRING.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.String;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.String;
                         }
                         else
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
                         templateRow.Simulate = this.chbxSimulate.Checked;
 
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             templateRow.SimulationSignal = data.ID;
                         }
                         else
@@ -637,9 +637,9 @@ namespace IxviRa
                         templateRow.UseConversion = this.chbxConversion.Checked;
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData =
                                 m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             templateRow.Conversion = data.ID;
                         }
                         else
@@ -656,9 +656,9 @@ namespace IxviRa
 
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             templateRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -668,9 +668,9 @@ namespace IxviRa
 
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             templateRow.DigitalAlarmDefinition = data.ID;
                         }
                         else
@@ -705,8 +705,8 @@ namespace IxviRa
                     {
                         // The second template's root rows use StartingAddressOffset rather than
                         // StartingAddress. Everything else matches the first template.
-                        Fatek.CompOPC.DataSetOPC.Template2DataItemsRootRow templateRootRow =
-                            (Fatek.CompOPC.DataSetOPC.Template2DataItemsRootRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow templateRootRow =
+                            (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow)dataRow[0];
 
                         for (int i = 0; i < m_compMDB.dataSet.Template2DataItemsRoot.Rows.Count; i++)
                         {
@@ -737,61 +737,61 @@ namespace IxviRa
                         templateRootRow.StartingAddressOffset = (int)numUDStartAddr.Value;
                         if (this.radio0X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Coil;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Coil;
                         }
                         else if (this.radio1X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Discrete;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Discrete;
                         }
                         else if (radio3X.Checked)
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Input;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Input;
                         }
                         else
                         {
-                            templateRootRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Holding;
+                            templateRootRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Holding;
                         }
 
                         if (this.radioBOOL.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Bool;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Bool;
                         }
                         else if (this.radioINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int16;
                         }
                         else if (this.radioDINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int32;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int32;
                         }
 
                         else if (this.radioUINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
 
                         else if (this.radioUDINT.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt32;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt32;
                         }
                         else if (this.radioREAL.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Float;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Float;
                         }
                         else if (radioSTRING.Checked)
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.String;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.String;
                         }
                         else
                         {
-                            templateRootRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRootRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
                         templateRootRow.Simulate = this.chbxSimulate.Checked;
 
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             templateRootRow.SimulationSignal = data.ID;
                         }
                         else
@@ -808,8 +808,8 @@ namespace IxviRa
                         templateRootRow.UseConversion = this.chbxConversion.Checked;
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData = m_compMDB.dataSet.Conversions;
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             templateRootRow.Conversion = data.ID;
                         }
                         else
@@ -826,9 +826,9 @@ namespace IxviRa
 
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             templateRootRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -837,9 +837,9 @@ namespace IxviRa
                         }
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             templateRootRow.DigitalAlarmDefinition = data.ID;
                         }
                         else
@@ -874,8 +874,8 @@ namespace IxviRa
                     {
                         // Only the value 5 is handled here, even though the lookup above used
                         // Template2DataItems for any value not in 0 through 4.
-                        Fatek.CompOPC.DataSetOPC.Template2DataItemsRow templateRow =
-                            (Fatek.CompOPC.DataSetOPC.Template2DataItemsRow)dataRow[0];
+                        Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow templateRow =
+                            (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow)dataRow[0];
 
                         for (int i = 0; i < m_compMDB.dataSet.Template2DataItems.Rows.Count; i++)
                         {
@@ -903,63 +903,63 @@ namespace IxviRa
                         templateRow.StartingAddressOffset = (int)numUDStartAddr.Value;
                         if (this.radio0X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Coil;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Coil;
 
                         }
                         else if (this.radio1X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Discrete;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Discrete;
                         }
                         else if (radio3X.Checked)
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Input;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Input;
                         }
                         else
                         {
-                            templateRow.LocationType = (int)Fatek.CompOPC.DataItemLocationTypeEnum.Holding;
+                            templateRow.LocationType = (int)Ralmerio.CompOPC.DataItemLocationTypeEnum.Holding;
                         }
 
 
                         if (this.radioBOOL.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Bool;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Bool;
                         }
                         else if (this.radioINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int16;
                         }
                         else if (this.radioDINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Int32;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Int32;
                         }
 
                         else if (this.radioUINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
 
                         else if (this.radioUDINT.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt32;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt32;
                         }
                         else if (this.radioREAL.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.Float;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.Float;
                         }
                         else if (radioSTRING.Checked)
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.String;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.String;
                         }
                         else
                         {
-                            templateRow.ModbusType = (int)Fatek.CompOPC.DataItemModbusTypeEnum.UInt16;
+                            templateRow.ModbusType = (int)Ralmerio.CompOPC.DataItemModbusTypeEnum.UInt16;
                         }
                         templateRow.Simulate = this.chbxSimulate.Checked;
 
                         if (cbxSignal.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
-                            Fatek.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tempData = m_compMDB.dataSet.SimulationSignals;
+                            Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow data = tempData[cbxSignal.SelectedIndex - 1];
                             templateRow.SimulationSignal = data.ID;
                         }
                         else
@@ -976,9 +976,9 @@ namespace IxviRa
                         templateRow.UseConversion = this.chbxConversion.Checked;
                         if (cbxConversion.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.ConversionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tempData =
                                 m_compMDB.dataSet.Conversions;
-                            Fatek.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.ConversionsRow data = tempData[cbxConversion.SelectedIndex - 1];
                             templateRow.Conversion = data.ID;
                         }
                         else
@@ -995,9 +995,9 @@ namespace IxviRa
 
                         if (cbxLimitAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.LimitAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow data = tempData[cbxLimitAlarm.SelectedIndex - 1];
                             templateRow.LimitAlarmDefinition = data.ID;
                         }
                         else
@@ -1006,9 +1006,9 @@ namespace IxviRa
                         }
                         if (cbxDigitalAlarm.SelectedIndex > 0)
                         {
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tempData =
                                 m_compMDB.dataSet.DigitalAlarmDefinitions;
-                            Fatek.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
+                            Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow data = tempData[cbxDigitalAlarm.SelectedIndex - 1];
                             templateRow.DigitalAlarmDefinition = data.ID;
                         }
                         else

@@ -10,7 +10,7 @@ namespace IxviRa
    using System.Windows.Forms;
    using System.Runtime.InteropServices;
    using IxviRa;
-   using Fatek.WinCtlLib;
+   using Ralmerio.WinCtlLib;
 
    public partial class FormDataItems : System.Windows.Forms.Form
    {   private bool CheckInputName()

@@ -1,10 +1,10 @@
-using DataSetTableAdapters = Fatek.CompOPC.DataSetOPCTableAdapters;
+using DataSetTableAdapters = Ralmerio.CompOPC.DataSetOPCTableAdapters;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Fatek.CompOPC;
+using Ralmerio.CompOPC;
 
 namespace IxviRa
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Fatek.WinCtlLib;
+using Ralmerio.WinCtlLib;
 
 namespace IxviRa {
     public partial class FormDataItems : Form {

@@ -802,7 +802,7 @@ namespace IxviRa
 		/// Builds a folder from "path,FolderName,Yes/No", creating any missing port, device and
 		/// parent folders first. It returns the folder ID, or -1 on fewer than three fields, a bad
 		/// path or any exception. The path splits on double backslashes with empty parts dropped,
-		/// and part 0 must be "Ralmerio Space".
+		/// and part 0 must be "Fatek Space".
 		/// </summary>
 		public static int NewOneByString(bool bNetFormat, int iRecursiveID, string strParameters, ref CompMDB compMDB)
 		{
@@ -814,7 +814,7 @@ namespace IxviRa
 				{
 					return -1;
 				}
-				//Ralmerio Space\\<Ports location>\\<Devices location>\\<Folders location>,FolderName,SimulateYesNo
+				//Fatek Space\\<Ports location>\\<Devices location>\\<Folders location>,FolderName,SimulateYesNo
 				string strPorts = strPDS[0];
 				string strFolderName = strPDS[1];
 				string strSimulate = strPDS[2];
@@ -827,7 +827,7 @@ namespace IxviRa
 				// device, and folders start at part 3.
 				if (bNetFormat) //net format
 				{
-					if (strLocation.Length < 2 || strLocation[0] != "Ralmerio Space")
+					if (strLocation.Length < 2 || strLocation[0] != "Fatek Space")
 					{
 						return -1;
 					}
@@ -838,7 +838,7 @@ namespace IxviRa
 				}
 				else //not net format
 				{
-					if (strLocation.Length < 3 || strLocation[0] != "Ralmerio Space")
+					if (strLocation.Length < 3 || strLocation[0] != "Fatek Space")
 					{
 						return -1;
 					}
@@ -902,7 +902,7 @@ namespace IxviRa
 				}
 				if (!bFind)
 				{
-                    string strPP = "\\\\Ralmerio Space";
+                    string strPP = "\\\\Fatek Space";
                     if (iPortIdx == -1)
                     {
                         strPP = strPP + "\\\\NewPort";
@@ -928,7 +928,7 @@ namespace IxviRa
 				}
 
                 int iParentFolderID = -1;
-                string strDevice = "\\\\Ralmerio Space";
+                string strDevice = "\\\\Fatek Space";
                 if (iPortIdx == -1)
                 {
                     strDevice = strDevice + "\\\\NewPort";

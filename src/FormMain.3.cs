@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.ServiceProcess;
-using Fatek.CompOPC;
-using Fatek;
+using Ralmerio.CompOPC;
+using Ralmerio;
 using Microsoft.Win32;
 
 namespace IxviRa

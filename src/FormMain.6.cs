@@ -13,10 +13,10 @@ using System.ServiceProcess;
 using System.Management;
 
 
-using Fatek;
-using Fatek.CompOPC;
-using Fatek.WinCtlLib;
-using Fatek.CompOPC.DataSetOPCTableAdapters;
+using Ralmerio;
+using Ralmerio.CompOPC;
+using Ralmerio.WinCtlLib;
+using Ralmerio.CompOPC.DataSetOPCTableAdapters;
 
 namespace IxviRa
 {

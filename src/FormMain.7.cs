@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Fatek.WinCtlLib;
-using Fatek.CompOPC;
+using Ralmerio.WinCtlLib;
+using Ralmerio.CompOPC;
 
 namespace IxviRa
 {
@@ -292,7 +292,7 @@ namespace IxviRa
             }
         }
 
-        private string GetFolder_RecursiveParent(bool bIncludeBasic, Fatek.CompOPC.DataSetOPC.FoldersRow i_fRow,
+        private string GetFolder_RecursiveParent(bool bIncludeBasic, Ralmerio.CompOPC.DataSetOPC.FoldersRow i_fRow,
             string strBasic)
         {
             string strRet = strBasic;
@@ -314,10 +314,10 @@ namespace IxviRa
                     strRet = "\\\\" + i_fRow.Name + strBasic;
                 }
 
-                Fatek.CompOPC.DataSetOPC.FoldersDataTable fDt = m_compMDB.dataSet.Folders;
+                Ralmerio.CompOPC.DataSetOPC.FoldersDataTable fDt = m_compMDB.dataSet.Folders;
                 for (int i = 0; i < fDt.Rows.Count; i++)
                 {
-                    Fatek.CompOPC.DataSetOPC.FoldersRow fRow = (Fatek.CompOPC.DataSetOPC.FoldersRow)(fDt.Rows[i]);
+                    Ralmerio.CompOPC.DataSetOPC.FoldersRow fRow = (Ralmerio.CompOPC.DataSetOPC.FoldersRow)(fDt.Rows[i]);
 
                     // Each level scans the whole Folders table. If no row has the parent ID, the
                     // path built so far is returned.

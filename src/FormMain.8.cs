@@ -1,5 +1,5 @@
-using Fatek.CompOPC;
-using Fatek.WinCtlLib;
+using Ralmerio.CompOPC;
+using Ralmerio.WinCtlLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

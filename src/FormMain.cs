@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using Fatek.CompOPC;
+using Ralmerio.CompOPC;
 using Opc;
 using Opc.Da;
 using System.Management;
@@ -32,7 +32,7 @@ namespace IxviRa
         FormAlarmLimit formAlarmLimit;
         int m_preTreeNodeImageIndex;
 
-        Fatek.CompOPC.CompMDB m_compMDB = null;
+        Ralmerio.CompOPC.CompMDB m_compMDB = null;
 
         private int m_ListColumnLen;
         private System.Windows.Forms.TreeNode m_OldSelectNode;

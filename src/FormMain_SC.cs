@@ -1,7 +1,7 @@
 namespace IxviRa
 {
-    using Fatek.CompOPC;
-    using Fatek.WinCtlLib;
+    using Ralmerio.CompOPC;
+    using Ralmerio.WinCtlLib;
     using Microsoft.Win32;
     using System.Data;
     using System.ServiceProcess;

@@ -804,7 +804,7 @@ namespace IxviRa
             // scheme and stop bits. The values match the form's defaults: 9600, 7 data bits,
             // parity on, Even, one stop bit.
             string ret_str="";
-            ret_str += @"\\Ralmerio Space,";
+            ret_str += @"\\Fatek Space,";
             ret_str += name + ",";
             ret_str += @"No,";
             ret_str += @"\\.\COM1,";

@@ -5,6 +5,11 @@ namespace IxviRa
     class UIclass
     {
         /// <summary>
+        /// Tree image positions, the same values as ImgList_TreeView.Devices, FolderClose, FolderOpen and NewFolder.
+        /// </summary>
+        public enum ImageIndexList { Status = 3, Closed_Folder = 4, Opened_Folder = 5, Closed_Folder_Add = 23 };
+
+        /// <summary>
         /// Column 0 is always auto-sized; any other column is auto-sized only if some item has text
         /// in it, else hidden with width 0. Exceptions are swallowed, keeping the widths set so
         /// far.

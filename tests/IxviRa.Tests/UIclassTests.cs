@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using IxviRa;
+using Xunit;
+
+public class UIclassTests
+{
+    [Fact]
+    public void UniqueNameTakesTheFirstFreeNumber()
+    {
+        TreeNode parent = new TreeNode("Device Space");
+        parent.Nodes.Add("Port0");
+        parent.Nodes.Add("Port1");
+        parent.Nodes.Add("Port3");
+        Assert.Equal("Port2", UIclass.UniqueName(parent, "Port"));
+        Assert.Equal("Device0", UIclass.UniqueName(parent, "Device"));
+    }
+}
