@@ -117,7 +117,7 @@ namespace IxviRa
             this.ribbonbtn_Delete.Enabled = true;
 
 
-            if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Ports)
+            if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AddrSpaceRoot)
             {
                 portToolStripMenuItem.Visible = true;
                 this.ribbonbtn_Port.Visible = true;
@@ -130,28 +130,28 @@ namespace IxviRa
                 // Ports.
                 this.ribbonbtn_Delete.Enabled = this.deleteToolStripMenuItem.Enabled;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Port)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Ports)
             {
                 // A Port node only offers adding a device. A Device or Folder offers both a folder
                 // and a data item.
                 deviceToolStripMenuItem.Visible = true;
                 this.ribbonbtn_Device.Enabled = true;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Device)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Devices)
             {
                 folderToolStripMenuItem.Visible = true;
                 dataItemToolStripMenuItem.Visible = true;
                 this.ribbonbtn_Folder.Enabled = true;
                 this.ribbonbtn_DataItem.Enabled = true;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Folder)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.FolderClose)
             {
                 folderToolStripMenuItem.Visible = true;
                 dataItemToolStripMenuItem.Visible = true;
                 this.ribbonbtn_Folder.Enabled = true;
                 this.ribbonbtn_DataItem.Enabled = true;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Conversions)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.ConversionsRoot)
             {
                 conversionToolStripMenuItem.Visible = true;
 
@@ -161,7 +161,7 @@ namespace IxviRa
                 this.ribbonbtn_Conversion.Enabled = true;
                 this.ribbonbtn_Delete.Enabled = false;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.SimulationSignals)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.SimulationRoot)
             {
                 simulationSignalToolStripMenuItem.Visible = true;
 
@@ -171,7 +171,7 @@ namespace IxviRa
                 this.ribbonbtn_Simulation.Enabled = true;
                 this.ribbonbtn_Delete.Enabled = false;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Templates)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.TemplatesRoot)
             {
                 simpleTemplateFolderToolStripMenuItem.Visible = true;
                 parameterizedTemplateFolderToolStripMenuItem.Visible = true;
@@ -181,22 +181,22 @@ namespace IxviRa
 
                 this.ribbonbtn_Delete.Enabled = false;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1Folder 
-                || this.treeView.SelectedNode.ImageIndex==(int)ImgList_TreeView.SimpleTemplateFolder)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FolderClose 
+                || this.treeView.SelectedNode.ImageIndex==(int)ImgList_TreeView.Template1FoldersRoot)
             {
                 // Template1Folder and SimpleTemplateFolder share one menu: both take template1
                 // subfolders and data items.
                 template1FolderToolStripMenuItem.Visible = true;
                 dataItemToolStripMenuItem.Visible = true;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template2Folder 
-                || this.treeView.SelectedNode.ImageIndex== (int)ImgList_TreeView.ParameterizedTemplateFolder)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template2FolderClose 
+                || this.treeView.SelectedNode.ImageIndex== (int)ImgList_TreeView.Template2FoldersRoot)
             {
                 // Template2Folder and ParameterizedTemplateFolder share one menu in the same way.
                 template2FolderToolStripMenuItem.Visible = true;
                 dataItemToolStripMenuItem.Visible = true;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DeviceParametersFolder)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DeviceParametersRoot)
             {
                 deviceParametersToolStripMenuItem.Visible = true;
 
@@ -205,7 +205,7 @@ namespace IxviRa
 
                 this.ribbonbtn_Delete.Enabled = this.deleteToolStripMenuItem.Enabled;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmDefinitions)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmRoot)
             {
                 limitAlarmDefinitionToolStripMenuItem.Visible = true;
                 digitalAlarmDefinitionToolStripMenuItem.Visible = true;
@@ -217,14 +217,14 @@ namespace IxviRa
                 this.ribbonbtn_DigitalAlarm.Enabled = true;
                 this.ribbonbtn_Delete.Enabled = false;
             }
-            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DataItemMonitoring ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.ParameterDataItemMonitoring ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DataItem ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.ParameterDataItem ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DigitalAlarmDefinitions ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.LimitAlarmDefinitions ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.SimulationSignal ||
-                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Conversion)
+            else if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AIOChOn ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DIOChOn ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AIOChOff ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DIOChOff ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmDigital ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmLimit ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Simulation ||
+                this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Conversions)
             {
                 // Leaf entries get only the placeholder item, and Delete stays enabled for them.
                 nothingToolStripMenuItem.Visible = true;
@@ -242,24 +242,24 @@ namespace IxviRa
             // Multiply is offered only for nodes that are neither group nodes nor New* nodes. The
             // null test repeats the guard at the top of the method.
             if (this.treeView.SelectedNode != null
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Ports
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Conversions
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationSignals
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AlarmDefinitions
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Templates
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AddrSpaceRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.ConversionsRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AlarmRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.TemplatesRoot
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewPort
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewDevice
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewFolder
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewDataItem
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewConversion
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewSignal
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewSimulationSignal
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewDeviceParameters
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewDigitalAlarmDefinition
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewLimitAlarmDefinition
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewAlarmDigital
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewAlarmLimit
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewTemplate1Folder
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewSimpleTemplate
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewTemplate1Root
                 && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewTemplate2Folder
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewParameterizedTemplate)
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.NewTemplate2Root)
             {
                 this.multiplyToolStripMenuItem.Enabled = true;
             }
@@ -282,15 +282,15 @@ namespace IxviRa
 			if (i_imgIndex == (int)ImgList_TreeView.NewFolder ||
 				i_imgIndex == (int)ImgList_TreeView.NewTemplate1Folder ||
 				i_imgIndex == (int)ImgList_TreeView.NewTemplate2Folder ||
-				i_imgIndex == (int)ImgList_TreeView.NewSimpleTemplate ||
-				i_imgIndex == (int)ImgList_TreeView.NewLimitAlarmDefinition)
+				i_imgIndex == (int)ImgList_TreeView.NewTemplate1Root ||
+				i_imgIndex == (int)ImgList_TreeView.NewAlarmLimit)
 			{
 				int iIcon;
-				if (i_imgIndex == (int)ImgList_TreeView.NewFolder) iIcon = (int)ImgList_TreeView.Folder;
-				else if (i_imgIndex == (int)ImgList_TreeView.NewTemplate1Folder) iIcon = (int)ImgList_TreeView.Template1Folder;
-				else if (i_imgIndex == (int)ImgList_TreeView.NewTemplate2Folder) iIcon = (int)ImgList_TreeView.Template2Folder;
-				else if (i_imgIndex == (int)ImgList_TreeView.NewLimitAlarmDefinition) iIcon = (int)ImgList_TreeView.LimitAlarmDefinitions;
-				else iIcon = (int)ImgList_TreeView.SimpleTemplateFolder;
+				if (i_imgIndex == (int)ImgList_TreeView.NewFolder) iIcon = (int)ImgList_TreeView.FolderClose;
+				else if (i_imgIndex == (int)ImgList_TreeView.NewTemplate1Folder) iIcon = (int)ImgList_TreeView.Template1FolderClose;
+				else if (i_imgIndex == (int)ImgList_TreeView.NewTemplate2Folder) iIcon = (int)ImgList_TreeView.Template2FolderClose;
+				else if (i_imgIndex == (int)ImgList_TreeView.NewAlarmLimit) iIcon = (int)ImgList_TreeView.AlarmLimit;
+				else iIcon = (int)ImgList_TreeView.Template1FoldersRoot;
 				// uIndex is the first child whose icon differs from iIcon. Children [Folder,
 				// Folder, DataItem] give 2, and [Folder, DataItem, Folder] give 1. If there are no
 				// children, or all of them match, uIndex stays at Count and the node goes last.
@@ -374,17 +374,17 @@ namespace IxviRa
 
         private void simulationSignalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewObject("NewSignal", (int)ImgList_TreeView.NewSignal);
+            NewObject("NewSignal", (int)ImgList_TreeView.NewSimulationSignal);
         }
 
         private void simpleTemplateFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewObject("NewSimpleTemplate", (int)ImgList_TreeView.NewSimpleTemplate);
+            NewObject("NewSimpleTemplate", (int)ImgList_TreeView.NewTemplate1Root);
         }
 
         private void parameterizedTemplateFolderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewObject("NewParameterizedTemplate", (int)ImgList_TreeView.NewParameterizedTemplate);
+            NewObject("NewParameterizedTemplate", (int)ImgList_TreeView.NewTemplate2Root);
         }
 
         private void template1FolderToolStripMenuItem_Click(object sender, EventArgs e)
@@ -406,12 +406,12 @@ namespace IxviRa
 
         private void limitAlarmDefinitionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewObject("NewLimitAlarmDefinition", (int)ImgList_TreeView.NewLimitAlarmDefinition);
+            NewObject("NewLimitAlarmDefinition", (int)ImgList_TreeView.NewAlarmLimit);
         }
 
         private void digitalAlarmDefinitionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            NewObject("NewDigitalAlarmDefinition", (int)ImgList_TreeView.NewDigitalAlarmDefinition);
+            NewObject("NewDigitalAlarmDefinition", (int)ImgList_TreeView.NewAlarmDigital);
         }
         
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
@@ -435,82 +435,82 @@ namespace IxviRa
 			// null when no row has that key, and Delete then throws. Delete only marks the row as
 			// deleted in the DataSet (an Added row is removed outright); nothing is written to the
 			// .mdb here.
-			if (imgIdx == (int)ImgList_TreeView.Port)
+			if (imgIdx == (int)ImgList_TreeView.Ports)
 			{
 				DataSetOPC.PortsRow dbRow = this.m_compMDB.dataSet.Ports.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.Device)
+			else if (imgIdx == (int)ImgList_TreeView.Devices)
 			{
 				DataSetOPC.DevicesRow dbRow = this.m_compMDB.dataSet.Devices.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.Folder)
+			else if (imgIdx == (int)ImgList_TreeView.FolderClose)
 			{
 				DataSetOPC.FoldersRow dbRow = this.m_compMDB.dataSet.Folders.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.Conversion)
+			else if (imgIdx == (int)ImgList_TreeView.Conversions)
 			{
 				DataSetOPC.ConversionsRow dbRow = this.m_compMDB.dataSet.Conversions.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.SimulationSignal)
+			else if (imgIdx == (int)ImgList_TreeView.Simulation)
 			{
 				DataSetOPC.SimulationSignalsRow dbRow = this.m_compMDB.dataSet.SimulationSignals.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.SimpleTemplateFolder)
+			else if (imgIdx == (int)ImgList_TreeView.Template1FoldersRoot)
 			{
 				DataSetOPC.Template1FoldersRootRow dbRow = this.m_compMDB.dataSet.Template1FoldersRoot.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.ParameterizedTemplateFolder)
+			else if (imgIdx == (int)ImgList_TreeView.Template2FoldersRoot)
 			{
 				DataSetOPC.Template2FoldersRootRow dbRow = this.m_compMDB.dataSet.Template2FoldersRoot.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.Template1Folder)
+			else if (imgIdx == (int)ImgList_TreeView.Template1FolderClose)
 			{
 				DataSetOPC.Template1FoldersRow dbRow = this.m_compMDB.dataSet.Template1Folders.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.Template2Folder)
+			else if (imgIdx == (int)ImgList_TreeView.Template2FolderClose)
 			{
 				DataSetOPC.Template2FoldersRow dbRow = this.m_compMDB.dataSet.Template2Folders.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.DataItem)
+			else if (imgIdx == (int)ImgList_TreeView.AIOChOff)
 			{
 				// Data items are kept in different tables depending on their parent. Under a
 				// Device they go to DataItemsRoot, under a Folder to DataItems, and template
 				// parents use their own root and folder tables.
-				if (imgIdx_Parent == (int)ImgList_TreeView.Device)
+				if (imgIdx_Parent == (int)ImgList_TreeView.Devices)
 				{
 					DataSetOPC.DataItemsRootRow dbRow = this.m_compMDB.dataSet.DataItemsRoot.FindByID(iID);
 					dbRow.Delete();
 				}
-				else if (imgIdx_Parent == (int)ImgList_TreeView.Folder)
+				else if (imgIdx_Parent == (int)ImgList_TreeView.FolderClose)
 				{
 					DataSetOPC.DataItemsRow dbRow = this.m_compMDB.dataSet.DataItems.FindByID(iID);
 					dbRow.Delete();
 				}
-				else if (imgIdx_Parent == (int)ImgList_TreeView.SimpleTemplateFolder)
+				else if (imgIdx_Parent == (int)ImgList_TreeView.Template1FoldersRoot)
 				{
 					DataSetOPC.Template1DataItemsRootRow dbRow = this.m_compMDB.dataSet.Template1DataItemsRoot.FindByID(iID);
 					dbRow.Delete();
 				}
-				else if (imgIdx_Parent == (int)ImgList_TreeView.Template1Folder)
+				else if (imgIdx_Parent == (int)ImgList_TreeView.Template1FolderClose)
 				{
 					DataSetOPC.Template1DataItemsRow dbRow = this.m_compMDB.dataSet.Template1DataItems.FindByID(iID);
 					dbRow.Delete();
 				}
-				else if (imgIdx_Parent == (int)ImgList_TreeView.ParameterizedTemplateFolder)
+				else if (imgIdx_Parent == (int)ImgList_TreeView.Template2FoldersRoot)
 				{
 					DataSetOPC.Template2DataItemsRootRow dbRow = this.m_compMDB.dataSet.Template2DataItemsRoot.FindByID(iID);
 					dbRow.Delete();
 				}
-				else if (imgIdx_Parent == (int)ImgList_TreeView.Template2Folder)
+				else if (imgIdx_Parent == (int)ImgList_TreeView.Template2FolderClose)
 				{
 					DataSetOPC.Template2DataItemsRow dbRow = this.m_compMDB.dataSet.Template2DataItems.FindByID(iID);
 					dbRow.Delete();
@@ -527,12 +527,12 @@ namespace IxviRa
 				DataSetOPC.DeviceParametersRow dbRow = this.m_compMDB.dataSet.DeviceParameters.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.LimitAlarmDefinitions)
+			else if (imgIdx == (int)ImgList_TreeView.AlarmLimit)
 			{
 				DataSetOPC.LimitAlarmDefinitionsRow dbRow = this.m_compMDB.dataSet.LimitAlarmDefinitions.FindByID(iID);
 				dbRow.Delete();
 			}
-			else if (imgIdx == (int)ImgList_TreeView.DigitalAlarmDefinitions)
+			else if (imgIdx == (int)ImgList_TreeView.AlarmDigital)
 			{
 				DataSetOPC.DigitalAlarmDefinitionsRow dbRow = this.m_compMDB.dataSet.DigitalAlarmDefinitions.FindByID(iID);
 				dbRow.Delete();
@@ -551,12 +551,12 @@ namespace IxviRa
             // menu also leaves Delete disabled for these nodes.
             if (e.KeyValue == 46
                 && treeView.SelectedNode != null
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Ports
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Conversions
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.DeviceParametersFolder
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationSignals
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AlarmDefinitions
-                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Templates)
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AddrSpaceRoot
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.ConversionsRoot
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.DeviceParametersRoot
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationRoot
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AlarmRoot
+                && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.TemplatesRoot)
             {
                 DeleteOne_TreeView();
             }
@@ -684,11 +684,11 @@ namespace IxviRa
                 // The 8-bit limit is taken from the open data item form, and only when a data item
                 // is selected. Otherwise, or when that form is null, it stays false.
                 bool bIsFatekLimit8Bits = false;
-                if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DataItem
-                    || this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.ParameterDataItem)
+                if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AIOChOff
+                    || this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DIOChOff)
                 {
                     if (formDataItems != null)
-                        bIsFatekLimit8Bits = formDataItems.m_bIsFatekLimit8Bits;
+                        bIsFatekLimit8Bits = formDataItems.m_bIsRalmerioLimit8Bits;
                 }
 
                 FormMultiplyItems formMultiplyItems = new FormMultiplyItems(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, ref m_DataMultiply, m_bWithKey, bIsFatekLimit8Bits);
@@ -858,10 +858,10 @@ namespace IxviRa
             // excluded here.
             this.multiplyToolStripMenuItem.Enabled = false;
             if (this.treeView.SelectedNode != null
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Ports
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Conversions
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationSignals
-                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.Templates)
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AddrSpaceRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.ConversionsRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.SimulationRoot
+                && this.treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.TemplatesRoot)
             {
                 this.multiplyToolStripMenuItem.Enabled = true;
             }

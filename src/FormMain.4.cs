@@ -23,14 +23,6 @@ namespace IxviRa
     public partial class FormMain : Form
     {
         /// <summary>
-        /// This prefix marks the window title in trial mode. ShowRegister removes it once a key is
-        /// registered.
-        /// </summary>
-        private static string DEMO_STR = @"[Trial] ";
-
-        public delegate void UpdateEvent_EventHandler(object subscriptionHandle, object values);
-
-        /// <summary>
         /// Save database file
         /// </summary>
         /// <param name="bIsNew"></param>
@@ -389,8 +381,8 @@ namespace IxviRa
                     OnKeepAlive(subscriptionHandle);
                     return;
                 }
-                if (l != null)
-                    l(subscriptionHandle, values);
+                if (UpdateEvent != null)
+                    UpdateEvent(subscriptionHandle, values);
 
                 ArrayList strChng = new ArrayList();
                 foreach (Opc.Da.ItemValueResult value in values)
@@ -551,13 +543,13 @@ namespace IxviRa
 
         private void OnKeepAlive(object subscription)
         {
-            if (l != null)
+            if (UpdateEvent != null)
             {
                 string ds = "";
                 ds += Opc.Convert.ToString(System.DateTime.Now);
                 ds += "\t";
                 ds += "Keep alive callback received.";
-                l(subscription, ds);
+                UpdateEvent(subscription, ds);
             }
         }
 
@@ -570,8 +562,8 @@ namespace IxviRa
                 state.ServerHandle = null;
                 state.Name = UtInfo.UtName;
                 state.Active = true;
-                // The update rate is set in milliseconds, here one update per second.
-                state.UpdateRate = 1000;
+                // The update rate is set in milliseconds, the rate set in Options.
+                state.UpdateRate = m_iMonitorUpdateRate;
                 state.KeepAlive = 0;
                 state.Deadband = 0;
                 state.Locale = "";
@@ -694,15 +686,15 @@ namespace IxviRa
             strTreeTags = null;
 
             /*找尋tag*/
-            if ((treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.TvFolder) ||
-                (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.TvDevice))
+            if ((treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.FolderClose) ||
+                (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Devices))
             {
 
                 // Only direct children with the tag image are collected. Tags in nested folders
                 // are not included.
                 for (int idx = 0; idx < treeView.SelectedNode.Nodes.Count; idx++)
                 {
-                    if (treeView.SelectedNode.Nodes[idx].ImageIndex == (int)ImgList_TreeView.TvTagName)
+                    if (treeView.SelectedNode.Nodes[idx].ImageIndex == (int)ImgList_TreeView.AIOChOff)
                     {
                         atm_string.Add(GetTreeNodeTagString(treeView.SelectedNode.Nodes[idx].FullPath));
                     }

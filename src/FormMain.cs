@@ -59,8 +59,6 @@ namespace IxviRa
 
         public event UpdateEvent_EventHandler UpdateEvent;
 
-        private static string DEMO_STR;
-        private static readonly int IMAGE_OPC_MainICO;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.StatusStrip statusbar;
@@ -268,7 +266,7 @@ namespace IxviRa
                         g.DrawPath(Pens.Wheat, gp);
 
                         // Labels are 1-based, so image 0 shows "1" and the last shows "255".
-                        g.DrawString(Convert.ToString(i + 1), this.Font, Brushes.White, new Point(10, 10));
+                        g.DrawString(System.Convert.ToString(i + 1), this.Font, Brushes.White, new Point(10, 10));
 
                     }
                     images[i] = bmp;
