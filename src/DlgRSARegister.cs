@@ -97,6 +97,7 @@ namespace Ralmerio.WinCtlLib {
             this.txtDeviceID.ReadOnly = true;
             this.txtDeviceID.Size = new System.Drawing.Size(300, 22);
             this.txtDeviceID.TabIndex = 2;
+            this.txtDeviceID.TabStop = false;
             // 
             // labRegistration
             // 
