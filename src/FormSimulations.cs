@@ -1010,7 +1010,7 @@ namespace IxviRa
 					// The ID sequence is updated only after the signal row was saved successfully.
 					if (m_compMDB.UpdateData_SimulatoinSignals() == true)
 					{
-						m_compMDB.AddSequenceNum("$SimulatoinSignals");
+						m_compMDB.AddSequenceNum("$SimulationSignals");
 						m_compMDB.UpdateData_IDSequences();
 						IsModifiedState(false);
 						// The selected node is renamed here, so it has to be the node this form
