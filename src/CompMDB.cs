@@ -95,7 +95,7 @@ namespace Ralmerio.CompOPC
 
         /// <summary>
         /// Deletes the rows under the deleted rows of the table, then writes the table and those
-        /// it touched to the file; the other tables keep what the file has.
+        /// it touched to the file; the other tables are written as last saved.
         /// </summary>
         private bool UpdateData(DataTable table)
         {
@@ -111,15 +111,14 @@ namespace Ralmerio.CompOPC
                 }
                 DeleteChildren(table.TableName, ids, tables);
 
-                DataSetOPC ds = ReadFile(m_strPathDatabase);
-                foreach (DataTable t in tables)
+                DataSet ds = dataSet;
+                foreach (DataTable t in dataSet.Tables)
                 {
-                    DataTable fileTable = ds.Tables[t.TableName];
-                    fileTable.Clear();
-                    foreach (DataRow row in t.Rows)
+                    if (!tables.Contains(t) && t.GetChanges() != null)
                     {
-                        if (row.RowState != DataRowState.Deleted)
-                            fileTable.ImportRow(row);
+                        if (ds == dataSet)
+                            ds = dataSet.Copy();
+                        ds.Tables[t.TableName].RejectChanges();
                     }
                 }
                 ds.WriteXml(m_strPathDatabase);
