@@ -256,7 +256,7 @@ namespace Ralmerio.CompOPC
         /// Counter Register, Data Register R, Data Register D, File Register).
         /// </summary>
         private static readonly string[] s_strRegister = { "X", "Y", "M", "S", "T", "C", "TMR", "CTR", "R", "D", "F" };
-        private const int RegisterBlock = 65536;
+        private const int RegisterBlock = 4096;
 
         public static void SetCbx_SupportDateType(ref ComboBox cbxType)
         {
@@ -280,8 +280,8 @@ namespace Ralmerio.CompOPC
         }
 
         /// <summary>
-        /// Register index r owns the addresses from r * 65536, which hold the whole address range
-        /// 0-60000 of the form: StartingAddress = r * 65536 + address. A bit reads discrete inputs for X and coils
+        /// Register index r owns the Modbus addresses from r * 4096 (the File Register from 40960
+        /// on): StartingAddress = r * 4096 + address. A bit reads discrete inputs for X and coils
         /// otherwise; a word or double word reads input registers for X and holding registers
         /// otherwise.
         /// </summary>

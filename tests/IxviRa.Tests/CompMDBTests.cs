@@ -157,13 +157,13 @@ public class CompMDBTests : IDisposable
             for (int t = 0; t < 3; t++)
             {
                 if (t == 2 && r > 5) continue;   // a bit lists the bit registers only
-                CompMDB.GetRalmerioLocationInfo(r, t, 60000, out locationType, out startingAddress, out modbusType);
+                CompMDB.GetRalmerioLocationInfo(r, t, 4088, out locationType, out startingAddress, out modbusType);
                 CompMDB.GetRalmerioRegisterInfo(locationType, startingAddress, modbusType, out register, out type, out address);
-                Assert.Equal(new[] { r, t, 60000 }, new[] { register, type, address });
+                Assert.Equal(new[] { r, t, 4088 }, new[] { register, type, address });
             }
         CompMDB.GetRalmerioLocationInfo(0, 2, 8, out locationType, out startingAddress, out modbusType);
         Assert.Equal(new[] { (int)DataItemLocationTypeEnum.Discrete, 8, (int)DataItemModbusTypeEnum.Bool }, new[] { locationType, startingAddress, modbusType });
         CompMDB.GetRalmerioLocationInfo(9, 1, 8, out locationType, out startingAddress, out modbusType);
-        Assert.Equal(new[] { (int)DataItemLocationTypeEnum.Holding, 9 * 65536 + 8, (int)DataItemModbusTypeEnum.Int32 }, new[] { locationType, startingAddress, modbusType });
+        Assert.Equal(new[] { (int)DataItemLocationTypeEnum.Holding, 9 * 4096 + 8, (int)DataItemModbusTypeEnum.Int32 }, new[] { locationType, startingAddress, modbusType });
     }
 }
