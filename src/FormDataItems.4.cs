@@ -88,8 +88,8 @@ namespace IxviRa
                     // branches set these fields from radio buttons instead. The (int) cast on the
                     // spin box's decimal value drops any fraction. A value outside the int range
                     // throws OverflowException, which the catch block reports.
-                    CompMDB.GetRalmerioLocationInfo(cbxRalmerioRegister.SelectedIndex,
-                        cbxRalmerioType.SelectedIndex,
+                    CompMDB.GetRalmerioLocationInfo(cbxFatekRegister.SelectedIndex,
+                        cbxFatekType.SelectedIndex,
                         (int)numRegisterAddress.Value,
                         out locationType, out startingAddr, out modbusType);
                     newDataItemRow.StartingAddress = startingAddr;
@@ -238,8 +238,8 @@ namespace IxviRa
 
                         // Among the six branches, only this one raises the save-complete event.
                         // The null check skips it when nothing is subscribed.
-                        if (EventSaveOPCItemComplete != null)
-                            EventSaveOPCItemComplete();
+                        if (UpdateRibbon != null)
+                            UpdateRibbon();
                     }
                     else
                     {
@@ -287,8 +287,8 @@ namespace IxviRa
                     int locationType, startingAddr, modbusType;
                     // Same location lookup as the root branch, using the same combos and register
                     // address.
-                    CompMDB.GetRalmerioLocationInfo(cbxRalmerioRegister.SelectedIndex,
-                        cbxRalmerioType.SelectedIndex,
+                    CompMDB.GetRalmerioLocationInfo(cbxFatekRegister.SelectedIndex,
+                        cbxFatekType.SelectedIndex,
                         (int)numRegisterAddress.Value,
                         out locationType, out startingAddr, out modbusType);
                     newDataItemRow.StartingAddress = startingAddr;
@@ -1063,13 +1063,13 @@ namespace IxviRa
                     newDataItemRow.SetHTMLFileNull();
                     newDataItemRow.SetAVIFileNull();
 
-                    //Get a Template1DataItems ID.
-                    idSeqRow = idSeqDataTable.FindBySeqName("Template1DataItems");
+                    //Get a Template2DataItems ID.
+                    idSeqRow = idSeqDataTable.FindBySeqName("Template2DataItems");
                     newDataItemRow.ID = idSeqRow.ID;
                     idSeqRow.ID += 1;
                     newDataItemRow.ParentID = (int)m_inTreeNode.Parent.Tag;
                     //Get a sequence number of it.
-                    newIDSeqRow = idSeqDataTable.FindBySeqName("$Template1DataItems");
+                    newIDSeqRow = idSeqDataTable.FindBySeqName("$Template2DataItems");
                     newDataItemRow.Sequence = newIDSeqRow.ID;
                     newIDSeqRow.ID += 1;
                     m_compMDB.UpdateData_IDSequences();

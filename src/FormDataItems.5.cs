@@ -179,12 +179,12 @@ namespace IxviRa
 
                         if (!bFound)
                         {
-                            // The creation string holds the path so far, the last hierarchy level
+                            // The creation string holds the path so far, this hierarchy level
                             // and the third field of the line. FormFolders.NewOneByString also
                             // gets the previous folder ID, -1 on the top level, and returns the
                             // new ID or a negative value on failure.
                             String strPortDevicesNewFolder = strPathDevice + "," +
-                            arrayHierarchy[arrayHierarchy.Length - 1] + "," +
+                            arrayHierarchy[i] + "," +
                             arrayParameters[2];
                             iNewOne = FormFolders.NewOneByString(bNetFormat, iNewOne, strPortDevicesNewFolder, ref compMDB);
                             if (iNewOne < 0) return false;
@@ -618,11 +618,13 @@ namespace IxviRa
             if ((cbxFatekRegister.SelectedIndex + 1000) < 1006 && cbxFatekType.SelectedIndex < 2)
             {
                 numRegisterAddress.Increment = 8;
+                m_bIsRalmerioLimit8Bits = true;
                 numRegisterAddress.Value = numRegisterAddress.Value - (numRegisterAddress.Value % 8);
             }
             else
             {
                 numRegisterAddress.Increment = 1;
+                m_bIsRalmerioLimit8Bits = false;
             }
             // The address range is reapplied after every register change.
             SetRegisterAddressLimit();

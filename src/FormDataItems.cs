@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Ralmerio.WinCtlLib;
@@ -7,8 +8,6 @@ using Ralmerio.CompOPC;
 
 namespace IxviRa
 {
-	public delegate void UpdateRibbonEventHandler();
-
 	/// <summary>
 	/// Summary description for FormDataItems.
 	/// </summary>
@@ -44,44 +43,7 @@ namespace IxviRa
 			m_bIsModified = false;
 			m_bIsRalmerioLimit8Bits = false;
 			numUDStartAddr.Minimum = 0;
-			labStartAddrOff.Visible = false;
-			// The item kind comes from the image index of the selected node's parent, so the tree
-			// must have a selected node with a parent when this form is built. An index matching
-			// none of these leaves the field at its default 0, the same as simulation signal.
-			if (treeView.SelectedNode.Parent.ImageIndex == 3)
-			{   
-				//simulation signal
-				m_iIsDataItemsType = 0;
-			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 4)
-			{ 
-				//conversion
-				m_iIsDataItemsType = 1;
-			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 15)
-			{ 
-				//browsed items
-				m_iIsDataItemsType = 2;
-			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 17)
-			{ 
-				//defined items
-				m_iIsDataItemsType = 3;
-			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 16)
-			{
-				//Ralmerio Modbus
-				m_iIsDataItemsType = 4;
-				labStartAddrOff.Visible = true;
-				numUDStartAddr.Minimum=0;
-			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 19)
-			{
-				//Ralmerio TCP Modbus
-				m_iIsDataItemsType = 5;
-				labStartAddrOff.Visible = true;
-				numUDStartAddr.Minimum=0;
-			}
+			SetDataItemsType();
 			InitialControl();
 		}
 
@@ -98,8 +60,20 @@ namespace IxviRa
 			m_IsNew = true;
 			m_bIsModified = false;
 			numUDStartAddr.Minimum = 0;
+			SetDataItemsType();
+			InitialControl();
+		}
+
+		/// <summary>
+		/// Sets the item kind, and with it the table the item lives in; both constructors and
+		/// SetCurrencyManagerPos call it.
+		/// </summary>
+		private void SetDataItemsType()
+		{
 			labStartAddrOff.Visible = false;
-			// Same image-index mapping as the editing constructor; keep the two in step.
+			// The item kind comes from the image index of the selected node's parent, so the tree
+			// must have a selected node with a parent when this form is built. An index matching
+			// none of these leaves the field unchanged (0 when the form is built).
 			if (treeView.SelectedNode.Parent.ImageIndex == 3)
 			{  //simulation signal
 				m_iIsDataItemsType = 0;
@@ -131,8 +105,6 @@ namespace IxviRa
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
 			}
-			
-			InitialControl();
 		}
 
 		private System.Windows.Forms.Button btnReset;
@@ -175,10 +147,10 @@ namespace IxviRa
 			gbxManual.Visible = false;
 			chbxAlarm.Visible = true;
 			gbxAlarm.Visible = true;
-			gbxRalmerioType.Visible = true;
+			gbxFatekType.Visible = true;
 			// Fills the controller data type list through the shared helper rather than from this
 			// form's tables.
-			CompMDB.SetCbx_SupportDateType(ref cbxRalmerioType);
+			CompMDB.SetCbx_SupportDateType(ref cbxFatekType);
 		}
 
 		private System.Windows.Forms.TextBox txtDescription;
@@ -219,12 +191,12 @@ namespace IxviRa
 		private System.Windows.Forms.NumericUpDown numUD_Vector;
 		private System.Windows.Forms.GroupBox gbxDataLength;
 		private System.Windows.Forms.Label labStartAddr;
-		private System.Windows.Forms.GroupBox gbxRalmerioType;
-		private System.Windows.Forms.ComboBox cbxRalmerioType;
-		private System.Windows.Forms.ComboBox cbxRalmerioRegister;
-		private System.Windows.Forms.Label labRalmerioAddress;
-		private System.Windows.Forms.Label labRalmerioType;
-		private System.Windows.Forms.Label labRalmerioModule;
+		private System.Windows.Forms.GroupBox gbxFatekType;
+		private System.Windows.Forms.ComboBox cbxFatekType;
+		private System.Windows.Forms.ComboBox cbxFatekRegister;
+		private System.Windows.Forms.Label labFatekAddress;
+		private System.Windows.Forms.Label labFatekType;
+		private System.Windows.Forms.Label labFatekModule;
 		private System.Windows.Forms.NumericUpDown numRegisterAddress;
 		private System.Windows.Forms.NumericUpDown numericUpDown2;
 		private System.Windows.Forms.TextBox txtSymbolName;
@@ -288,6 +260,127 @@ namespace IxviRa
 			{
 				DataSetOPC.DigitalAlarmDefinitionsRow rowTmp = dtTmpTable4[i];
 				cbxDigitalAlarm.Items.Add(rowTmp.Name);
+			}
+		}
+
+		/// <summary>
+		/// Loads the stored row of the item's table into the controls. The six tables share the
+		/// column order of IdxCol_DataItems; the second template keeps its StartingAddressOffset in
+		/// the StartingAddress place.
+		/// </summary>
+		private void RefreshConfiguration()
+		{
+			m_bIsModified = false;
+			// While this flag is set, IsModifiedState ignores the change events raised by filling
+			// the controls, so loading never marks the form dirty.
+			m_bRefreshConfiguration = true;
+
+			DataTable dt;
+			if (m_iIsDataItemsType == 0) dt = m_compMDB.dataSet.DataItemsRoot;
+			else if (m_iIsDataItemsType == 1) dt = m_compMDB.dataSet.DataItems;
+			else if (m_iIsDataItemsType == 2) dt = m_compMDB.dataSet.Template1DataItemsRoot;
+			else if (m_iIsDataItemsType == 3) dt = m_compMDB.dataSet.Template1DataItems;
+			else if (m_iIsDataItemsType == 4) dt = m_compMDB.dataSet.Template2DataItemsRoot;
+			else dt = m_compMDB.dataSet.Template2DataItems;
+			DataRow[] dr = dt.Select("ID = '" + m_ID.ToString() + "'");
+			if (dr.Length == 1)
+			{
+				DataRow drow = dr[0];
+				txtName.Text = (string)drow[(int)IdxCol_DataItems.Name];
+				// A null column shows as empty text.
+				txtDescription.Text = drow[(int)IdxCol_DataItems.Description].ToString();
+				int iLocType = (int)drow[(int)IdxCol_DataItems.LocationType];
+				int iAddr = (int)drow[(int)IdxCol_DataItems.StartingAddress];
+				int iModbusType = (int)drow[(int)IdxCol_DataItems.ModbusType];
+				if (m_iIsDataItemsType < 2)
+				{
+					int iRegister, iType, iRegAddr;
+					// The inverse of GetRalmerioLocationInfo. The type is set first because it
+					// refills the register list; the register then sets the address step.
+					CompMDB.GetRalmerioRegisterInfo(iLocType, iAddr, iModbusType, out iRegister, out iType, out iRegAddr);
+					cbxFatekType.SelectedIndex = iType;
+					cbxFatekRegister.SelectedIndex = iRegister;
+					numRegisterAddress.Value = iRegAddr;
+				}
+				else
+				{
+					// The location is set before the type, because 0X or 1X forces BOOL.
+					if (iLocType == (int)DataItemLocationTypeEnum.Coil) radio0X.Checked = true;
+					else if (iLocType == (int)DataItemLocationTypeEnum.Discrete) radio1X.Checked = true;
+					else if (iLocType == (int)DataItemLocationTypeEnum.Input) radio3X.Checked = true;
+					else radio4X.Checked = true;
+					if (iModbusType == (int)DataItemModbusTypeEnum.Bool) radioBOOL.Checked = true;
+					else if (iModbusType == (int)DataItemModbusTypeEnum.Int16) radioINT.Checked = true;
+					else if (iModbusType == (int)DataItemModbusTypeEnum.Int32) radioDINT.Checked = true;
+					else if (iModbusType == (int)DataItemModbusTypeEnum.UInt32) radioUDINT.Checked = true;
+					else if (iModbusType == (int)DataItemModbusTypeEnum.Float) radioREAL.Checked = true;
+					else if (iModbusType == (int)DataItemModbusTypeEnum.String) radioSTRING.Checked = true;
+					else radioUINT.Checked = true;
+					numUDStartAddr.Value = iAddr;
+				}
+				chbxSimulate.Checked = (bool)drow[(int)IdxCol_DataItems.Simulate];
+				cbxSignal.SelectedIndex = ComboIndexOf(m_compMDB.dataSet.SimulationSignals, drow[(int)IdxCol_DataItems.SimulationSignal]);
+				chbxManual.Checked = (bool)drow[(int)IdxCol_DataItems.Manual];
+				txtManual.Text = drow[(int)IdxCol_DataItems.ManualValue].ToString();
+				chbxConversion.Checked = (bool)drow[(int)IdxCol_DataItems.UseConversion];
+				cbxConversion.SelectedIndex = ComboIndexOf(m_compMDB.dataSet.Conversions, drow[(int)IdxCol_DataItems.Conversion]);
+				chbxAlarm.Checked = (bool)drow[(int)IdxCol_DataItems.GenerateAlarms];
+				txtMessPrefix.Text = drow[(int)IdxCol_DataItems.MessagePrefix].ToString();
+				cbxLimitAlarm.SelectedIndex = ComboIndexOf(m_compMDB.dataSet.LimitAlarmDefinitions, drow[(int)IdxCol_DataItems.LimitAlarmDefinition]);
+				cbxDigitalAlarm.SelectedIndex = ComboIndexOf(m_compMDB.dataSet.DigitalAlarmDefinitions, drow[(int)IdxCol_DataItems.DigitalAlarmDefinition]);
+				chbxBit.Checked = (bool)drow[(int)IdxCol_DataItems.BitField];
+				numUD_Bit.Value = (int)drow[(int)IdxCol_DataItems.BitNumber];
+				numUD_Count.Value = (int)drow[(int)IdxCol_DataItems.BitCount];
+				numUD_DataLength.Value = (int)drow[(int)IdxCol_DataItems.DataLength];
+				chbxVector.Checked = (bool)drow[(int)IdxCol_DataItems.Vector];
+				numUD_Vector.Value = (int)drow[(int)IdxCol_DataItems.VectorNumElements];
+			}
+			else
+			{
+				StatusLabelInfo.Text = "Failed to refresh configuration! .";
+			}
+
+			m_bRefreshConfiguration = false;
+			IsModifiedState(false);
+		}
+
+		/// <summary>
+		/// Combo index k shows table row k - 1, so a stored ID gives its row position + 1, and a
+		/// null or unknown ID gives 0, "<Not Assigned>".
+		/// </summary>
+		private static int ComboIndexOf(DataTable dt, object id)
+		{
+			for (int i = 0; i < dt.Rows.Count; i++)
+			{
+				if (dt.Rows[i]["ID"].Equals(id)) return i + 1;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Points the panel at another item and reloads the controls from it. FormMain reuses the
+		/// panel for items under devices and under folders, so the kind is set again from the
+		/// newly selected node.
+		/// </summary>
+		public void SetCurrencyManagerPos(int i_ID)
+		{
+			m_ID = i_ID;
+			m_inTreeNode = treeView.SelectedNode;
+			SetDataItemsType();
+			RefreshConfiguration();
+		}
+
+		/// <summary>
+		/// This only ever sets m_bIsModified to true. Clearing it is left to RefreshConfiguration,
+		/// InitialConfiguration and btnReset_Click.
+		/// </summary>
+		private void IsModifiedState(bool i_bModified)
+		{
+			if (!m_bRefreshConfiguration)
+			{
+				btnApply.Enabled = i_bModified;
+				btnReset.Enabled = i_bModified;
+				if (i_bModified) m_bIsModified = true;
 			}
 		}
 	}
