@@ -259,7 +259,7 @@ namespace IxviRa
                          
                          // This counter is advanced and UpdateData_IDSequences called only after
                          // the definitions table has saved.
-                         m_compMDB.AddSequenceNum("$Conversions");  // change for authoring $Conversions number
+                         m_compMDB.AddSequenceNum("$DigitalAlarmDefinitions");  // change for authoring $DigitalAlarmDefinitions number
                          m_compMDB.UpdateData_IDSequences(); //update database
 
                          IsModifiedState(false); 

@@ -460,10 +460,20 @@ namespace IxviRa
     
         private void Finish()
         {
-            // Only the first selected item's type and the tree's selected node decide which table
-            // is written back. The deletions of all items processed so far are saved in one step.
+            // The table of each kind of item processed so far is written back once, with the
+            // tree's selected node deciding the data item table. The last kinds go first: saving
+            // folders reloads the data items, which would drop their pending deletions.
             // This also runs on Cancel, which keeps the deletions made up to that point.
-            if (DeleteOneSucceed(this.listView.SelectedItems[0].ImageIndex, this.treeView.SelectedNode.ImageIndex) == false)
+            bool bSucceed = true;
+            List<int> savedImgIdx = new List<int>();
+            for (int k = this.m_cntDel - 1; k >= 0; --k)
+            {
+                int imgIdx = this.listView.SelectedItems[k].ImageIndex;
+                if (savedImgIdx.Contains(imgIdx)) continue;
+                savedImgIdx.Add(imgIdx);
+                if (DeleteOneSucceed(imgIdx, this.treeView.SelectedNode.ImageIndex) == false) bSucceed = false;
+            }
+            if (bSucceed == false)
             {
                 string strErrText = "Failed to delete. Can not set the configuration of database!";
                 strErrText += "\n Please check if any devices, folders, or dataitems use the selected items.";
