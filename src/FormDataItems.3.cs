@@ -279,6 +279,8 @@ namespace IxviRa
            // override the type chosen here.
            radio4X.Checked = true;
            radioUINT.Checked = true;
+           // The first type; its register list comes with its first register chosen.
+           cbxFatekType.SelectedIndex = 0;
            chbxSimulate.Checked = false;
            cbxSignal.SelectedIndex = 0;
            chbxManual.Checked = false;

@@ -635,9 +635,9 @@ namespace IxviRa
         {
             CompMDB.SetCbx_FatekRegisterType(cbxFatekType.SelectedIndex, ref cbxFatekRegister);
 
-            // Type index 4 clears and locks conversion and enables the digital alarm. Every other
-            // type unlocks conversion and enables the limit alarm instead.
-            if (cbxFatekType.SelectedIndex == 4)
+            // Type index 2, a bit, clears and locks conversion and enables the digital alarm. Every
+            // other type unlocks conversion and enables the limit alarm instead.
+            if (cbxFatekType.SelectedIndex == 2)
             {
                 chbxConversion.Checked = false;
                 chbxConversion.Enabled = false;
