@@ -179,12 +179,12 @@ namespace IxviRa
 
                         if (!bFound)
                         {
-                            // The creation string holds the path so far, the last hierarchy level
+                            // The creation string holds the path so far, this hierarchy level
                             // and the third field of the line. FormFolders.NewOneByString also
                             // gets the previous folder ID, -1 on the top level, and returns the
                             // new ID or a negative value on failure.
                             String strPortDevicesNewFolder = strPathDevice + "," +
-                            arrayHierarchy[arrayHierarchy.Length - 1] + "," +
+                            arrayHierarchy[i] + "," +
                             arrayParameters[2];
                             iNewOne = FormFolders.NewOneByString(bNetFormat, iNewOne, strPortDevicesNewFolder, ref compMDB);
                             if (iNewOne < 0) return false;
@@ -618,11 +618,13 @@ namespace IxviRa
             if ((cbxFatekRegister.SelectedIndex + 1000) < 1006 && cbxFatekType.SelectedIndex < 2)
             {
                 numRegisterAddress.Increment = 8;
+                m_bIsRalmerioLimit8Bits = true;
                 numRegisterAddress.Value = numRegisterAddress.Value - (numRegisterAddress.Value % 8);
             }
             else
             {
                 numRegisterAddress.Increment = 1;
+                m_bIsRalmerioLimit8Bits = false;
             }
             // The address range is reapplied after every register change.
             SetRegisterAddressLimit();
@@ -633,9 +635,9 @@ namespace IxviRa
         {
             CompMDB.SetCbx_FatekRegisterType(cbxFatekType.SelectedIndex, ref cbxFatekRegister);
 
-            // Type index 4 clears and locks conversion and enables the digital alarm. Every other
-            // type unlocks conversion and enables the limit alarm instead.
-            if (cbxFatekType.SelectedIndex == 4)
+            // Type index 2, a bit, clears and locks conversion and enables the digital alarm. Every
+            // other type unlocks conversion and enables the limit alarm instead.
+            if (cbxFatekType.SelectedIndex == 2)
             {
                 chbxConversion.Checked = false;
                 chbxConversion.Enabled = false;
