@@ -2,6 +2,9 @@ using System.Windows.Forms;
 using IxviRa;
 using Xunit;
 
+// The tests show forms, which share one UI thread of Mono: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class UIclassTests
 {
     [Fact]
