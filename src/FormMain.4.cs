@@ -839,6 +839,7 @@ namespace IxviRa
 
         private void listViewMointor_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
+            ReadMointorTag(e.Item.Index);
         }
         private void ReadMointorTag(int idxTarget)
         {

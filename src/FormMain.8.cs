@@ -519,6 +519,7 @@ namespace IxviRa
             // 
             // listViewMointor
             // 
+            this.listViewMointor.CheckBoxes = true;
             this.listViewMointor.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2,
@@ -535,6 +536,7 @@ namespace IxviRa
             this.listViewMointor.TabIndex = 0;
             this.listViewMointor.UseCompatibleStateImageBehavior = false;
             this.listViewMointor.View = System.Windows.Forms.View.Details;
+            this.listViewMointor.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.listViewMointor_ItemChecked);
             // 
             // columnHeader1
             // 
