@@ -136,6 +136,7 @@ public class MonitorTests : IDisposable
         Click("toolMonitor");
         Assert.Null(Get<Opc.Da.Subscription>("m_subscription"));
         Assert.True(Get<SplitContainer>("splitContainerMainMonitor").Panel2Collapsed);
+        Application.DoEvents();   // an update sent before the stop
         string last = Column(1)[0];
         Thread.Sleep(300);
         Application.DoEvents();
