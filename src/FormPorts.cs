@@ -802,7 +802,7 @@ namespace IxviRa
             // Nine comma-separated fields in the order NewOneByString reads them: a fixed first
             // field, then name, simulate, file name, baud rate, data bits, parity checking, parity
             // scheme and stop bits. The values match the form's defaults: 9600, 7 data bits,
-            // parity on, Even, one stop bit.
+            // parity on, Even, one stop bit (stop bits are written as their stored index, 0).
             string ret_str="";
             ret_str += @"\\Fatek Space,";
             ret_str += name + ",";
@@ -812,7 +812,7 @@ namespace IxviRa
             ret_str += "7,";
             ret_str += "Yes,";
             ret_str += "Even,";
-            ret_str += "1";
+            ret_str += "0";
             return ret_str;
         }
         /// <summary>
