@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Data;
 using System.Windows.Forms;
 using IxviRa;
@@ -10,67 +8,34 @@ using Ralmerio.CompOPC;
 using Xunit;
 
 /// <summary>
-/// CSV export and import as a user runs them: the ribbon's Export and Import items of FormMain,
-/// their file dialogs filled in, on databases made from the new-database template.
+/// CSV export and import as a user runs them: the ribbon's Export and Import items of FormMain
+/// (MainWindowHarness), their file dialogs given a path, on databases made from the template.
 /// </summary>
 public class CsvTests : IDisposable
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "csv" + Guid.NewGuid().ToString("N"));
-    readonly List<string> boxes = new List<string>();   // texts of the message boxes shown
-    readonly Timer closer = new Timer { Interval = 50 };
-    string dialogPath;                                   // typed into the next file dialog
-    FormMain main;
+    readonly MainWindowHarness w = new MainWindowHarness();
 
     public CsvTests()
     {
-        Directory.CreateDirectory(dir);
-        // Modal windows: the licence dialog is cancelled, message boxes noted and closed, a file
-        // dialog gets dialogPath and its Save/Open button.
-        closer.Tick += delegate
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                if (form is Ralmerio.WinCtlLib.DlgRSARegister)
-                    form.Close();
-                else if (form.GetType().Name == "MessageBoxForm")
-                {
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    boxes.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                    form.Close();
-                }
-                else if (form.GetType().Name == "DialogForm" && dialogPath != null)
-                {
-                    form.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = dialogPath;
-                    dialogPath = null;
-                    form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-                }
-            }
-        };
-        closer.Start();
-        main = new FormMain();
-        main.Show();
-        Application.DoEvents();
-        boxes.Clear();
+        w.Boxes.Clear();    // the licence warning at the start
     }
 
     public void Dispose()
     {
-        main.Close();
-        main.Dispose();
-        closer.Dispose();
-        Directory.Delete(dir, true);
+        w.Dispose();
     }
 
-    /// <summary>Clicks a ribbon button of FormMain (field name), with path for its file dialog.</summary>
+    /// <summary>Clicks a ribbon button whose file dialog is given path.</summary>
     void Click(string button, string path)
     {
-        object item = typeof(FormMain).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-        dialogPath = path;
-        item.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
-        Assert.Null(dialogPath);
+        w.FileName = path;
+        w.Click(button);
     }
 
-    TreeView Tree { get { return (TreeView)main.Controls.Find("treeView", true).Single(); } }
+    string Tree()
+    {
+        return Dump(w.Tree.Nodes);
+    }
 
     static string Dump(TreeNodeCollection nodes)
     {
@@ -91,18 +56,11 @@ public class CsvTests : IDisposable
         return (int)row["ID"];
     }
 
-    string Template(string name)
-    {
-        string path = Path.Combine(dir, name);
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewFileFatekSerialOPC"), path);
-        return path;
-    }
-
     [Fact]
     public void ExportAllThenImportAllIntoANewDatabaseGivesTheSameTree()
     {
         CompMDB db = new CompMDB();
-        Assert.True(db.SetConnection(Template("source.mdb"), "", "", ""));
+        Assert.True(db.SetConnection(w.NewDatabase("source.mdb"), "", "", ""));
         DataSetOPC ds = db.dataSet;
         int conv = Add(db, ds.Conversions, "ParentID", 1, "Name", "Scale", "Type", 1, "LowEU", 0.0, "HighEU", 100.0, "LowIR", 0.0, "HighIR", 4000.0, "Clamping", 1, "LowClamp", -5.0, "HighClamp", 105.0);
         int sig = Add(db, ds.SimulationSignals, "ParentID", 1, "Name", "Wave", "Type", 4, "Amplitude", 2.5, "NumSteps", 3, "Period", 1000.0, "Phase", 0.5, "Position", 1.0, "Ratio", 0.25);
@@ -128,28 +86,27 @@ public class CsvTests : IDisposable
             && db.UpdateData_Ports() && db.UpdateData_Devices() && db.UpdateData_Folders() && db.UpdateData_DataItemsRoot() && db.UpdateData_DataItems() && db.UpdateData_IDSequences());
 
         Click("toolOpen", db.PathDatabase);
-        string tree = Dump(Tree.Nodes);
-        string csv = Path.Combine(dir, "all.csv"), again = Path.Combine(dir, "again.csv");
+        string tree = Tree();
+        string csv = Path.Combine(w.Dir, "all.csv"), again = Path.Combine(w.Dir, "again.csv");
         Click("rbtnCsvExportAll", csv);
         // each table's own button writes that table's section of the whole export
         string[] tables = { "Conversions", "Simulations", "LimitAlarms", "DigitalAlarms", "Ports", "Devices", "Folders", "DataItems" };
         foreach (string table in tables)
-            Click("rbtnCsvExport" + table, Path.Combine(dir, table + ".csv"));
-        Assert.Equal(File.ReadAllText(csv), string.Concat(tables.Select(t => File.ReadAllText(Path.Combine(dir, t + ".csv")))));
-        Click("toolOpen", Template("new.mdb"));
-        Assert.Equal("(2 Device Space)(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Dump(Tree.Nodes));
+            Click("rbtnCsvExport" + table, Path.Combine(w.Dir, table + ".csv"));
+        Assert.Equal(File.ReadAllText(csv), string.Concat(tables.Select(t => File.ReadAllText(Path.Combine(w.Dir, t + ".csv")))));
+        Click("toolOpen", w.NewDatabase("new.mdb"));
+        Assert.Equal("(2 Device Space)(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
         Click("rbtnCsvImportAll", csv);
-        Assert.Equal(tree, Dump(Tree.Nodes));
+        Assert.Equal(tree, Tree());
         Click("rbtnCsvExportAll", again);
         Assert.Equal(File.ReadAllText(csv), File.ReadAllText(again));
-        Assert.Empty(boxes);
+        Assert.Empty(w.Boxes);
     }
 
     [Fact]
     public void ImportingOneTableCreatesTheMissingPortDeviceAndFolders()
     {
-        Click("toolOpen", Template("new.mdb"));
-        string csv = Path.Combine(dir, "items.csv");
+        string csv = Path.Combine(w.Dir, "items.csv");
         File.WriteAllLines(csv, new[] {
             "#Ports;",
             @"Item Location (Serial),Name,Simulate,File Name,Baud Rate,Byte Size,Parity Checking,Parity Scheme,Stop Bits",
@@ -159,13 +116,13 @@ public class CsvTests : IDisposable
             "Item Location (Serial),Name,Simulate,Simulation Signal,Location Type,Starting Address,Data Type,Use Conversion,Conversion,Message Prefix,Generate Alarms,Limit Alarm Def.,Digital Alarm Def.,Description",
             @"\\Fatek Space\\Line9\\Plc9\\Area\\Pumps,Running,No,,0xxxx Coil,8,BOOL,No,,,No,,,",
             "" });
-        Click("rbtnCsvImportDataItems", csv);
-        Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running))))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Dump(Tree.Nodes));
+        Click("rbtnCsvImportDataItems", csv);    // the Ports section is passed over
+        Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running))))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
         // the port is made as a new port page would make it: 9600 baud, 7 data bits, even parity, one stop bit (index 0)
         CompMDB db = new CompMDB();
-        Assert.True(db.SetConnection(Path.Combine(dir, "new.mdb"), "", "", ""));
+        Assert.True(db.SetConnection(w.DbPath, "", "", ""));
         DataSetOPC.PortsRow port = db.dataSet.Ports.Cast<DataSetOPC.PortsRow>().Single();
         Assert.Equal(new object[] { "Line9", 9600, 7, 2, 0 }, new object[] { port.Name, port.BaudRate, port.ByteSize, port.ParityScheme, port.StopBits });
-        Assert.Empty(boxes);
+        Assert.Empty(w.Boxes);
     }
 }
