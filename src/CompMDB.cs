@@ -65,6 +65,8 @@ namespace Ralmerio.CompOPC
         {
             DataSetOPC ds = new DataSetOPC();
             ds.ReadXml(path, XmlReadMode.IgnoreSchema);
+            // The rows read are as saved; left Added, a save would write the other tables empty.
+            ds.AcceptChanges();
             return ds;
         }
 

@@ -28,7 +28,7 @@ public class MainWindowHarness : IDisposable
     public Func<Form, bool> Dialog;
 
     readonly Timer closer = new Timer { Interval = 50 };
-    readonly HashSet<Form> busy = new HashSet<Form>();   // windows being answered; a nested modal loop must not answer them again
+    readonly HashSet<Form> busy = new HashSet<Form>();   // windows with an answer pending
     readonly string oldActiveDb;
 
     public MainWindowHarness()
@@ -138,35 +138,37 @@ public class MainWindowHarness : IDisposable
 
     void AnswerModals()
     {
+        // Mono does not tick a timer again while its Tick runs, so each window is answered from
+        // the message loop instead: a window opened by that answer (a message box over a dialog)
+        // is then answered by the next tick.
         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+            if (busy.Add(form))
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    try { AnswerModal(form); }
+                    finally { busy.Remove(form); }
+                });
+    }
+
+    void AnswerModal(Form form)
+    {
+        if (Dialog != null && Dialog(form))
+            return;
+        string type = form.GetType().Name;
+        if (type == "MessageBoxForm")
         {
-            if (!busy.Add(form))
-                continue;
-            try
-            {
-                if (Dialog != null && Dialog(form))
-                    continue;
-                string type = form.GetType().Name;
-                if (type == "MessageBoxForm")
-                {
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    Boxes.Add(text != null ? (string)text.GetValue(form) : form.Text);
-                    bool question = All(form).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes");
-                    Press(form, question ? Answer.ToString() : "OK");
-                }
-                else if (type == "DialogForm" && FileName != null)
-                {
-                    // The file dialog: its file name box (the editable combo box), then Save or Open.
-                    All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
-                    All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
-                }
-                else if (type == "DialogForm" || form is DlgRSARegister)
-                    Press(form, "Cancel");
-            }
-            finally
-            {
-                busy.Remove(form);
-            }
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Boxes.Add(text != null ? (string)text.GetValue(form) : form.Text);
+            bool question = All(form).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes");
+            Press(form, question ? Answer.ToString() : "OK");
         }
+        else if (type == "DialogForm" && FileName != null)
+        {
+            // The file dialog: its file name box (the editable combo box), then Save or Open.
+            All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+            All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+        }
+        else if (type == "DialogForm" || form is DlgRSARegister)
+            Press(form, "Cancel");
     }
 }
