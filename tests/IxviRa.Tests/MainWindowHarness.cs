@@ -12,10 +12,11 @@ using Xunit;
 /// <summary>
 /// FormMain started as Program starts it, on a database copied from the new-database template
 /// (DbPath, in its own folder Dir) and set in the registry as the active database. A timer
-/// answers the modal windows as a user would: each message box is noted in Boxes and closed
-/// (a Yes/No question gets Answer), a file dialog is given FileName (cancelled when null), the
-/// licence dialog is cancelled. Dialog, when set, sees every modal window first and returns true
-/// for those it has dealt with. Dispose closes the window and puts the registry back.
+/// answers the modal windows as a user would, listing them in Modals: each message box is noted
+/// in Boxes and closed (a Yes/No question gets Answer), a file dialog is given FileName
+/// (cancelled when null), the licence dialog is cancelled. Dialog, when set, sees every modal
+/// window first and returns true for those it has dealt with. Dispose closes the window and puts
+/// the registry back.
 /// </summary>
 public class MainWindowHarness : IDisposable
 {
@@ -23,6 +24,7 @@ public class MainWindowHarness : IDisposable
     public readonly string DbPath;
     public readonly FormMain Main;
     public readonly List<string> Boxes = new List<string>();
+    public readonly List<string> Modals = new List<string>();   // type names of the modal windows answered, in turn
     public DialogResult Answer = DialogResult.Yes;
     public string FileName;
     public Func<Form, bool> Dialog;
@@ -152,6 +154,7 @@ public class MainWindowHarness : IDisposable
 
     void AnswerModal(Form form)
     {
+        Modals.Add(form.GetType().Name);
         if (Dialog != null && Dialog(form))
             return;
         string type = form.GetType().Name;

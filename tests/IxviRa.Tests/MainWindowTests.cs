@@ -58,6 +58,8 @@ public class MainWindowTests : IDisposable
         Assert.Empty(Application.OpenForms.OfType<SplashScreenForm>());
         Assert.Equal("[ -- Trial -- ] " + UtInfo.UtName + " - [" + h.DbPath + "]", h.Main.Text);
         Assert.True(h.Main.Enabled);
+        Assert.Equal(new[] { "User", "Options" }, h.Field<Ribbon>("ribbon1").Tabs.Select(t => t.Text));
+        Assert.Equal(new[] { "DlgRSARegister", "MessageBoxForm" }, h.Modals);
         Assert.Equal(new[] { "Device Space", "Data Conversions", "Simulation Signals", "Alarm Definitions" }, Texts(h.Tree.Nodes));
         Assert.StartsWith("The License Key was not found!", h.Boxes.Single());
     }
