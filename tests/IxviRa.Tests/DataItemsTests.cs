@@ -13,22 +13,12 @@ using Xunit;
 /// page on NewObject's placeholder node, the edit page and SetCurrencyManagerPos on a selection,
 /// and MultiplyProcess; on a database copied from the new-database template.
 /// </summary>
-public class DataItemsTests : IDisposable
+public class DataItemsTests : EditorPageHost
 {
-    CompMDB m_compMDB = new CompMDB();
-    TreeView treeView = new TreeView();
-    ToolStripStatusLabel StatusLabelInfo = new ToolStripStatusLabel();
-    readonly Form host = new Form();
-    readonly Panel panel = new Panel();
-    readonly string path = Path.GetTempFileName();
-    readonly List<string> boxes = new List<string>();   // texts of the message boxes shown
-    readonly Timer closer = new Timer { Interval = 50 };
     readonly TreeNode device, folder;
 
     public DataItemsTests()
     {
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewFileFatekSerialOPC"), path, true);
-        Assert.True(m_compMDB.SetConnection(path, "", "", ""));
         // Port, device and two nested folders, made by the CSV import of an item two folders deep.
         Assert.True(FormDataItems.NewOneByString(false,
             @"\\Fatek Space\\Port0\\Dev0\\F0\\F1,Imp0,No,,4xxxx Holding registers,100,INT,No,,,No,,,", ref m_compMDB));
@@ -38,27 +28,7 @@ public class DataItemsTests : IDisposable
         device = Node(port.Nodes, ds.Devices[0].Name, ds.Devices[0].ID, 3);
         folder = Node(Node(device.Nodes, ds.Folders[0].Name, ds.Folders[0].ID, 4).Nodes, ds.Folders[1].Name, ds.Folders[1].ID, 4);
         Node(folder.Nodes, ds.DataItems[0].Name, ds.DataItems[0].ID, 6);
-        // Message boxes are modal; each one is noted and closed.
-        closer.Tick += delegate
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-            {
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                boxes.Add(text != null ? (string)text.GetValue(box) : box.Text);
-                box.Close();
-            }
-        };
-        closer.Start();
-        host.Controls.Add(treeView);
-        host.Controls.Add(panel);
         host.Show();
-    }
-
-    public void Dispose()
-    {
-        host.Dispose();
-        closer.Dispose();
-        File.Delete(path);
     }
 
     static TreeNode Node(TreeNodeCollection nodes, string text, int id, int img)
@@ -67,16 +37,6 @@ public class DataItemsTests : IDisposable
         node.Tag = id;
         node.ImageIndex = node.SelectedImageIndex = img;
         return node;
-    }
-
-    FormDataItems Show(FormDataItems form)
-    {
-        panel.Controls.Clear();
-        form.TopLevel = false;
-        form.Parent = panel;
-        form.Dock = DockStyle.Fill;
-        form.Show();
-        return form;
     }
 
     /// <summary>NewObject's placeholder node under parent, then the new-item page on it.</summary>

@@ -14,38 +14,21 @@ using Xunit;
 /// placeholder node added as NewObject does, the page made by treeViewAfterSelect and shown by
 /// SetOnActiveArea, on a database copied from the new-database template.
 /// </summary>
-public class EditorFormsTests : IDisposable
+public class EditorFormsTests : EditorPageHost
 {
-    CompMDB m_compMDB = new CompMDB();
-    TreeView treeView = new TreeView();
-    ToolStripStatusLabel StatusLabelInfo = new ToolStripStatusLabel();
     ListView listView = new ListView();
-    readonly Form host = new Form();
-    readonly Panel panel = new Panel();
-    readonly string path = Path.GetTempFileName();
-    readonly List<string> boxes = new List<string>();   // texts of the message boxes shown
     readonly TreeNode deviceSpace, conversions, simulations, alarms;
 
     public EditorFormsTests()
     {
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NewFileFatekSerialOPC"), path, true);
-        Assert.True(m_compMDB.SetConnection(path, "", "", ""));
         deviceSpace = Root("Device Space", 2);
         deviceSpace.Tag = 1;
         conversions = Root("Data Conversions", 10);
         simulations = Root("Simulation Signals", 12);
         alarms = Root("Alarm Definitions", 34);
         listView.MultiSelect = true;
-        host.Controls.Add(treeView);
         host.Controls.Add(listView);
-        host.Controls.Add(panel);
         host.Show();
-    }
-
-    public void Dispose()
-    {
-        host.Dispose();
-        File.Delete(path);
     }
 
     TreeNode Root(string text, int img)
@@ -71,37 +54,12 @@ public class EditorFormsTests : IDisposable
         return Show(page((int)node.Tag));
     }
 
-    T Show<T>(T form) where T : Form
-    {
-        panel.Controls.Clear();
-        form.TopLevel = false;
-        form.Parent = panel;
-        form.Dock = DockStyle.Fill;
-        form.Show();
-        return form;
-    }
-
     static Control C(Form form, string name) { return form.Controls.Find(name, true).Single(); }
 
     static void Set(Form form, string name, string text) { C(form, name).Text = text; }
 
     /// <summary>Clicks a button; any message box it shows is noted and closed.</summary>
-    void Click(Form form, string button)
-    {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += delegate
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-            {
-                FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                boxes.Add(text != null ? (string)text.GetValue(box) : box.Text);
-                box.Close();
-            }
-        };
-        timer.Start();
-        try { ((Button)C(form, button)).PerformClick(); }
-        finally { timer.Dispose(); }
-    }
+    static void Click(Form form, string button) { ((Button)C(form, button)).PerformClick(); }
 
     /// <summary>Clicks Apply and returns the text of the one message box shown.</summary>
     string Refused(Form form)
