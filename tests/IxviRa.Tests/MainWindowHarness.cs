@@ -41,6 +41,7 @@ public class MainWindowHarness : IDisposable
         ActiveDatabase = DbPath;
         closer.Tick += delegate { AnswerModals(); };
         closer.Start();
+        LastFolder("SetValue", Dir);
         Main = new FormMain();
         Main.Show();    // Load: the licence dialog and the warning, answered by the timer
     }
@@ -51,8 +52,21 @@ public class MainWindowHarness : IDisposable
             Main.Close();
         Main.Dispose();
         closer.Dispose();
+        LastFolder("RemoveClassValue");
         ActiveDatabase = oldActiveDb;
         Directory.Delete(Dir, true);
+    }
+
+    /// <summary>
+    /// Mono's file dialog opens in the folder it showed last, kept in ~/.mono/mwf_config, and
+    /// hangs on Open when that folder is gone: the window's dialogs start in Dir, and the setting
+    /// is dropped when Dir is.
+    /// </summary>
+    static void LastFolder(string method, params object[] value)
+    {
+        Type config = typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig");
+        if (config != null)
+            config.GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, new object[] { "FileDialog", "LastFolder" }.Concat(value).ToArray());
     }
 
     /// <summary>A copy of the new-database template in Dir.</summary>
