@@ -20,7 +20,8 @@ public class CompMDBTests : IDisposable
         return Open(path);
     }
 
-    static CompMDB Open(string path)
+    /// <summary>A database file opened as FormMain opens it; the other tests reopen files with it too.</summary>
+    public static CompMDB Open(string path)
     {
         CompMDB db = new CompMDB();
         Assert.True(db.SetConnection(path, UtInfo.DataBaseGUID, UtInfo.ServerGUID, UtInfo.DatabasePassword));

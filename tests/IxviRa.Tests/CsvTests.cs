@@ -59,8 +59,7 @@ public class CsvTests : IDisposable
     [Fact]
     public void ExportAllThenImportAllIntoANewDatabaseGivesTheSameTree()
     {
-        CompMDB db = new CompMDB();
-        Assert.True(db.SetConnection(w.NewDatabase("source.mdb"), "", "", ""));
+        CompMDB db = CompMDBTests.Open(w.NewDatabase("source.mdb"));
         DataSetOPC ds = db.dataSet;
         int conv = Add(db, ds.Conversions, "ParentID", 1, "Name", "Scale", "Type", 1, "LowEU", 0.0, "HighEU", 100.0, "LowIR", 0.0, "HighIR", 4000.0, "Clamping", 1, "LowClamp", -5.0, "HighClamp", 105.0);
         int sig = Add(db, ds.SimulationSignals, "ParentID", 1, "Name", "Wave", "Type", 4, "Amplitude", 2.5, "NumSteps", 3, "Period", 1000.0, "Phase", 0.5, "Position", 1.0, "Ratio", 0.25);
@@ -119,8 +118,7 @@ public class CsvTests : IDisposable
         Click("rbtnCsvImportDataItems", csv);    // the Ports section is passed over
         Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running))))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
         // the port is made as a new port page would make it: 9600 baud, 7 data bits, even parity, one stop bit (index 0)
-        CompMDB db = new CompMDB();
-        Assert.True(db.SetConnection(w.DbPath, "", "", ""));
+        CompMDB db = CompMDBTests.Open(w.DbPath);
         DataSetOPC.PortsRow port = db.dataSet.Ports.Cast<DataSetOPC.PortsRow>().Single();
         Assert.Equal(new object[] { "Line9", 9600, 7, 2, 0 }, new object[] { port.Name, port.BaudRate, port.ByteSize, port.ParityScheme, port.StopBits });
         Assert.Empty(w.Boxes);

@@ -48,8 +48,6 @@ public class DataItemsTests : EditorPageHost
         return Show(new FormDataItems(ref m_compMDB, ref treeView, ref StatusLabelInfo));
     }
 
-    static T C<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true).Single(); }
-
     /// <summary>Type, register and address as a user picks them, in that order.</summary>
     static void Register(Form form, int type, int register, int address)
     {
@@ -89,8 +87,7 @@ public class DataItemsTests : EditorPageHost
         Assert.Equal("Level", m_compMDB.dataSet.DataItems.Rows.Cast<DataSetOPC.DataItemsRow>().Single(r => r.ID == (int)level.Tag && r.ParentID == (int)folder.Tag).Name);
 
         // Shown again from the reopened file: the edit page of one, then the same page moved to the other.
-        m_compMDB = new CompMDB();
-        Assert.True(m_compMDB.SetConnection(path, "", "", ""));
+        m_compMDB = CompMDBTests.Open(path);
         treeView.SelectedNode = flow;
         FormDataItems form = Show(new FormDataItems(ref m_compMDB, ref treeView, ref StatusLabelInfo, (int)flow.Tag));
         Assert.Equal(new[] { 1, 9, 100 }, Shown(form));
@@ -160,8 +157,7 @@ public class DataItemsTests : EditorPageHost
         Assert.Equal(new[] { "3 items have successfully inserted!" }, boxes);
         Assert.Equal(new[] { "Coil", "Coil05", "Coil06", "Coil07" }, device.Nodes.Cast<TreeNode>().Skip(1).Select(n => n.Text));
 
-        CompMDB reopened = new CompMDB();
-        Assert.True(reopened.SetConnection(path, "", "", ""));
+        CompMDB reopened = CompMDBTests.Open(path);
         Assert.Equal(new[] { "Coil05:96", "Coil06:112", "Coil07:128" },
             reopened.dataSet.DataItemsRoot.Rows.Cast<DataSetOPC.DataItemsRootRow>().Where(r => r.ParentID == (int)device.Tag && r.Name != "Coil").Select(r => r.Name + ":" + r.StartingAddress));
     }

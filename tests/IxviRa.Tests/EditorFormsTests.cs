@@ -54,12 +54,10 @@ public class EditorFormsTests : EditorPageHost
         return Show(page((int)node.Tag));
     }
 
-    static Control C(Form form, string name) { return form.Controls.Find(name, true).Single(); }
-
-    static void Set(Form form, string name, string text) { C(form, name).Text = text; }
+    static void Set(Form form, string name, string text) { C<Control>(form, name).Text = text; }
 
     /// <summary>Clicks a button; any message box it shows is noted and closed.</summary>
-    static void Click(Form form, string button) { ((Button)C(form, button)).PerformClick(); }
+    static void Click(Form form, string button) { C<Button>(form, button).PerformClick(); }
 
     /// <summary>Clicks Apply and returns the text of the one message box shown.</summary>
     string Refused(Form form)
@@ -103,15 +101,14 @@ public class EditorFormsTests : EditorPageHost
         FormDevices edit = Edit(deviceNode, id => new FormDevices(ref m_compMDB, ref treeView, ref StatusLabelInfo, id));
         Set(edit, "txtStationNo", "9");
         Click(edit, "btnReset");
-        Assert.Equal("7", C(edit, "txtStationNo").Text);
+        Assert.Equal("7", C<Control>(edit, "txtStationNo").Text);
         Set(edit, "txtName", "Plc 2");
         Set(edit, "txtReadTimeout", "2500");
         Click(edit, "btnApply");
         Assert.Equal(new object[] { "Plc 2", "Plc 2", 2500 }, new object[] { deviceNode.Text, deviceRow.Name, deviceRow.ReadTimeout });
         Assert.Empty(boxes);
 
-        CompMDB reopened = new CompMDB();
-        Assert.True(reopened.SetConnection(path, "", "", ""));
+        CompMDB reopened = CompMDBTests.Open(path);
         Assert.Equal("Line A", reopened.dataSet.Ports.FindByID((int)portNode.Tag).Name);
         Assert.Equal(2500, reopened.dataSet.Devices.FindByID(deviceRow.ID).ReadTimeout);
         Assert.Equal(outerRow.ID, reopened.dataSet.Folders.FindByID(innerRow.ID).RecursiveParentID);
@@ -129,7 +126,7 @@ public class EditorFormsTests : EditorPageHost
         FormAlarmLimit limit = AddEditRestore(alarms, "NewLimitAlarmDefinition", ImgList_TreeView.NewAlarmLimit, 35, m_compMDB.dataSet.LimitAlarmDefinitions,
             () => new FormAlarmLimit(ref m_compMDB, ref treeView, ref StatusLabelInfo),
             id => new FormAlarmLimit(ref m_compMDB, ref treeView, ref StatusLabelInfo, id));
-        ((NumericUpDown)C(limit, "numUD_UpdateRate")).Value = 2500;
+        C<NumericUpDown>(limit, "numUD_UpdateRate").Value = 2500;
         Set(limit, "txtLoValue", "-4.5");
         Click(limit, "btnApply");
         DataSetOPC.LimitAlarmDefinitionsRow limitRow = Row<DataSetOPC.LimitAlarmDefinitionsRow>(m_compMDB.dataSet.LimitAlarmDefinitions, treeView.SelectedNode.Tag);
@@ -162,7 +159,7 @@ public class EditorFormsTests : EditorPageHost
         string name = node.Text;
         Set(edit, "txtName", "Changed");
         Click(edit, "btnReset");
-        Assert.Equal(name, C(edit, "txtName").Text);
+        Assert.Equal(name, C<Control>(edit, "txtName").Text);
         Set(edit, "txtName", "Edited " + savedImg);
         Click(edit, "btnApply");
         Assert.Equal("Edited " + savedImg, node.Text);
@@ -208,7 +205,7 @@ public class EditorFormsTests : EditorPageHost
         Assert.Contains("already exists", Refused(folder));
 
         FormConversions conversion = New(conversions, "NewConversion", ImgList_TreeView.NewConversion, () => new FormConversions(ref m_compMDB, ref treeView, ref StatusLabelInfo));
-        Set(conversion, "txtLowEU", C(conversion, "txtHighEU").Text);
+        Set(conversion, "txtLowEU", C<Control>(conversion, "txtHighEU").Text);
         Assert.Equal("Low EU >= High EU", Refused(conversion));
 
         FormSimulations signal = New(simulations, "NewSignal", ImgList_TreeView.NewSimulationSignal, () => new FormSimulations(ref m_compMDB, ref treeView, ref StatusLabelInfo));
@@ -269,8 +266,7 @@ public class EditorFormsTests : EditorPageHost
         FormDeleting deleting = new FormDeleting(ref m_compMDB, ref treeView, ref StatusLabelInfo, ref listView);
         Assert.True(deleting.DeleteOne(portNode.ImageIndex, port, portNode.Parent.ImageIndex) && deleting.DeleteOneSucceed(portNode.ImageIndex, portNode.Parent.ImageIndex));
 
-        CompMDB reopened = new CompMDB();
-        Assert.True(reopened.SetConnection(path, "", "", ""));
+        CompMDB reopened = CompMDBTests.Open(path);
         foreach (DataSetOPC ds in new[] { m_compMDB.dataSet, reopened.dataSet })
         {
             Assert.Null(ds.Ports.FindByID(port));
@@ -318,8 +314,7 @@ public class EditorFormsTests : EditorPageHost
 
         Assert.Equal("2 items have successfully deleted!", boxes.Single());
         Assert.Empty(deviceNode.Nodes);
-        CompMDB reopened = new CompMDB();
-        Assert.True(reopened.SetConnection(path, "", "", ""));
+        CompMDB reopened = CompMDBTests.Open(path);
         Assert.Null(reopened.dataSet.Folders.FindByID(folder));
         Assert.Null(reopened.dataSet.DataItemsRoot.FindByID(rootItem));
     }

@@ -48,6 +48,12 @@ public abstract class EditorPageHost : IDisposable
         File.Delete(path);
     }
 
+    /// <summary>The control of the page by its name.</summary>
+    protected static T C<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
     /// <summary>The page shown as SetOnActiveArea shows it.</summary>
     protected T Show<T>(T form) where T : Form
     {

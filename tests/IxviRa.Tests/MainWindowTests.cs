@@ -21,18 +21,11 @@ public class MainWindowTests : IDisposable
     string Filled()
     {
         string path = h.NewDatabase("Filled.mdb");
-        CompMDB db = Reopen(path);
+        CompMDB db = CompMDBTests.Open(path);
         for (int i = 0; i < 2; i++)
             Assert.True(FormDataItems.NewOneByString(false,
                 @"\\Fatek Space\\Port0\\Dev0\\F0\\F1,Imp" + i + ",No,,4xxxx Holding registers," + (100 + i) + ",INT,No,,,No,,,", ref db));
         return path;
-    }
-
-    static CompMDB Reopen(string path)
-    {
-        CompMDB db = new CompMDB();
-        Assert.True(db.SetConnection(path, UtInfo.DataBaseGUID, UtInfo.ServerGUID, UtInfo.DatabasePassword));
-        return db;
     }
 
     void Open(string path)
@@ -155,7 +148,7 @@ public class MainWindowTests : IDisposable
         Apply();
 
         Assert.Single(h.Boxes);
-        DataSetOPC ds = Reopen(h.DbPath).dataSet;
+        DataSetOPC ds = CompMDBTests.Open(h.DbPath).dataSet;
         Assert.Equal(new[] { 1, 1, 2, 1, 1, 1, 1, 1, 1 }, new[] { ds.Ports.Count, ds.Devices.Count, ds.Folders.Count, ds.DataItems.Count, ds.DataItemsRoot.Count,
             ds.Conversions.Count, ds.SimulationSignals.Count, ds.LimitAlarmDefinitions.Count, ds.DigitalAlarmDefinitions.Count });
         Assert.Equal(ds.Folders[0].ID, ds.Folders[1].RecursiveParentID);
@@ -186,7 +179,7 @@ public class MainWindowTests : IDisposable
         h.List.Items[0].Selected = true;
         h.Click("ribbonbtn_Delete");
         Assert.Equal(new[] { "Imp1" }, h.List.Items.Cast<ListViewItem>().Select(i => i.Text));
-        DataSetOPC.DataItemsDataTable items = Reopen(Db.PathDatabase).dataSet.DataItems;
+        DataSetOPC.DataItemsDataTable items = CompMDBTests.Open(Db.PathDatabase).dataSet.DataItems;
         Assert.Equal(new object[] { 1, "Imp1" }, new object[] { items.Count, items[0].Name });
 
         h.Select("Device Space", "Port0", "Dev0");
@@ -194,7 +187,7 @@ public class MainWindowTests : IDisposable
         Assert.Empty(h.Tree.Nodes[0].Nodes[0].Nodes);
         Assert.Equal(new[] { "Are you sure you want to delete Imp0?", "1 items have successfully deleted!", @"\Device Space\Port0\Dev0 is not empty." },
             h.Boxes.Skip(1).Select(b => b.Split('\n')[0]));
-        DataSetOPC ds = Reopen(Db.PathDatabase).dataSet;
+        DataSetOPC ds = CompMDBTests.Open(Db.PathDatabase).dataSet;
         Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { ds.Ports.Count, ds.Devices.Count, ds.Folders.Count, ds.DataItems.Count });
     }
 
@@ -214,7 +207,7 @@ public class MainWindowTests : IDisposable
         };
         h.Click("multiplyToolStripMenuItem");
         Assert.Equal(new[] { "Imp0", "Imp1", "Tag0", "Tag1", "Tag2" }, Texts(h.Tree.SelectedNode.Parent.Nodes));
-        Assert.Equal(5, Reopen(Db.PathDatabase).dataSet.DataItems.Count);
+        Assert.Equal(5, CompMDBTests.Open(Db.PathDatabase).dataSet.DataItems.Count);
         Assert.Equal("3 items have successfully inserted!", h.Boxes.Last());
     }
 
