@@ -609,6 +609,7 @@ namespace IxviRa
 
                 if (m_compMDB.UpdateData_DigitalAlarmDefinitions() == false) // update database
                 {
+                    conversionTable.RemoveDigitalAlarmDefinitionsRow(conversionRow);
                     string strE = "Failed to add new digitalAlarmDefinitions.";
                        string strCaption = "Error";
 

@@ -551,6 +551,7 @@ namespace IxviRa
 
                 if (m_compMDB.UpdateData_LimitAlarmDefinitions() == false) // update database
                 {
+                    limitTable.RemoveLimitAlarmDefinitionsRow(limitRow);
                     string strE = "Failed to add new limitAlarmDefinitions.";
                        string strCaption = "Error";
 

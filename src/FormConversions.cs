@@ -621,6 +621,7 @@ namespace IxviRa
                 }
                 else
                 {
+                    ConversionsTable.RemoveConversionsRow(newRow);
                     String strMessage = "Failed to add new conversion.";
                     String strCaption = "Error";
                     MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -216,8 +216,9 @@ namespace IxviRa
 
                     dataitemDataTable.AddDataItemsRootRow(newDataItemRow);
 
-                    // The save reports success through its return value. On false, the user sees
-                    // an error and the method returns false without changing the tree node.
+                    // The save reports success through its return value. On false, the unsaved
+                    // row is taken out of the table, the user sees an error and the method returns
+                    // false without changing the tree node.
                     if (m_compMDB.UpdateData_DataItemsRoot())
                     {
                         // From here on the tree node stands for the saved item. It shows the name
@@ -243,6 +244,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveDataItemsRootRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -400,6 +402,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveDataItemsRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -576,6 +579,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveTemplate1DataItemsRootRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -747,6 +751,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveTemplate1DataItemsRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -921,6 +926,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveTemplate2DataItemsRootRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1094,6 +1100,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dataitemDataTable.RemoveTemplate2DataItemsRow(newDataItemRow);
                         szErrText = "Failed to add new dataitem.";
                         szErrCaption = "Error";
                         MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -182,11 +182,12 @@ namespace IxviRa
                             // The creation string holds the path so far, this hierarchy level
                             // and the third field of the line. FormFolders.NewOneByString also
                             // gets the previous folder ID, -1 on the top level, and returns the
-                            // new ID or a negative value on failure.
+                            // new ID or a negative value on failure. The path names the port,
+                            // NewPort in net format, so it is read as not in net format.
                             String strPortDevicesNewFolder = strPathDevice + "," +
                             arrayHierarchy[i] + "," +
                             arrayParameters[2];
-                            iNewOne = FormFolders.NewOneByString(bNetFormat, iNewOne, strPortDevicesNewFolder, ref compMDB);
+                            iNewOne = FormFolders.NewOneByString(false, iNewOne, strPortDevicesNewFolder, ref compMDB);
                             if (iNewOne < 0) return false;
                             else
                             {

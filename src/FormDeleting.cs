@@ -16,6 +16,10 @@ namespace IxviRa
         /// far.
         /// </summary>
         private int m_cntDel;
+        /// <summary>
+        /// Indices of the selected list items whose delete failed; their rows and nodes stay.
+        /// </summary>
+        private List<int> m_failedDel = new List<int>();
 
         // 选中
         private System.Windows.Forms.TreeView treeView;
@@ -442,6 +446,7 @@ namespace IxviRa
                 string strCaption = "Error";
 
                 MessageBox.Show(strText, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.m_failedDel.Add(i);
                 return;
             }
             // Progress advances only after a successful mark. It then shows the number of items
@@ -469,7 +474,7 @@ namespace IxviRa
             for (int k = this.m_cntDel - 1; k >= 0; --k)
             {
                 int imgIdx = this.listView.SelectedItems[k].ImageIndex;
-                if (savedImgIdx.Contains(imgIdx)) continue;
+                if (this.m_failedDel.Contains(k) || savedImgIdx.Contains(imgIdx)) continue;
                 savedImgIdx.Add(imgIdx);
                 if (DeleteOneSucceed(imgIdx, this.treeView.SelectedNode.ImageIndex) == false) bSucceed = false;
             }
@@ -490,9 +495,11 @@ namespace IxviRa
             this.treeView.BeginUpdate();
             int i, j;
             // A child node is removed only when both its ID tag and its image index match a
-            // selected list item. A child of another type with the same ID therefore stays.
-            for (i = 0; i < this.listView.SelectedItems.Count; ++i)
+            // selected list item that was deleted. A child of another type with the same ID, and
+            // the items not reached before Cancel or whose delete failed, therefore stay.
+            for (i = 0; i < this.m_cntDel; ++i)
             {
+                if (this.m_failedDel.Contains(i)) continue;
                 // 水平方向
                 for (j = 0; j < this.treeView.SelectedNode.Nodes.Count; ++j)
                 {                    
@@ -507,9 +514,9 @@ namespace IxviRa
 
             this.pgBar.Invoke(new EventHandler(pgBarFinish_ThreadUpdate));
 
-            // The count covers every item the timer reached, including any whose delete reported
+            // The count covers every item the timer reached, less those whose delete reported
             // failure, and stops early when Cancel was pressed.
-            string strText = this.m_cntDel.ToString() + " items have successfully deleted!";
+            string strText = (this.m_cntDel - this.m_failedDel.Count).ToString() + " items have successfully deleted!";
             string strCaption = "Delete Information";
 
             MessageBox.Show(strText, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -455,6 +455,7 @@ namespace IxviRa
 
                 if (m_compMDB.UpdateData_DeviceParameters() == false) // update database
                 {
+                    paramTable.RemoveDeviceParametersRow(paramRow);
                     string strE = "Failed to add new device parameters.";
                     string strCaption = "Error";
 

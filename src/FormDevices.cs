@@ -533,6 +533,7 @@ namespace IxviRa
                         UpdateRibbon();
                     }
                 }else{
+                    m_compMDB.dataSet.Devices.RemoveDevicesRow(nRow);
                     sMessage = "Failed to add new device.";
                     sCaption = "Error";
                     MessageBox.Show(sMessage, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -779,6 +779,7 @@ namespace IxviRa
                 }
                 else
                 {
+                    dtf.RemoveFoldersRow(dtfr_n);
                     string strMessage = "Failed to add new folder.";
                     string strCaption = "Error";
                     MessageBoxButtons MB = MessageBoxButtons.OK;
@@ -974,11 +975,12 @@ namespace IxviRa
                     }
                     // A missing intermediate folder is built by a recursive call whose path ends
                     // at the current depth, and its returned ID becomes the parent for the next
-                    // segment. The Yes/No flag from strPDS[2] is passed on to it.
+                    // segment. The Yes/No flag from strPDS[2] is passed on to it. That path names
+                    // the port, NewPort in net format, so it is read as not in net format.
                     if (!bFind && i < strLocation.Length)
                     {
                         string strFolders = strDevice + "," + strLocation[i] + "," + (strPDS[2]);
-                        if ((iRID = NewOneByString(bNetFormat, iRID, strFolders, ref compMDB)) < 0)
+                        if ((iRID = NewOneByString(false, iRID, strFolders, ref compMDB)) < 0)
                         {
                             return -1;
                         }

@@ -23,7 +23,8 @@ namespace IxviRa
             this.StatusLabelInfo.Text = "Ready";
             // Switching to another node kind empties both columns and items and calls
             // ReleaseAllFormResource. Reselecting a node of the same kind keeps the columns, which
-            // is why several branches add headers only when the kind changed.
+            // is why several branches add headers only when the kind changed; the others clear
+            // the headers before adding them, as they also run again for the same kind.
             if (m_preTreeNodeImageIndex != e.ImageIndex)
             {
                 listView.Clear();
@@ -48,6 +49,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = true;
                 // The whole Ports table is listed unfiltered, and the editing panel stays hidden.
                 Ralmerio.CompOPC.DataSetOPC.PortsDataTable tb = m_compMDB.dataSet.Ports;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("File Name", m_ListColumnLen);
@@ -386,6 +388,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = true;
                 // Every conversion is listed; a single conversion node is handled as kind 11.
                 Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tb = m_compMDB.dataSet.Conversions;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Type", m_ListColumnLen);
                 this.listView.Columns.Add("Low EU", m_ListColumnLen);
@@ -435,6 +438,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
                 Ralmerio.CompOPC.DataSetOPC.SimulationSignalsDataTable tb = m_compMDB.dataSet.SimulationSignals;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Type", m_ListColumnLen);
                 this.listView.Columns.Add("Amplitude", m_ListColumnLen);
@@ -482,6 +486,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
                 // With only one column, it takes three standard widths.
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen * 3);
                 Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootDataTable tb = m_compMDB.dataSet.Template1FoldersRoot;
                 Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootDataTable tb2 = m_compMDB.dataSet.Template2FoldersRoot;
@@ -705,7 +710,7 @@ namespace IxviRa
                     this.listView.Columns.Add("Name", m_ListColumnLen);
                     this.listView.Columns.Add("Simulate", m_ListColumnLen);
                     this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
-                    this.listView.Columns.Add("Starting Address", m_ListColumnLen);
+                    this.listView.Columns.Add("Starting Address Offset", m_ListColumnLen);
                     this.listView.Columns.Add("Modbus Type", m_ListColumnLen);
                 }
 
@@ -757,6 +762,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
                 // Only headers are added; a new port has no devices to list yet.
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("Station No.", m_ListColumnLen);
@@ -785,6 +791,7 @@ namespace IxviRa
                 // devices new
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("Simple Template", m_ListColumnLen);
@@ -804,6 +811,7 @@ namespace IxviRa
                 // folders new
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("Simple Template", m_ListColumnLen);
@@ -855,6 +863,7 @@ namespace IxviRa
                 // template folders root new
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
@@ -868,6 +877,7 @@ namespace IxviRa
                 // template folder new
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Simulate", m_ListColumnLen);
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
@@ -883,6 +893,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = true;
                 Ralmerio.CompOPC.DataSetOPC.DeviceParametersDataTable tb = m_compMDB.dataSet.DeviceParameters;
 
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("Write 0xxxx Max", m_ListColumnLen);
                 this.listView.Columns.Add("Write 4xxxx Max", m_ListColumnLen);
@@ -920,6 +931,7 @@ namespace IxviRa
                 // and an empty Dig. Value; digital rows follow with only Dig. Value filled.
                 Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsDataTable tb = m_compMDB.dataSet.LimitAlarmDefinitions;
                 Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable tb2 = m_compMDB.dataSet.DigitalAlarmDefinitions;
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
                 this.listView.Columns.Add("HiHi Val.", m_ListColumnLen);
                 this.listView.Columns.Add("Hi Val.", m_ListColumnLen);

@@ -720,6 +720,7 @@ namespace IxviRa
                                 string strDisplayProblem = "The name '\\" + this.treeView.SelectedNode.Parent.Nodes[j].FullPath + "' you specified already exists. Specify a different name.";
                                 string strDisplayCaption = "Error";
                                 MessageBox.Show(strDisplayProblem, strDisplayCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                formMultiplyItems.Dispose();
                                 return;
                             }
                         }
@@ -729,8 +730,10 @@ namespace IxviRa
                     // m_DataMultiply.
                     FormMultipling formMultipling = new FormMultipling(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, ref m_DataMultiply);
                     formMultipling.ShowDialog();
+                    formMultipling.Dispose();
                     formMultipling = null;
                 }
+                formMultiplyItems.Dispose();
                 formMultiplyItems = null;
             }
             catch (System.Exception exp)
@@ -774,6 +777,7 @@ namespace IxviRa
                 // is shown.
                 FormDeleting formDeleting = new FormDeleting(ref m_compMDB, ref this.treeView, ref this.StatusLabelInfo, ref this.listView);
                 formDeleting.ShowDialog();
+                formDeleting.Dispose();
                 formDeleting = null;
 
                 // Selection handling is rerun for the current node once the dialog has closed.
@@ -836,6 +840,7 @@ namespace IxviRa
                 }
                 this.Cursor = Cursors.Default;
             }
+            openFileDialog.Dispose();
         }
 
         private void adamWizardToolStripMenuItem_Click(object sender, EventArgs e)

@@ -162,7 +162,7 @@ namespace IxviRa
                 if (regKey == null)
                     return false;
                 else
-                    o_keyValue = (string)regKey.GetValue(keyValueName, "");
+                    using (regKey) o_keyValue = (string)regKey.GetValue(keyValueName, "");
                 return true;
             }
             catch (Exception ex)
@@ -191,15 +191,15 @@ namespace IxviRa
                 {
                     // The key is created when it is missing, then reopened for writing, because
                     // SetValue needs a writable handle.
-                    Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyName);
+                    Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyName)?.Close();
                     regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyName, true);
                     if (regKey != null)
-                        regKey.SetValue(keyValueName, i_keyValue);
+                        using (regKey) regKey.SetValue(keyValueName, i_keyValue);
                     else
                         return false;
                 }
                 else
-                    regKey.SetValue(keyValueName, i_keyValue);
+                    using (regKey) regKey.SetValue(keyValueName, i_keyValue);
 
                 return true;
             }
@@ -303,8 +303,8 @@ namespace IxviRa
                 if (m_subscription != null)
                 {
                     m_subscription.DataChanged += new Opc.Da.DataChangedEventHandler(OnDataChange);
-                    // Registers the subscription handle that OnDataChange uses for lookup. Each
-                    // row list starts empty.
+                    // Registers the subscription handle that OnDataChange uses for lookup;
+                    // UndoCreate drops it again. Each row list starts empty.
                     m_items_H.Add(m_subscription.ClientHandle, new ArrayList());
                 }
                 return true;
@@ -600,6 +600,7 @@ namespace IxviRa
                 // fails.
                 if (this.m_subscription != null)
                 {
+                    m_items_H.Remove(this.m_subscription.ClientHandle);
                     this.m_subscription.Dispose();
                 }
 
@@ -984,26 +985,36 @@ namespace IxviRa
 
         private void hexToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in listViewMointor.Items)
+            try
             {
-                // Rows that have not received a value yet have no raw value, so they show "???" in
-                // either mode.
-                if (item.SubItems[1].Tag != null)
+                foreach (ListViewItem item in listViewMointor.Items)
                 {
-                    int iValue = System.Convert.ToInt32(item.SubItems[1].Tag);
-                    if (hexToolStripMenuItem.Checked)
+                    // Rows that have not received a value yet have no raw value, so they show "???"
+                    // in either mode. Otherwise each mode shows the value as GetStrQuality does: a
+                    // value that is no number fails in hex as it does there, with a message box.
+                    if (item.SubItems[1].Tag != null)
                     {
-                        item.SubItems[1].Text = iValue.ToString("X8") + "h";
+                        if (hexToolStripMenuItem.Checked)
+                        {
+                            int iValue = System.Convert.ToInt32(item.SubItems[1].Tag);
+                            item.SubItems[1].Text = iValue.ToString("X8") + "h";
+                        }
+                        else
+                        {
+                            item.SubItems[1].Text = item.SubItems[1].Tag.ToString();
+                        }
                     }
                     else
                     {
-                        item.SubItems[1].Text = iValue.ToString();
+                        item.SubItems[1].Text = "???";
                     }
                 }
-                else
-                {
-                    item.SubItems[1].Text = "???";
-                }
+            }
+            catch (Exception ex)
+            {
+                string msg = ex.Message;
+                string caption = "Error";
+                MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

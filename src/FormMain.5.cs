@@ -109,16 +109,17 @@ namespace IxviRa
             try
             {
                 string serverName = UtInfo.rk_ServerName;
-                ServiceController srvCtrl = new ServiceController(serverName);
-
-                // Reading ServiceName on a service that is not installed throws
-                // InvalidOperationException, and the catch turns that into false, so this answers
-                // whether a service with the server's registry name exists.
-                if (srvCtrl.ServiceName.Length > 0)
+                using (ServiceController srvCtrl = new ServiceController(serverName))
                 {
-                    if (srvCtrl.ServiceName == serverName)
+                    // Reading ServiceName on a service that is not installed throws
+                    // InvalidOperationException, and the catch turns that into false, so this
+                    // answers whether a service with the server's registry name exists.
+                    if (srvCtrl.ServiceName.Length > 0)
                     {
-                        return true;
+                        if (srvCtrl.ServiceName == serverName)
+                        {
+                            return true;
+                        }
                     }
                 }
             }

@@ -29,8 +29,8 @@ namespace IxviRa
         /// </summary>
         private void rbtnCsvExportFcns(StreamWriter srcWriter, string senderText)
         {
-            // An exception ends the export where it occurs. The empty catch below swallows it, so
-            // rows already written stay in the stream and nothing reaches the caller.
+            // An exception ends the export where it occurs. The catch below passes it on to the
+            // caller, which reports the failure; rows already written stay in the stream.
             try
             {
                 // senderText must match a section name exactly, including case.
@@ -470,7 +470,7 @@ namespace IxviRa
                     }
                 }
             }
-            catch { }
+            catch { throw; }
         }
     }
 }

@@ -1620,7 +1620,8 @@ namespace IxviRa
 
         private void SetupIcons()
         {
-            this.Icon = Icon.FromHandle(new Bitmap(Properties.Resources.p32_mutiply).GetHicon());
+            using (Bitmap bitmap = new Bitmap(Properties.Resources.p32_mutiply))
+                this.Icon = Icon.FromHandle(bitmap.GetHicon());
         }
     }
 }

@@ -142,7 +142,8 @@ namespace IxviRa {
         }
 
         void SetupIcons() {
-            this.Icon = Icon.FromHandle(new System.Drawing.Bitmap(IxviRa.Properties.Resources.p32_mutiply).GetHicon());
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(IxviRa.Properties.Resources.p32_mutiply))
+                this.Icon = Icon.FromHandle(bitmap.GetHicon());
         }
 
         protected override void Dispose(bool disposing) {

@@ -46,7 +46,8 @@ namespace IxviRa {
         }
 
         void SetupIcons() {
-            this.Icon = Icon.FromHandle(new System.Drawing.Bitmap(IxviRa.Properties.Resources.p32_setteng).GetHicon());
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(IxviRa.Properties.Resources.p32_setteng))
+                this.Icon = Icon.FromHandle(bitmap.GetHicon());
         }
         
         protected override void Dispose(bool disposing) {

@@ -776,6 +776,7 @@ namespace IxviRa
                         UpdateRibbon();
                     }
                 }else{
+                    portsDataTable.RemovePortsRow(nRow);
                     sMessage = "Failed to add new port.";
                     sCaption = "Error";
                     MessageBox.Show(sMessage, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1135,7 +1135,7 @@ namespace IxviRa
 
 					row.EndEdit();
 					dtSimulationSignals.AddSimulationSignalsRow(row);
-					// On failure the row stays in the DataSet table and the message is shown.
+					// On failure the row is taken out of the DataSet table and the message is shown.
 					if (m_compMDB.UpdateData_SimulatoinSignals() == true)
 					{
 						IsModifiedState(false);
@@ -1156,6 +1156,7 @@ namespace IxviRa
 					}
 					else
 					{
+						dtSimulationSignals.RemoveSimulationSignalsRow(row);
 						string str, cap;
 						str = "Failed to add new simulation signal.";
 						cap =  "Error";

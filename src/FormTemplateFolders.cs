@@ -635,6 +635,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dtFolder.RemoveTemplate1FoldersRow(drFolder);
                         string strErr = "Failed to add new template folder.";
                         const string caption = "Error";
                         MessageBox.Show(strErr, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -705,6 +706,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        dtFolder.RemoveTemplate2FoldersRow(drFolder);
                         string strErr = "Failed to add new template folder.";
                         const string caption = "Error";
                         MessageBox.Show(strErr, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);

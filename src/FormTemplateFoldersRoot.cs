@@ -585,6 +585,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        template1FoldersRoot.RemoveTemplate1FoldersRootRow(template1FoldersRootRow);
                         string text = "Failed to add new simple template root folder.";
                         string text2 = "Error";
                         MessageBox.Show(text, text2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -644,6 +645,7 @@ namespace IxviRa
                     }
                     else
                     {
+                        template2FoldersRoot.RemoveTemplate2FoldersRootRow(template2FoldersRootRow);
                         string text3 = "Failed to add new simple template root folder.";
                         string text4 = "Error";
                         MessageBox.Show(text3, text4, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -114,13 +114,38 @@ public class CsvTests : IDisposable
             "#Data Items;",
             "Item Location (Serial),Name,Simulate,Simulation Signal,Location Type,Starting Address,Data Type,Use Conversion,Conversion,Message Prefix,Generate Alarms,Limit Alarm Def.,Digital Alarm Def.,Description",
             @"\\Fatek Space\\Line9\\Plc9\\Area\\Pumps,Running,No,,0xxxx Coil,8,BOOL,No,,,No,,,",
+            "",
+            // the net format names no port: the items go under NewPort
+            "#Folders;",
+            "Item Location (Net),Name,Simulate",
+            @"\\Fatek Space\\Plc8\\Area,Tanks,No",
+            "",
+            "#Data Items;",
+            "Item Location (Net),Name,Simulate,Simulation Signal,Location Type,Starting Address,Data Type,Use Conversion,Conversion,Message Prefix,Generate Alarms,Limit Alarm Def.,Digital Alarm Def.,Description",
+            @"\\Fatek Space\\Plc8\\Pipes,Level,No,,4xxxx Holding registers,100,INT,No,,,No,,,",
             "" });
-        Click("rbtnCsvImportDataItems", csv);    // the Ports section is passed over
-        Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running))))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
+        Click("rbtnCsvImportDataItems", csv);    // the Ports and Folders sections are passed over
+        Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running)))))(1 NewPort(3 Plc8(4 Pipes(6 Level)))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
+        Click("rbtnCsvImportFolders", csv);
+        Assert.Equal("(2 Device Space(1 Line9(3 Plc9(4 Area(4 Pumps(6 Running)))))(1 NewPort(3 Plc8(4 Pipes(6 Level))(4 Area(4 Tanks)))))(10 Data Conversions)(12 Simulation Signals)(34 Alarm Definitions)", Tree());
         // the port is made as a new port page would make it: 9600 baud, 7 data bits, even parity, one stop bit (index 0)
         CompMDB db = CompMDBTests.Open(w.DbPath);
-        DataSetOPC.PortsRow port = db.dataSet.Ports.Cast<DataSetOPC.PortsRow>().Single();
+        DataSetOPC.PortsRow port = db.dataSet.Ports.Cast<DataSetOPC.PortsRow>().First();
         Assert.Equal(new object[] { "Line9", 9600, 7, 2, 0 }, new object[] { port.Name, port.BaudRate, port.ByteSize, port.ParityScheme, port.StopBits });
+        Assert.Equal(new[] { "Line9", "NewPort" }, db.dataSet.Ports.Cast<DataSetOPC.PortsRow>().Select(p => p.Name));
         Assert.Empty(w.Boxes);
+    }
+
+    [Fact]
+    public void AnExportThatCannotWriteARowSaysSo()
+    {
+        // a data item whose Use Conversion value is missing
+        CompMDB db = CompMDBTests.Open(w.DbPath);
+        Assert.True(FormDataItems.NewOneByString(false, @"\\Fatek Space\\Port0\\Dev0,Tag0,No,,4xxxx Holding registers,100,INT,No,,,No,,,", ref db));
+        db.dataSet.DataItemsRoot[0]["UseConversion"] = DBNull.Value;
+        Assert.True(db.UpdateData_DataItemsRoot());
+        Click("toolOpen", w.DbPath);
+        Click("rbtnCsvExportAll", Path.Combine(w.Dir, "all.csv"));
+        Assert.Equal(new[] { "Failed to export the csv file." }, w.Boxes);
     }
 }

@@ -168,6 +168,21 @@ public class EditorFormsTests : EditorPageHost
     }
 
     [Fact]
+    public void ANewItemWhoseSaveFailedIsSavedByTheNextApply()
+    {
+        FormConversions conversion = New(conversions, "NewConversion", ImgList_TreeView.NewConversion, () => new FormConversions(ref m_compMDB, ref treeView, ref StatusLabelInfo));
+        File.Delete(path);
+        Directory.CreateDirectory(path);    // the file cannot be written
+        Assert.Equal("Failed to add new conversion.", Refused(conversion));
+        Directory.Delete(path);
+        boxes.Clear();
+        Click(conversion, "btnApply");
+        Assert.Empty(boxes);
+        Assert.Single(m_compMDB.dataSet.Conversions.Rows);
+        Assert.Single(CompMDBTests.Open(path).dataSet.Conversions.Rows);
+    }
+
+    [Fact]
     public void ChecksRefuseBadNamesAndNumbers()
     {
         Func<FormPorts> newPort = () => new FormPorts(ref m_compMDB, ref treeView, ref StatusLabelInfo);
@@ -302,13 +317,24 @@ public class EditorFormsTests : EditorPageHost
             listView.Items.Add(new ListViewItem(node.Text, node.ImageIndex) { Tag = node.Tag }).Selected = true;
         Assert.Equal(2, listView.SelectedItems.Count);
 
-        // DeleteOne_ListView after the confirmation
-        FormDeleting deleting = new FormDeleting(ref m_compMDB, ref treeView, ref StatusLabelInfo, ref listView);
+        // DeleteOne_ListView after the confirmation; the first time Cancel is pressed at once
+        bool cancel = true;
         Form caller = new Form();
         Button delete = new Button { Name = "btnDelete" };
-        delete.Click += delegate { deleting.ShowDialog(); };
+        delete.Click += delegate
+        {
+            FormDeleting deleting = new FormDeleting(ref m_compMDB, ref treeView, ref StatusLabelInfo, ref listView);
+            if (cancel)
+                deleting.Shown += delegate { Click(deleting, "btnCancel"); };
+            deleting.ShowDialog();
+        };
         caller.Controls.Add(delete);
         caller.Show();
+        Click(caller, "btnDelete");
+        Assert.Equal("0 items have successfully deleted!", boxes.Single());
+        Assert.Equal(2, deviceNode.Nodes.Count);
+        boxes.Clear();
+        cancel = false;
         Click(caller, "btnDelete");
         caller.Dispose();
 

@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using IxviRa;
 using Xunit;
@@ -16,5 +19,26 @@ public class UIclassTests
         parent.Nodes.Add("Port3");
         Assert.Equal("Port2", UIclass.UniqueName(parent, "Port"));
         Assert.Equal("Device0", UIclass.UniqueName(parent, "Device"));
+    }
+
+    [Fact]
+    public void TheRibbonColoursFollowAWhiteOrABlackControlColour()
+    {
+        // Mono keeps the system colours in this table; a theme sets them there.
+        Type table = typeof(Color).Assembly.GetType("System.Drawing.KnownColorTable");
+        table.GetMethod("EnsureColorTable", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        int[] colors = (int[])table.GetField("s_colorTable", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        int control = colors[(int)KnownColor.Control];
+        try
+        {
+            colors[(int)KnownColor.Control] = Color.White.ToArgb();
+            Assert.Equal(Color.FromArgb(245, 245, 245), new MyCoolThemeSkin().RibbonBackground);
+            colors[(int)KnownColor.Control] = Color.Black.ToArgb();
+            Assert.Equal(Color.FromArgb(0, 0, 0), new MyCoolThemeSkin().RibbonBackground);
+        }
+        finally
+        {
+            colors[(int)KnownColor.Control] = control;
+        }
     }
 }
