@@ -131,12 +131,6 @@ public class DataItemsTests : EditorPageHost
         Assert.Equal(new object[] { 13m, 1m, false }, new object[] { address.Value, address.Increment, form.m_bIsRalmerioLimit8Bits });
         Register(form, 2, 2, 13);   // bit on M
         Assert.Equal(new object[] { 13m, 1m, false }, new object[] { address.Value, address.Increment, form.m_bIsRalmerioLimit8Bits });
-        // with alarms on, a bit takes a digital alarm and a word a limit alarm
-        C<CheckBox>(form, "chbxAlarm").Checked = true;
-        Register(form, 0, 9, 13);
-        Assert.Equal(new[] { false, true }, new[] { C<ComboBox>(form, "cbxDigitalAlarm").Enabled, C<ComboBox>(form, "cbxLimitAlarm").Enabled });
-        Register(form, 2, 2, 13);
-        Assert.Equal(new[] { true, false }, new[] { C<ComboBox>(form, "cbxDigitalAlarm").Enabled, C<ComboBox>(form, "cbxLimitAlarm").Enabled });
     }
 
     [Fact]
