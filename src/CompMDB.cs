@@ -313,7 +313,7 @@ namespace Ralmerio.CompOPC
 namespace Ralmerio.CompOPC.DataSetOPCTableAdapters
 {
     /// <summary>
-    /// The namespace is imported (FormMain.6.cs) and aliased (FormDataItems.5.cs), but no adapter
+    /// The namespace is imported (FormMain.CsvExport.cs) and aliased (FormDataItems.Import.cs), but no adapter
     /// is used: CompMDB reads and writes the file itself.
     /// </summary>
     internal class _NamespaceAnchor { }

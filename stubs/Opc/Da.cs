@@ -1,5 +1,5 @@
 // Stands in for the namespace Opc.Da of the OPC DA .NET client API (not served by NuGet): only the
-// members the Monitor in FormMain.4.cs calls. The server behind it is OpcCom.RuntimeServer.
+// members the Monitor in FormMain.FileAndMonitor.cs calls. The server behind it is OpcCom.RuntimeServer.
 using System;
 using System.Collections.Generic;
 using System.Threading;

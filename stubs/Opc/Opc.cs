@@ -1,5 +1,5 @@
 // Stands in for the namespace Opc of the OPC DA .NET client API (not served by NuGet): only the
-// members the Monitor in FormMain.4.cs calls.
+// members the Monitor in FormMain.FileAndMonitor.cs calls.
 using System.Net;
 
 namespace Opc

@@ -1,6 +1,6 @@
 // Stand-in for the runtime server program (the OPC server that commands the PLCs), which the
 // configurator starts from its own folder as UtInfo.ServerProjName + ".exe" with /service or
-// /regserver (src/FormMain.5.cs, SetAsNtServiceMode) and whose exit code 0 means done.
+// /regserver (src/FormMain.IconsAndService.cs, SetAsNtServiceMode) and whose exit code 0 means done.
 // It serves nothing: it accepts those two switches, says what they ask for, and exits 0;
 // anything else is refused with exit code 1.
 using System;
