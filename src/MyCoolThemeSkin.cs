@@ -19,7 +19,7 @@ namespace IxviRa
             TabSelectedGlow = FromRgb(RibbonBackground.R + 2, RibbonBackground.G + 2, RibbonBackground.B - 3);
 
             PanelTextBackground = FromRgb(RibbonBackground.R - 10, RibbonBackground.G - 10, RibbonBackground.B - 10);
-            PanelTextBackgroundSelected = System.Drawing.Color.FromArgb((int)RibbonBackground.R, (int)RibbonBackground.G, (int)RibbonBackground.B);
+            PanelTextBackgroundSelected = System.Drawing.Color.FromArgb(RibbonBackground.R, RibbonBackground.G, RibbonBackground.B);
 
         }
 
