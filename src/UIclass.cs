@@ -73,8 +73,7 @@ namespace IxviRa
                 name = base_name;
                 if (no >= 0)
                     name += no.ToString();
-                int idx = IndexOfObject(pNode, name);
-                if (idx == -1)
+                if (IndexOfObject(pNode, name) == -1)
                     break;
                 no++;
             }
