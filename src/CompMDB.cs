@@ -200,9 +200,9 @@ namespace Ralmerio.CompOPC
         //Text of the stored codes; each GetIndex_ turns the text back into the code
         private static readonly string[] s_strParityScheme = { "None", "Odd", "Even" };
         private static readonly string[] s_strStopBits = { "1", "1,5", "2" };
-        private static readonly int[] s_iLocationType = { 0, 1, 3, 4 };
+        private static readonly int[] s_iLocationType = { (int)DataItemLocationTypeEnum.Coil, (int)DataItemLocationTypeEnum.Discrete, (int)DataItemLocationTypeEnum.Input, (int)DataItemLocationTypeEnum.Holding };
         private static readonly string[] s_strLocationType = { "0xxxx Coil", "1xxxx Input", "3xxxx Input registers", "4xxxx Holding registers" };
-        private static readonly int[] s_iModbusType = { 1, 3, 4, 7, 8, 10, 16 };
+        private static readonly int[] s_iModbusType = { (int)DataItemModbusTypeEnum.Bool, (int)DataItemModbusTypeEnum.Int16, (int)DataItemModbusTypeEnum.Int32, (int)DataItemModbusTypeEnum.UInt16, (int)DataItemModbusTypeEnum.UInt32, (int)DataItemModbusTypeEnum.Float, (int)DataItemModbusTypeEnum.String };
         private static readonly string[] s_strModbusType = { "BOOL", "INT", "DINT", "UINT", "UDINT", "REAL", "STRING" };
         private static readonly string[] s_strConversionsType = { "None (make float)", "Linear", "Square root" };
         private static readonly string[] s_strConversionsClamp = { "None", "Clamp on Engineering Unit", "As Specified Value" };
