@@ -190,14 +190,14 @@ namespace IxviRa
                 if (CheckInputName() == false) return false;
 
                 //Check EU Double Data
-                double cHighEU = (double)Convert.ToDouble(txtHighEU.Text);
+                double cHighEU = Convert.ToDouble(txtHighEU.Text);
                 // Non-numeric text throws FormatException here, and the catch below shows it.
                 // Empty text was already refused by CheckInputName.
-                double cLowEU = (double)Convert.ToDouble(txtLowEU.Text);
-                double cHighIR = (double)Convert.ToDouble(txtHighIR.Text);
-                double cLowIR = (double)Convert.ToDouble(txtLowIR.Text);
-                double cHighClamp = (double)Convert.ToDouble(txtHighClamp.Text);
-                double cLowClamp = (double)Convert.ToDouble(txtLowClamp.Text);
+                double cLowEU = Convert.ToDouble(txtLowEU.Text);
+                double cHighIR = Convert.ToDouble(txtHighIR.Text);
+                double cLowIR = Convert.ToDouble(txtLowIR.Text);
+                double cHighClamp = Convert.ToDouble(txtHighClamp.Text);
+                double cLowClamp = Convert.ToDouble(txtLowClamp.Text);
                 // Each low must be strictly below its high, so low 0 with high 0 is rejected. The
                 // clamp limits are checked even when clamping is None or on EU and their group is
                 // disabled.
@@ -530,12 +530,12 @@ namespace IxviRa
                 }
 
                 //Check EU Double Data
-                double cHighEU = (double)Convert.ToDouble(txtHighEU.Text);
-                double cLowEU = (double)Convert.ToDouble(txtLowEU.Text);
-                double cHighIR = (double)Convert.ToDouble(txtHighIR.Text);
-                double cLowIR = (double)Convert.ToDouble(txtLowIR.Text);
-                double cHighClamp = (double)Convert.ToDouble(txtHighClamp.Text);
-                double cLowClamp = (double)Convert.ToDouble(txtLowClamp.Text);
+                double cHighEU = Convert.ToDouble(txtHighEU.Text);
+                double cLowEU = Convert.ToDouble(txtLowEU.Text);
+                double cHighIR = Convert.ToDouble(txtHighIR.Text);
+                double cLowIR = Convert.ToDouble(txtLowIR.Text);
+                double cHighClamp = Convert.ToDouble(txtHighClamp.Text);
+                double cLowClamp = Convert.ToDouble(txtLowClamp.Text);
                 if (cLowEU >= cHighEU)
                 {
                     String strMessage = "Low EU >= High EU";
@@ -602,7 +602,7 @@ namespace IxviRa
                     IsModifiedState(false);
                     // From here on Apply edits this row. The node tag carries the new ID, and
                     // m_IsNew false keeps the node when the form closes.
-                    m_ID = (int)newRow.ID;
+                    m_ID = newRow.ID;
                     
                     m_inTreeNode.Text = txtName.Text;
                     m_inTreeNode.NodeFont = new System.Drawing.Font(treeView.Font, FontStyle.Regular);
@@ -672,12 +672,12 @@ namespace IxviRa
                 }
 
                 //Check EU Double Data
-                double cHighEU = (double)Convert.ToDouble(strHighEU);
-                double cLowEU = (double)Convert.ToDouble(strLowEU);
-                double cHighIR = (double)Convert.ToDouble(strHighIR);
-                double cLowIR = (double)Convert.ToDouble(strLowIR);
-                double cHighClamp = (double)Convert.ToDouble(strHighClamping);
-                double cLowClamp = (double)Convert.ToDouble(strLowClamping);
+                double cHighEU = Convert.ToDouble(strHighEU);
+                double cLowEU = Convert.ToDouble(strLowEU);
+                double cHighIR = Convert.ToDouble(strHighIR);
+                double cLowIR = Convert.ToDouble(strLowIR);
+                double cHighClamp = Convert.ToDouble(strHighClamping);
+                double cLowClamp = Convert.ToDouble(strLowClamping);
                 if (cLowEU >= cHighEU)
                 {
                     return false;
