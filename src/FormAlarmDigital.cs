@@ -626,8 +626,8 @@ namespace IxviRa
                 m_ID = conversionRow.ID;
                 m_inTreeNode.Text = txtName.Text;
                 m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                m_inTreeNode.ImageIndex = 36;
-                m_inTreeNode.SelectedImageIndex = 36;
+                m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AlarmDigital;
+                m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AlarmDigital;
                 
                 m_inTreeNode.Tag =  m_ID; //save ID on tag 
 

@@ -608,8 +608,8 @@ namespace IxviRa
                     m_inTreeNode.NodeFont = new System.Drawing.Font(treeView.Font, FontStyle.Regular);
                     // Both properties use the same index, so the icon does not change when the
                     // node is selected.
-                    m_inTreeNode.ImageIndex = 11;
-                    m_inTreeNode.SelectedImageIndex = 11;
+                    m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Conversions;
+                    m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Conversions;
                     m_inTreeNode.Tag = m_ID;
                     m_IsNew = false;
                     RefreshConfiguration();

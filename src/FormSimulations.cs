@@ -1142,8 +1142,8 @@ namespace IxviRa
 						m_ID = row.ID;
 						m_inTreeNode.Text = txtName.Text;
 						m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-						m_inTreeNode.ImageIndex = 13;
-						m_inTreeNode.SelectedImageIndex = 13;
+						m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Simulation;
+						m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Simulation;
 						// The node's Tag carries the database ID of the saved row.
 						m_inTreeNode.Tag = m_ID;
 						// From now on Apply goes through ApplyDataSet, and closing the form no
