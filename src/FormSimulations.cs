@@ -1191,19 +1191,19 @@ namespace IxviRa
                 // may contain a comma. For example, "1,Sig1,T,2,3,1000,0,5,0.5" gives amplitude 2,
                 // 3 steps, period 1000, phase 0, position 5 and ratio 0.5, with T as the type
                 // text.
-                string[] sArray1 = strParameters.Split(',');
-                if (sArray1.Length <  9)
+                string[] sFields = strParameters.Split(',');
+                if (sFields.Length <  9)
 					return false;
 
-				string sSiteID = sArray1[0];
-				string sName = sArray1[1];
-				string sType = sArray1[2];
-				string sAmplitude = sArray1[3];
-				string sNumSteps = sArray1[4];
-				string sPeriod = sArray1[5];
-				string sPhase = sArray1[6];
-				string sPosition = sArray1[7];
-				string sRatio = sArray1[8];
+				string sSiteID = sFields[0];
+				string sName = sFields[1];
+				string sType = sFields[2];
+				string sAmplitude = sFields[3];
+				string sNumSteps = sFields[4];
+				string sPeriod = sFields[5];
+				string sPhase = sFields[6];
+				string sPosition = sFields[7];
+				string sRatio = sFields[8];
 
 				for (int i = 0; i < compMDB.dataSet.SimulationSignals.Rows.Count; i++)
 				{
