@@ -552,30 +552,30 @@ namespace IxviRa
                 //read IDSequences table
                 DataSetOPC.IDSequencesDataTable seqTable = m_compMDB.dataSet.IDSequences;
 
-                //add row in conversion table
-                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable conversionTable;
-                conversionTable = m_compMDB.dataSet.DigitalAlarmDefinitions;
+                //add row in digital alarm table
+                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable digitalTable;
+                digitalTable = m_compMDB.dataSet.DigitalAlarmDefinitions;
 
 
-                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow conversionRow;
-                conversionRow = conversionTable.NewDigitalAlarmDefinitionsRow();
+                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow digitalRow;
+                digitalRow = digitalTable.NewDigitalAlarmDefinitionsRow();
 
-                conversionRow.BeginEdit();
+                digitalRow.BeginEdit();
 
-                conversionRow.Name = txtName.Text;
-                conversionRow.UpdateRate = (double)(numUD_UpdateRate.Value / 1000);
-                conversionRow.Enable = chbxEnable.Checked;
+                digitalRow.Name = txtName.Text;
+                digitalRow.UpdateRate = (double)(numUD_UpdateRate.Value / 1000);
+                digitalRow.Enable = chbxEnable.Checked;
 
                 if (cbxValue.SelectedIndex == 1)
-                    conversionRow.AlarmValue = true;
+                    digitalRow.AlarmValue = true;
                 else
-                    conversionRow.AlarmValue = false;
+                    digitalRow.AlarmValue = false;
 
-                conversionRow.MessageBody = txtMessageBody.Text;
-                conversionRow.Severity = (int)numUD_Severity.Value;
-                conversionRow.AckRequired = chbxAck.Checked;
-                conversionRow.ReturnToNormalEnable = chbxReturnNormal.Checked;
-                conversionRow.ReturnToNormalMessageBody = txtReturnNormal.Text;
+                digitalRow.MessageBody = txtMessageBody.Text;
+                digitalRow.Severity = (int)numUD_Severity.Value;
+                digitalRow.AckRequired = chbxAck.Checked;
+                digitalRow.ReturnToNormalEnable = chbxReturnNormal.Checked;
+                digitalRow.ReturnToNormalMessageBody = txtReturnNormal.Text;
 
 
                 // ID data
@@ -584,32 +584,32 @@ namespace IxviRa
                 // FindBySeqName returns null when the sequence row is missing, which ends in the
                 // catch below. The row's ID is the current counter value, and the counter is then
                 // advanced by one.
-                conversionRow.ID = seqrow.ID;
+                digitalRow.ID = seqrow.ID;
 
                 // update sequence
                 seqrow.ID = seqrow.ID + 1;
 
                 // Every row inserted here gets ParentID 1.
-                conversionRow.ParentID = 1; //1 id the Area1 item sequence
+                digitalRow.ParentID = 1; //1 id the Area1 item sequence
 
                 // update $DigitalAlarmDefinitions
                 seqSyncrow = seqTable.FindBySeqName("$DigitalAlarmDefinitions");
                 // Sequence comes from a separate counter, advanced the same way as the ID counter.
-                conversionRow.Sequence = seqSyncrow.ID;
+                digitalRow.Sequence = seqSyncrow.ID;
                 seqSyncrow.ID = seqSyncrow.ID + 1;
 
                
                  //update data set
                 m_compMDB.UpdateData_IDSequences();
                 // The edit must be ended before the row is added to the table.
-                conversionRow.EndEdit();
+                digitalRow.EndEdit();
 
                
-                conversionTable.AddDigitalAlarmDefinitionsRow(conversionRow);
+                digitalTable.AddDigitalAlarmDefinitionsRow(digitalRow);
 
                 if (m_compMDB.UpdateData_DigitalAlarmDefinitions() == false) // update database
                 {
-                    conversionTable.RemoveDigitalAlarmDefinitionsRow(conversionRow);
+                    digitalTable.RemoveDigitalAlarmDefinitionsRow(digitalRow);
                     string strE = "Failed to add new digitalAlarmDefinitions.";
                        string strCaption = "Error";
 
@@ -623,7 +623,7 @@ namespace IxviRa
                 // From here the placeholder node becomes a saved item. Its Tag carries the new ID,
                 // and m_IsNew is cleared so later saves update this row and closing keeps the
                 // node.
-                m_ID = conversionRow.ID;
+                m_ID = digitalRow.ID;
                 m_inTreeNode.Text = txtName.Text;
                 m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                 m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AlarmDigital;
@@ -713,30 +713,30 @@ namespace IxviRa
                 //read IDSequences table
                 DataSetOPC.IDSequencesDataTable seqTable = compMDB.dataSet.IDSequences;
 
-                //add row in conversion table
-                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable conversionTable;
-                conversionTable = compMDB.dataSet.DigitalAlarmDefinitions;
+                //add row in digital alarm table
+                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsDataTable digitalTable;
+                digitalTable = compMDB.dataSet.DigitalAlarmDefinitions;
 
             
-                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow conversionRow;
-                conversionRow = conversionTable.NewDigitalAlarmDefinitionsRow();
+                Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow digitalRow;
+                digitalRow = digitalTable.NewDigitalAlarmDefinitionsRow();
 
-                conversionRow.BeginEdit();
+                digitalRow.BeginEdit();
 
-                conversionRow.Name = p2;
-                conversionRow.UpdateRate =  (Convert.ToDouble(p4) / 1000) ;
+                digitalRow.Name = p2;
+                digitalRow.UpdateRate =  (Convert.ToDouble(p4) / 1000) ;
                 // Convert.ToBoolean accepts "True" or "false" in any case, but not "1" or "0".
                 // Those throw and the method returns false.
-                conversionRow.Enable = Convert.ToBoolean(p3);
+                digitalRow.Enable = Convert.ToBoolean(p3);
 
-                conversionRow.AlarmValue =  CompMDB.GetIndex_AlarmValue (p5);  
+                digitalRow.AlarmValue =  CompMDB.GetIndex_AlarmValue (p5);  
 
-                conversionRow.MessageBody = p6 ;
+                digitalRow.MessageBody = p6 ;
                 // Severity is not checked here against the 1 to 1000 range the form enforces.
-                conversionRow.Severity = Convert.ToInt32(p7);
-                conversionRow.AckRequired =  Convert.ToBoolean(p8) ;
-                conversionRow.ReturnToNormalEnable = Convert.ToBoolean(p9);;
-                conversionRow.ReturnToNormalMessageBody =p10 ;
+                digitalRow.Severity = Convert.ToInt32(p7);
+                digitalRow.AckRequired =  Convert.ToBoolean(p8) ;
+                digitalRow.ReturnToNormalEnable = Convert.ToBoolean(p9);;
+                digitalRow.ReturnToNormalMessageBody =p10 ;
                
 
 
@@ -744,26 +744,26 @@ namespace IxviRa
                 // get DigitalAlarmDefinitions sequence
                 Ralmerio.CompOPC.DataSetOPC.IDSequencesRow seqrow;
                 seqrow  = seqTable.FindBySeqName ("DigitalAlarmDefinitions" ); //to read
-                conversionRow.ID  = seqrow.ID;
+                digitalRow.ID  = seqrow.ID;
 
                 // update sequence
                 seqrow.ID = seqrow.ID + 1;
 
-                conversionRow.ParentID = 1; //1 id the Area1 item sequence
+                digitalRow.ParentID = 1; //1 id the Area1 item sequence
 
                 // update $DigitalAlarmDefinitions
                 Ralmerio.CompOPC.DataSetOPC.IDSequencesRow seqSyncrow;
                 seqSyncrow  = seqTable.FindBySeqName ("$DigitalAlarmDefinitions");
-                conversionRow.Sequence  = seqSyncrow.ID;
+                digitalRow.Sequence  = seqSyncrow.ID;
                 seqSyncrow.ID = seqSyncrow.ID + 1;
 
 
                 //update data set
                 compMDB .UpdateData_IDSequences();
-                conversionRow.EndEdit();
+                digitalRow.EndEdit();
 
                 // add row in table
-                conversionTable.AddDigitalAlarmDefinitionsRow(conversionRow);
+                digitalTable.AddDigitalAlarmDefinitionsRow(digitalRow);
 
                 if( compMDB .UpdateData_DigitalAlarmDefinitions () ==  false) // update database
                 {
