@@ -672,38 +672,38 @@ namespace IxviRa
                 if (items.Length < 10) return false;
 
                 // The first field is read but not used.
-                string p1 = items[0];   // "DigitalAlarmDefinitions"
-                string p2 = items[1];  // name setting
+                string strTable = items[0];   // "DigitalAlarmDefinitions"
+                string strName = items[1];  // name setting
 
-                string p3;
-                p3 = items[2];  // true 
+                string strEnable;
+                strEnable = items[2];  // true 
                
-                string p4 = items[3];   //5000  update rate
+                string strUpdateRate = items[3];   //5000  update rate
 
-                string p5 ;
-                p5 = items[4];    // "0"
+                string strAlarmValue ;
+                strAlarmValue = items[4];    // "0"
 
-                string p6;
-                p6 = items[5];  // msg
+                string strMessageBody;
+                strMessageBody = items[5];  // msg
                 
-                string p7;
-                p7 = items[6];    // "500"
+                string strSeverity;
+                strSeverity = items[6];    // "500"
                
-                string p8;
-                p8 = items[7];      // "True"
+                string strAckRequired;
+                strAckRequired = items[7];      // "True"
                
-                string p9;
-                p9 = items[8];
+                string strReturnNormal;
+                strReturnNormal = items[8];
               
-                string p10;
-                p10 = items[9];   // msg
+                string strReturnNormalMessage;
+                strReturnNormalMessage = items[9];   // msg
 
 
                 // A duplicate name anywhere in the table returns false with no message. Any parse
                 // failure below also ends in false through the catch.
                 for (int i = 0; i < compMDB.dataSet.DigitalAlarmDefinitions.Rows.Count; i++)
                 {
-                    if (p2 == compMDB.dataSet.DigitalAlarmDefinitions[i].Name)
+                    if (strName == compMDB.dataSet.DigitalAlarmDefinitions[i].Name)
                     {
                         return false;
                     }
@@ -723,20 +723,20 @@ namespace IxviRa
 
                 digitalRow.BeginEdit();
 
-                digitalRow.Name = p2;
-                digitalRow.UpdateRate =  (Convert.ToDouble(p4) / 1000) ;
+                digitalRow.Name = strName;
+                digitalRow.UpdateRate =  (Convert.ToDouble(strUpdateRate) / 1000) ;
                 // Convert.ToBoolean accepts "True" or "false" in any case, but not "1" or "0".
                 // Those throw and the method returns false.
-                digitalRow.Enable = Convert.ToBoolean(p3);
+                digitalRow.Enable = Convert.ToBoolean(strEnable);
 
-                digitalRow.AlarmValue =  CompMDB.GetIndex_AlarmValue (p5);  
+                digitalRow.AlarmValue =  CompMDB.GetIndex_AlarmValue (strAlarmValue);  
 
-                digitalRow.MessageBody = p6 ;
+                digitalRow.MessageBody = strMessageBody ;
                 // Severity is not checked here against the 1 to 1000 range the form enforces.
-                digitalRow.Severity = Convert.ToInt32(p7);
-                digitalRow.AckRequired =  Convert.ToBoolean(p8) ;
-                digitalRow.ReturnToNormalEnable = Convert.ToBoolean(p9);;
-                digitalRow.ReturnToNormalMessageBody =p10 ;
+                digitalRow.Severity = Convert.ToInt32(strSeverity);
+                digitalRow.AckRequired =  Convert.ToBoolean(strAckRequired) ;
+                digitalRow.ReturnToNormalEnable = Convert.ToBoolean(strReturnNormal);
+                digitalRow.ReturnToNormalMessageBody =strReturnNormalMessage ;
                
 
 
