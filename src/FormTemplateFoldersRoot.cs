@@ -141,20 +141,20 @@ namespace IxviRa
         {
             m_bIsModified = false;
             m_bRefreshConfiguration = true;
-            DataRow[] array;
+            DataRow[] foundRows;
             if (m_bIsTemplate1Folders)
             {
-                array = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
+                foundRows = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
             }
             else
             {
-                array = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
+                foundRows = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
             }
-            if (array.Length == 1)
+            if (foundRows.Length == 1)
             {
                 if (m_bIsTemplate1Folders)
                 {
-                    DataSetOPC.Template1FoldersRootRow template1FoldersRootRow = (DataSetOPC.Template1FoldersRootRow)array[0];
+                    DataSetOPC.Template1FoldersRootRow template1FoldersRootRow = (DataSetOPC.Template1FoldersRootRow)foundRows[0];
                     txtName.Text = template1FoldersRootRow.Name;
                     if (!template1FoldersRootRow.IsDescriptionNull())
                     {
@@ -167,7 +167,7 @@ namespace IxviRa
                 }
                 else
                 {
-                    DataSetOPC.Template2FoldersRootRow template2FoldersRootRow = (DataSetOPC.Template2FoldersRootRow)array[0];
+                    DataSetOPC.Template2FoldersRootRow template2FoldersRootRow = (DataSetOPC.Template2FoldersRootRow)foundRows[0];
                     txtName.Text = template2FoldersRootRow.Name;
                     if (!template2FoldersRootRow.IsDescriptionNull())
                     {
@@ -238,20 +238,20 @@ namespace IxviRa
                 {
                     return false;
                 }
-                DataRow[] array;
+                DataRow[] foundRows;
                 if (m_bIsTemplate1Folders)
                 {
-                    array = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
+                    foundRows = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
                 }
                 else
                 {
-                    array = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
+                    foundRows = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + m_ID.ToString() + "'");
                 }
-                if (array.Length == 1)
+                if (foundRows.Length == 1)
                 {
                     if (m_bIsTemplate1Folders)
                     {
-                        DataSetOPC.Template1FoldersRootRow template1FoldersRootRow = (DataSetOPC.Template1FoldersRootRow)array[0];
+                        DataSetOPC.Template1FoldersRootRow template1FoldersRootRow = (DataSetOPC.Template1FoldersRootRow)foundRows[0];
                         // A name must be unique only among siblings with the same ParentID, and
                         // the row's own ID is skipped. The comparison is case-sensitive, so "Pump"
                         // and "pump" may coexist.
@@ -293,15 +293,15 @@ namespace IxviRa
                         }
                         else
                         {
-                            string text = "Failed to apply setting.";
-                            string text2 = "Error";
-                            MessageBox.Show(text, text2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            string message = "Failed to apply setting.";
+                            string caption = "Error";
+                            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }
                     else
                     {
-                        DataSetOPC.Template2FoldersRootRow template2FoldersRootRow = (DataSetOPC.Template2FoldersRootRow)array[0];
+                        DataSetOPC.Template2FoldersRootRow template2FoldersRootRow = (DataSetOPC.Template2FoldersRootRow)foundRows[0];
                         for (int j = 0; j < m_compMDB.dataSet.Template2FoldersRoot.Rows.Count; j++)
                         {
                             if (m_compMDB.dataSet.Template2FoldersRoot[j].ID != m_ID && m_compMDB.dataSet.Template2FoldersRoot[j].ParentID == template2FoldersRootRow.ParentID)
@@ -309,9 +309,9 @@ namespace IxviRa
                                 string string2 = m_compMDB.dataSet.Template2FoldersRoot[j].Name;
                                 if (txtName.Text == string2)
                                 {
-                                    string message2 = "Can't update Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
-                                    string caption2 = "Error";
-                                    MessageBox.Show(message2, caption2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    string message = "Can't update Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
+                                    string caption = "Error";
+                                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     return false;
                                 }
                             }
@@ -336,27 +336,27 @@ namespace IxviRa
                         }
                         else
                         {
-                            string text3 = "Failed to apply setting.";
-                            string text4 = "Error";
-                            MessageBox.Show(text3, text4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            string message = "Failed to apply setting.";
+                            string caption = "Error";
+                            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }
                 }
                 else
                 {
-                    string text5 = "Failed to apply setting. Can not get the information of database!";
-                    string text6 = "Error";
-                    MessageBox.Show(text5, text6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string message = "Failed to apply setting. Can not get the information of database!";
+                    string caption = "Error";
+                    MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
             }
             catch (Exception ex)
             {
-                string text7 = ex.Message;
-                string text8 = "Error";
-                MessageBox.Show(text7, text8, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string message = ex.Message;
+                string caption = "Error";
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -558,9 +558,9 @@ namespace IxviRa
                     template1FoldersRootRow.ID = iDSequencesRow.ID;
                     iDSequencesRow.ID++;
                     template1FoldersRootRow.ParentID = 1;
-                    DataSetOPC.IDSequencesRow iDSequencesRow2 = iDSequences.FindBySeqName("$Template1FoldersRoot");
-                    template1FoldersRootRow.Sequence = iDSequencesRow2.ID;
-                    iDSequencesRow2.ID++;
+                    DataSetOPC.IDSequencesRow changeLogSequencesRow = iDSequences.FindBySeqName("$Template1FoldersRoot");
+                    template1FoldersRootRow.Sequence = changeLogSequencesRow.ID;
+                    changeLogSequencesRow.ID++;
                     // The sequences are saved before the folder row is added and written. If that
                     // write fails, the IDs taken here are not handed out again.
                     m_compMDB.UpdateData_IDSequences();
@@ -586,9 +586,9 @@ namespace IxviRa
                     else
                     {
                         template1FoldersRoot.RemoveTemplate1FoldersRootRow(template1FoldersRootRow);
-                        string text = "Failed to add new simple template root folder.";
-                        string text2 = "Error";
-                        MessageBox.Show(text, text2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        string message = "Failed to add new simple template root folder.";
+                        string caption = "Error";
+                        MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
@@ -600,13 +600,13 @@ namespace IxviRa
                         string string2 = m_compMDB.dataSet.Template2FoldersRoot[j].Name;
                         if (txtName.Text == string2)
                         {
-                            string message2 = "Can't insert Parameterized Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
-                            string caption2 = "Error";
-                            MessageBox.Show(message2, caption2, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            string message = "Can't insert Parameterized Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
+                            string caption = "Error";
+                            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }
-                    DataSetOPC.IDSequencesDataTable iDSequences2 = m_compMDB.dataSet.IDSequences;
+                    DataSetOPC.IDSequencesDataTable iDSequences = m_compMDB.dataSet.IDSequences;
                     DataSetOPC.Template2FoldersRootDataTable template2FoldersRoot = m_compMDB.dataSet.Template2FoldersRoot;
                     DataSetOPC.Template2FoldersRootRow template2FoldersRootRow = template2FoldersRoot.NewTemplate2FoldersRootRow();
                     template2FoldersRootRow.BeginEdit();
@@ -619,13 +619,13 @@ namespace IxviRa
                     {
                         template2FoldersRootRow.SetDescriptionNull();
                     }
-                    DataSetOPC.IDSequencesRow iDSequencesRow3 = iDSequences2.FindBySeqName("Template2FoldersRoot");
-                    template2FoldersRootRow.ID = iDSequencesRow3.ID;
-                    iDSequencesRow3.ID++;
+                    DataSetOPC.IDSequencesRow iDSequencesRow = iDSequences.FindBySeqName("Template2FoldersRoot");
+                    template2FoldersRootRow.ID = iDSequencesRow.ID;
+                    iDSequencesRow.ID++;
                     template2FoldersRootRow.ParentID = 1;
-                    DataSetOPC.IDSequencesRow iDSequencesRow4 = iDSequences2.FindBySeqName("$Template2FoldersRoot");
-                    template2FoldersRootRow.Sequence = iDSequencesRow4.ID;
-                    iDSequencesRow4.ID++;
+                    DataSetOPC.IDSequencesRow changeLogSequencesRow = iDSequences.FindBySeqName("$Template2FoldersRoot");
+                    template2FoldersRootRow.Sequence = changeLogSequencesRow.ID;
+                    changeLogSequencesRow.ID++;
                     m_compMDB.UpdateData_IDSequences();
                     template2FoldersRootRow.EndEdit();
                     template2FoldersRoot.AddTemplate2FoldersRootRow(template2FoldersRootRow);
@@ -646,9 +646,9 @@ namespace IxviRa
                     else
                     {
                         template2FoldersRoot.RemoveTemplate2FoldersRootRow(template2FoldersRootRow);
-                        string text3 = "Failed to add new simple template root folder.";
-                        string text4 = "Error";
-                        MessageBox.Show(text3, text4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        string message = "Failed to add new simple template root folder.";
+                        string caption = "Error";
+                        MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
@@ -656,9 +656,9 @@ namespace IxviRa
             }
             catch (Exception ex)
             {
-                string text5 = ex.Message;
-                string text6 = "Exception";
-                MessageBox.Show(text5, text6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string message = ex.Message;
+                string caption = "Exception";
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
