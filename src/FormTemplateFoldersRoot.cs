@@ -259,8 +259,7 @@ namespace IxviRa
                         {
                             if (m_compMDB.dataSet.Template1FoldersRoot[i].ID != m_ID && m_compMDB.dataSet.Template1FoldersRoot[i].ParentID == template1FoldersRootRow.ParentID)
                             {
-                                string @string = m_compMDB.dataSet.Template1FoldersRoot[i].Name;
-                                if (txtName.Text == @string)
+                                if (txtName.Text == m_compMDB.dataSet.Template1FoldersRoot[i].Name)
                                 {
                                     string message = "Can't update Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
                                     string caption = "Error";
@@ -306,8 +305,7 @@ namespace IxviRa
                         {
                             if (m_compMDB.dataSet.Template2FoldersRoot[j].ID != m_ID && m_compMDB.dataSet.Template2FoldersRoot[j].ParentID == template2FoldersRootRow.ParentID)
                             {
-                                string string2 = m_compMDB.dataSet.Template2FoldersRoot[j].Name;
-                                if (txtName.Text == string2)
+                                if (txtName.Text == m_compMDB.dataSet.Template2FoldersRoot[j].Name)
                                 {
                                     string message = "Can't update Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
                                     string caption = "Error";
@@ -528,8 +526,7 @@ namespace IxviRa
                     // only siblings. The comparison is case-sensitive.
                     for (int i = 0; i < m_compMDB.dataSet.Template1FoldersRoot.Rows.Count; i++)
                     {
-                        string @string = m_compMDB.dataSet.Template1FoldersRoot[i].Name;
-                        if (txtName.Text == @string)
+                        if (txtName.Text == m_compMDB.dataSet.Template1FoldersRoot[i].Name)
                         {
                             string message = "Can't insert Simple Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
                             string caption = "Error";
@@ -597,8 +594,7 @@ namespace IxviRa
                     // Same rules as the simple branch, applied to the parameterized tables.
                     for (int j = 0; j < m_compMDB.dataSet.Template2FoldersRoot.Rows.Count; j++)
                     {
-                        string string2 = m_compMDB.dataSet.Template2FoldersRoot[j].Name;
-                        if (txtName.Text == string2)
+                        if (txtName.Text == m_compMDB.dataSet.Template2FoldersRoot[j].Name)
                         {
                             string message = "Can't insert Parameterized Template Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Template Folder with the name you specified already exists. Specify a different Template Folder name.";
                             string caption = "Error";
