@@ -39,7 +39,7 @@ namespace IxviRa
             m_IsNew = false;
             m_bIsModified = false;
 
-            if (treeView.SelectedNode.ImageIndex == 17)
+            if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
             {
                 m_bIsTemplate1Folders = true;
             }
@@ -65,7 +65,7 @@ namespace IxviRa
             m_IsNew = true;
             m_bIsModified = false;
 
-            if (treeView.SelectedNode.ImageIndex == 29)
+            if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder)
             {
                 m_bIsTemplate1Folders = true;
             }
@@ -155,7 +155,7 @@ namespace IxviRa
         public void SetCurrencyManagerPos(int i_ID)
         {
             m_ID = i_ID;
-            if (treeView.SelectedNode.ImageIndex == 17)
+            if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
             {
                 m_bIsTemplate1Folders = true;
             }
@@ -563,7 +563,7 @@ namespace IxviRa
                         // it), so it and any other unsaved placeholder are left out. The check
                         // runs against sibling node texts, not database rows, and is
                         // case-sensitive.
-                        if (treeView.SelectedNode.Parent.Nodes[j].ImageIndex != 29)
+                        if (treeView.SelectedNode.Parent.Nodes[j].ImageIndex != (int)ImgList_TreeView.NewTemplate1Folder)
                         {
                             if (txtName.Text == treeView.SelectedNode.Parent.Nodes[j].Text)
                             {
@@ -606,7 +606,7 @@ namespace IxviRa
                     // is such a folder and its Tag is that folder's ID. Otherwise
                     // RecursiveParentID stays null and ParentID alone places the folder. This
                     // matches the sibling rule in ApplyDataSet.
-                    if (m_inTreeNode.Parent.ImageIndex == 17)
+                    if (m_inTreeNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
                     {
                         drFolder.RecursiveParentID = (int)m_inTreeNode.Parent.Tag;
                     }
@@ -623,8 +623,8 @@ namespace IxviRa
                         m_ID = drFolder.ID;
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 17;
-                        m_inTreeNode.SelectedImageIndex = 18;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Template1FolderClose;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Template1FolderOpen;
                         // Nested folders created under this node read this Tag as their
                         // RecursiveParentID.
                         m_inTreeNode.Tag = m_ID;
@@ -649,7 +649,7 @@ namespace IxviRa
                     {
                         // Same tree-based name check for the Template2 branch, excluding nodes
                         // with this ImageIndex.
-                        if (treeView.SelectedNode.Parent.Nodes[j].ImageIndex != 30)
+                        if (treeView.SelectedNode.Parent.Nodes[j].ImageIndex != (int)ImgList_TreeView.NewTemplate2Folder)
                         {
                             if (txtName.Text == treeView.SelectedNode.Parent.Nodes[j].Text)
                             {
@@ -681,7 +681,7 @@ namespace IxviRa
                     IDSeqRow.ID += 1;
                     m_compMDB.UpdateData_IDSequences();
                     // Same rule for Template2, where saved nodes are given ImageIndex 19.
-                    if (m_inTreeNode.Parent.ImageIndex == 19)
+                    if (m_inTreeNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
                     {
                         drFolder.RecursiveParentID = (int)m_inTreeNode.Parent.Tag;
                     }
@@ -698,8 +698,8 @@ namespace IxviRa
                         m_ID = drFolder.ID;
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 19;
-                        m_inTreeNode.SelectedImageIndex = 20;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Template2FolderClose;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Template2FolderOpen;
                         m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         this.RefreshConfiguration();
@@ -734,7 +734,7 @@ namespace IxviRa
         {
             if (m_bIsTemplate1Folders)
             {
-                if (tNode.ImageIndex == 15)
+                if (tNode.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
                 {
                     return (int)tNode.Tag;
                 }
@@ -745,7 +745,7 @@ namespace IxviRa
             }
             else
             {
-                if (tNode.ImageIndex == 16)
+                if (tNode.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
                 {
                     return (int)tNode.Tag;
                 }

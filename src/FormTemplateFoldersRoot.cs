@@ -66,7 +66,7 @@ namespace IxviRa
 			m_inTreeNode = treeView.SelectedNode;
 			m_IsNew = false;
 			m_bIsModified = false;
-			if (treeView.SelectedNode.ImageIndex == 15)
+			if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
 			{
 				m_bIsTemplate1Folders = true;
 				pictureBox1.Visible = true;
@@ -95,7 +95,7 @@ namespace IxviRa
 			m_inTreeNode = treeView.SelectedNode;
 			m_IsNew = true;
 			m_bIsModified = false;
-			if (treeView.SelectedNode.ImageIndex == 27)
+			if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root)
 			{
 				m_bIsTemplate1Folders = true;
 				pictureBox1.Visible = true;
@@ -194,7 +194,7 @@ namespace IxviRa
 		public void SetCurrencyManagerPos(int i_ID)
 		{
 			m_ID = i_ID;
-			if (treeView.SelectedNode.ImageIndex == 15)
+			if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
 			{
 				m_bIsTemplate1Folders = true;
 				pictureBox1.Visible = true;
@@ -574,8 +574,8 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         // Index 15 is the value the edit constructor and SetCurrencyManagerPos
                         // test to pick the simple table.
-                        m_inTreeNode.ImageIndex = 15;
-                        m_inTreeNode.SelectedImageIndex = 15;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Template1FoldersRoot;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Template1FoldersRoot;
                         m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
@@ -633,8 +633,8 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         // Index 16 is not 15, so the edit paths open this node against the
                         // parameterized table.
-                        m_inTreeNode.ImageIndex = 16;
-                        m_inTreeNode.SelectedImageIndex = 16;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.Template2FoldersRoot;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Template2FoldersRoot;
                         m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
