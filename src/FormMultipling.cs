@@ -219,7 +219,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs,drs2;                
+                DataRow[] drs,itemRows;                
                 //先Folders 再DataItemsRoot隨後DataItems 的順序排序程序進行增加
                 drs = m_compMDB.dataSet.Folders.Select("ParentID = '" + i_iSourceID.ToString() + "'");                
                 // Only top-level folders are taken here (RecursiveParentID null). Folders nested
@@ -235,8 +235,8 @@ namespace IxviRa
                         }
                     }
                 }
-                drs2 = m_compMDB.dataSet.DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");                
-                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow row in drs2) //第一層資料屬性
+                itemRows = m_compMDB.dataSet.DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");                
+                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow row in itemRows) //第一層資料屬性
                 {
                     // Items reached through a subtree keep the source's own StartingAddress. Only
                     // the item the user selected gets the stepped address from CopyProcessSingle.
@@ -312,7 +312,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs,drs2;
+                DataRow[] drs,itemRows;
                 //先Folders 再DataItems 隨後再去找Recursive DataItems加入根目錄
                 drs = m_compMDB.dataSet.Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 // Nested folders are stored against the device, not against their containing
@@ -331,10 +331,10 @@ namespace IxviRa
                         }
                     }
                 }
-                drs2 = m_compMDB.dataSet.DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_DataItems(row2.Name, i_tBaseNose.Nodes[index],row2.ID,row2.StartingAddress) == false)
+                    if (Copy_DataItems(itemRow.Name, i_tBaseNose.Nodes[index],itemRow.ID,itemRow.StartingAddress) == false)
                     {
                         return false;
                     }
@@ -411,7 +411,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {                
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;//先Folders 再DataItems 隨後再去找Recursive DataItems加入根目錄
+                DataRow[] drs, itemRows;//先Folders 再DataItems 隨後再去找Recursive DataItems加入根目錄
                 drs = m_compMDB.dataSet.Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.FoldersRow row in drs)
                 {
@@ -423,10 +423,10 @@ namespace IxviRa
                         }
                     }
                 }
-                drs2 = m_compMDB.dataSet.DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_DataItems(row2.Name, i_tBaseNose.LastNode, row2.ID, row2.StartingAddress) == false)
+                    if (Copy_DataItems(itemRow.Name, i_tBaseNose.LastNode, itemRow.ID, itemRow.StartingAddress) == false)
                     {
                         return false;
                     }
@@ -582,7 +582,7 @@ namespace IxviRa
             {
                 //======================遞迴連結程序
                 //計算是否有第一層目錄
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template1Folders.Select("ParentID = '" + i_iSourceID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow row in drs)
                 {                    
@@ -596,10 +596,10 @@ namespace IxviRa
                         }
                     }
                 }                
-                drs2 = m_compMDB.dataSet.Template1DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template1DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow itemRow in itemRows)
                 {
-                    if (Copy_Template1DataItemsRoot(row2.Name, i_tBaseNose.Nodes[index],row2.ID,row2.StartingAddress) == false)
+                    if (Copy_Template1DataItemsRoot(itemRow.Name, i_tBaseNose.Nodes[index],itemRow.ID,itemRow.StartingAddress) == false)
                     {
                         return false;
                     }
@@ -657,7 +657,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template2Folders.Select("ParentID = '" + i_iSourceID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow row in drs)
                 {                    
@@ -669,10 +669,10 @@ namespace IxviRa
                         }
                     }
                 }                
-                drs2 = m_compMDB.dataSet.Template2DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template2DataItemsRoot.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow itemRow in itemRows)
                 {
-                    if (Copy_Template2DataItemsRoot(row2.Name, i_tBaseNose.LastNode, row2.ID, row2.StartingAddressOffset) == false)
+                    if (Copy_Template2DataItemsRoot(itemRow.Name, i_tBaseNose.LastNode, itemRow.ID, itemRow.StartingAddressOffset) == false)
                     {
                         return false;
                     }
@@ -737,7 +737,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template1Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow row in drs)
                 {                    
@@ -751,10 +751,10 @@ namespace IxviRa
                         }
                     }
                 }                
-                drs2 = m_compMDB.dataSet.Template1DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template1DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_Template1DataItems(row2.Name, i_tBaseNose.Nodes[index],row2.ID,row2.StartingAddress) == false)
+                    if (Copy_Template1DataItems(itemRow.Name, i_tBaseNose.Nodes[index],itemRow.ID,itemRow.StartingAddress) == false)
                     {
                         return false;
                     }
@@ -821,7 +821,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template1Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow row in drs)
                 {                    
@@ -833,10 +833,10 @@ namespace IxviRa
                         }
                     }
                 }
-                drs2 = m_compMDB.dataSet.Template1DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template1DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_Template1DataItems(row2.Name, i_tBaseNose.LastNode,row2.ID,row2.StartingAddress) == false)
+                    if (Copy_Template1DataItems(itemRow.Name, i_tBaseNose.LastNode,itemRow.ID,itemRow.StartingAddress) == false)
                     {
                         return false;
                     }
@@ -900,7 +900,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template2Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow row in drs)
                 {                    
@@ -912,10 +912,10 @@ namespace IxviRa
                         }
                     }
                 } 
-                drs2 = m_compMDB.dataSet.Template2DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template2DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_Template2DataItems(row2.Name, i_tBaseNose.Nodes[index],row2.ID,row2.StartingAddressOffset) == false)
+                    if (Copy_Template2DataItems(itemRow.Name, i_tBaseNose.Nodes[index],itemRow.ID,itemRow.StartingAddressOffset) == false)
                     {
                         return false;
                     }
@@ -981,7 +981,7 @@ namespace IxviRa
             if (m_DataMultiply.bSubTree)
             {
                 //======================遞迴連結程序
-                DataRow[] drs, drs2;                
+                DataRow[] drs, itemRows;                
                 drs = m_compMDB.dataSet.Template2Folders.Select("ParentID = '" + i_SourceDeviceParentID.ToString() + "'");
                 foreach (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow row in drs)
                 {                    
@@ -993,10 +993,10 @@ namespace IxviRa
                         }
                     }
                 } 
-                drs2 = m_compMDB.dataSet.Template2DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
-                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow row2 in drs2)
+                itemRows = m_compMDB.dataSet.Template2DataItems.Select("ParentID = '" + i_iSourceID.ToString() + "'");
+                foreach (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow itemRow in itemRows)
                 {
-                    if (Copy_Template2DataItems(row2.Name, i_tBaseNose.LastNode,row2.ID,row2.StartingAddressOffset) == false)
+                    if (Copy_Template2DataItems(itemRow.Name, i_tBaseNose.LastNode,itemRow.ID,itemRow.StartingAddressOffset) == false)
                     {
                         return false;
                     }
