@@ -140,8 +140,8 @@ namespace IxviRa
                 node.Tag = newRow.ID;
                 // ImageIndex doubles as the node's type. CopyProcessSingle and the Find...ID walks
                 // branch on it, so 1 has to stay the port image.
-                node.ImageIndex = 1;
-                node.SelectedImageIndex = 1;
+                node.ImageIndex = (int)ImgList_TreeView.Ports;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Ports;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -203,8 +203,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 3;
-                node.SelectedImageIndex = 3;
+                node.ImageIndex = (int)ImgList_TreeView.Devices;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Devices;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -288,8 +288,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 4;
-                node.SelectedImageIndex = 5;
+                node.ImageIndex = (int)ImgList_TreeView.FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.FolderOpen;
                 for (int i = 0; i < i_tBaseNose.Nodes.Count; i++)
                 {
                     if (node.ImageIndex != i_tBaseNose.Nodes[i].ImageIndex)
@@ -350,7 +350,7 @@ namespace IxviRa
         private int FindFoldersParentDeviceID(TreeNode tNode)
         {
             //回復資料夾的父層為設備設定
-            if (tNode.ImageIndex == 3)
+            if (tNode.ImageIndex == (int)ImgList_TreeView.Devices)
             {
                 return (int)tNode.Tag;
             }
@@ -395,8 +395,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 4;
-                node.SelectedImageIndex = 5;
+                node.ImageIndex = (int)ImgList_TreeView.FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.FolderOpen;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -463,8 +463,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 11;
-                node.SelectedImageIndex = 11;
+                node.ImageIndex = (int)ImgList_TreeView.Conversions;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Conversions;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -507,8 +507,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 13;
-                node.SelectedImageIndex = 13;
+                node.ImageIndex = (int)ImgList_TreeView.Simulation;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Simulation;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -557,8 +557,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 15;
-                node.SelectedImageIndex = 15;
+                node.ImageIndex = (int)ImgList_TreeView.Template1FoldersRoot;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template1FoldersRoot;
                 for (int i = 0; i < i_tBaseNose.Nodes.Count; i++)
                 {
                     if (node.ImageIndex != i_tBaseNose.Nodes[i].ImageIndex)
@@ -641,8 +641,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 16;
-                node.SelectedImageIndex = 16;
+                node.ImageIndex = (int)ImgList_TreeView.Template2FoldersRoot;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template2FoldersRoot;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -713,8 +713,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 17;
-                node.SelectedImageIndex = 18;
+                node.ImageIndex = (int)ImgList_TreeView.Template1FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template1FolderOpen;
                 for (int i = 0; i < i_tBaseNose.Nodes.Count; i++)
                 {
                     if (node.ImageIndex != i_tBaseNose.Nodes[i].ImageIndex)
@@ -768,7 +768,7 @@ namespace IxviRa
         /// </summary>
         private int FindFoldersParentTemplate1RootID(TreeNode tNode)
         {
-            if (tNode.ImageIndex == 15)
+            if (tNode.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
             {
                 return (int)tNode.Tag;
             }
@@ -805,8 +805,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 17;
-                node.SelectedImageIndex = 18;
+                node.ImageIndex = (int)ImgList_TreeView.Template1FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template1FolderOpen;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -876,8 +876,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 19;
-                node.SelectedImageIndex = 20;
+                node.ImageIndex = (int)ImgList_TreeView.Template2FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template2FolderOpen;
                 for (int i = 0; i < i_tBaseNose.Nodes.Count; i++)
                 {
                     if (node.ImageIndex != i_tBaseNose.Nodes[i].ImageIndex)
@@ -928,7 +928,7 @@ namespace IxviRa
         /// </summary>
         private int FindFoldersParentTemplate2RootID(TreeNode tNode)
         {
-            if (tNode.ImageIndex == 16)
+            if (tNode.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
             {
                 return (int)tNode.Tag;
             }
@@ -965,8 +965,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 19;
-                node.SelectedImageIndex = 20;
+                node.ImageIndex = (int)ImgList_TreeView.Template2FolderClose;
+                node.SelectedImageIndex = (int)ImgList_TreeView.Template2FolderOpen;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1043,8 +1043,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1092,8 +1092,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1139,8 +1139,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1186,8 +1186,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1233,8 +1233,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1280,8 +1280,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 6;
-                node.SelectedImageIndex = 7;
+                node.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1324,8 +1324,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 32;
-                node.SelectedImageIndex = 32;
+                node.ImageIndex = (int)ImgList_TreeView.DeviceParameters;
+                node.SelectedImageIndex = (int)ImgList_TreeView.DeviceParameters;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1371,8 +1371,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 35;
-                node.SelectedImageIndex = 35;
+                node.ImageIndex = (int)ImgList_TreeView.AlarmLimit;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AlarmLimit;
                 for (int i = 0; i < i_tBaseNose.Nodes.Count; i++)
                 {
                     if (node.ImageIndex != i_tBaseNose.Nodes[i].ImageIndex)
@@ -1423,8 +1423,8 @@ namespace IxviRa
                 treeView.BeginUpdate();
                 TreeNode node = new TreeNode(newRow.Name);
                 node.Tag = newRow.ID;
-                node.ImageIndex = 36;
-                node.SelectedImageIndex = 36;
+                node.ImageIndex = (int)ImgList_TreeView.AlarmDigital;
+                node.SelectedImageIndex = (int)ImgList_TreeView.AlarmDigital;
                 i_tBaseNose.Nodes.Add(node);
                 treeView.EndUpdate();
                 #endregion
@@ -1510,23 +1510,23 @@ namespace IxviRa
                 // The selected node's image decides which table is copied. The copy is always
                 // added under the selected node's Parent, beside the source. An image not listed
                 // here leaves bSuccess false, and the run ends with the error below.
-                if (treeView.SelectedNode.ImageIndex == 3)//Devices
+                if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Devices)//Devices
                 {
                     bSuccess = Copy_Devices(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 1)//Ports
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Ports)//Ports
                 {
                     bSuccess = Copy_Ports(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 11)//Conversions
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Conversions)//Conversions
                 {
                     bSuccess = Copy_Conversions(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 13)//SimSignals
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Simulation)//SimSignals
                 {
                     bSuccess = Copy_SimulationSignals(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }                    
-                else if (treeView.SelectedNode.ImageIndex == 4)//一般Folders
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.FolderClose)//一般Folders
                 {                        
                     Ralmerio.CompOPC.DataSetOPC.FoldersRow cFRow;
                     // FindByID returns null for a missing row, and reading ParentID then throws
@@ -1535,65 +1535,65 @@ namespace IxviRa
                     cFRow = m_compMDB.dataSet.Folders.FindByID((int)treeView.SelectedNode.Tag);
                     bSuccess = Copy_Folders(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, cFRow.ParentID);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 15)//Template1 Folders
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)//Template1 Folders
                 {
                     bSuccess = Copy_Template1FoldersRoot(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 16)//Template2 Folders
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)//Template2 Folders
                 {
                     bSuccess = Copy_Template2FoldersRoot(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 17) //Template1Folders
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template1FolderClose) //Template1Folders
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow cT1FRow;
                     cT1FRow = m_compMDB.dataSet.Template1Folders.FindByID((int)treeView.SelectedNode.Tag);
                     bSuccess = Copy_Template1Folders(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, cT1FRow.ParentID);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 19)//Template2Folders
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)//Template2Folders
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow cT2FRow;
                     cT2FRow = m_compMDB.dataSet.Template2Folders.FindByID((int)treeView.SelectedNode.Tag);
                     bSuccess = Copy_Template2Folders(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, cT2FRow.ParentID);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 6) //DataItemRoot
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AIOChOff) //DataItemRoot
                 {
                     // Data-item nodes share image 6 whatever table they come from, so the parent's
                     // image picks the table: 3 device, 4 folder, 15 and 17 Template1, 16 and 19
                     // Template2. A parent with any other image leaves bSuccess false.
-                    if (treeView.SelectedNode.Parent.ImageIndex == 3)
+                    if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Devices)
                     {
                         bSuccess = Copy_DataItemsRoot(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag,iCalAddr);
                     }
-                    else if (treeView.SelectedNode.Parent.ImageIndex == 4)
+                    else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.FolderClose)
                     {
                         bSuccess = Copy_DataItems(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag,iCalAddr);
                     }
-                    else if (treeView.SelectedNode.Parent.ImageIndex == 15)
+                    else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
                     {
                         bSuccess = Copy_Template1DataItemsRoot(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, iCalAddr);
                     }
-                    else if (treeView.SelectedNode.Parent.ImageIndex == 17)
+                    else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
                     {
                         bSuccess = Copy_Template1DataItems(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, iCalAddr);
                     }
-                    else if (treeView.SelectedNode.Parent.ImageIndex == 16)
+                    else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
                     {
                         bSuccess = Copy_Template2DataItemsRoot(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, iCalAddr);
                     }
-                    else if (treeView.SelectedNode.Parent.ImageIndex == 19)
+                    else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
                     {
                         bSuccess = Copy_Template2DataItems(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag, iCalAddr);
                     }
                 }
-                else if (treeView.SelectedNode.ImageIndex == 32)//DeviceParameters
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.DeviceParameters)//DeviceParameters
                 {
                     bSuccess = Copy_DeviceParameters(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 35)//LimitAlarmDefinitions
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmLimit)//LimitAlarmDefinitions
                 {
                     bSuccess = Copy_LimitAlarmDefinitions(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }
-                else if (treeView.SelectedNode.ImageIndex == 36)//DigitalAlarmDefinitions
+                else if (treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AlarmDigital)//DigitalAlarmDefinitions
                 {
                     bSuccess = Copy_DigitalAlarmDefinitions(sTagText, treeView.SelectedNode.Parent, (int)treeView.SelectedNode.Tag);
                 }

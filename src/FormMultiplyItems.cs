@@ -35,9 +35,9 @@ namespace IxviRa {
             // parent. Other nodes hide the address panel, move the name panel into its place and
             // shrink the group box and form by the panel height.
             panelItemSetting.Visible = true;
-            if(treeView.SelectedNode.ImageIndex == 6){
+            if(treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.AIOChOff){
                 chbxSubtree.Visible = false;
-                if(treeView.SelectedNode.Parent.ImageIndex == 16 || treeView.SelectedNode.Parent.ImageIndex == 19){
+                if(treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot || treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose){
                     numUD_FirstAddr.Maximum = 65535;
                     numUD_FirstAddr.Minimum = 0;
                 }
