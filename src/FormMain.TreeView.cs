@@ -30,8 +30,8 @@ namespace IxviRa
             // Only the Device Space root carries a Tag. The other three roots leave it null, so
             // code that reads Tag must allow for null on those nodes.
             tnExtentPorts.Tag = 1;
-            tnExtentPorts.ImageIndex = 2;
-            tnExtentPorts.SelectedImageIndex = 2;
+            tnExtentPorts.ImageIndex = (int)ImgList_TreeView.AddrSpaceRoot;
+            tnExtentPorts.SelectedImageIndex = (int)ImgList_TreeView.AddrSpaceRoot;
             treeView.Nodes.Add(tnExtentPorts);
             TreeNode tnRoot = treeView.Nodes[0];
             for (int i = 0; i < portsDataTable.Rows.Count; i++)
@@ -39,8 +39,8 @@ namespace IxviRa
                 DataSetOPC.PortsRow portsRow = (DataSetOPC.PortsRow)portsDataTable.Rows[i];
                 TreeNode tnPort = new TreeNode(portsRow.Name.ToString());
                 tnPort.Tag = portsRow.ID;
-                tnPort.ImageIndex = 1;
-                tnPort.SelectedImageIndex = 1;
+                tnPort.ImageIndex = (int)ImgList_TreeView.Ports;
+                tnPort.SelectedImageIndex = (int)ImgList_TreeView.Ports;
                 tnRoot.Nodes.Add(tnPort);
                 // IDs are compared as quoted strings, so the filter matches the text form of the
                 // port ID.
@@ -50,8 +50,8 @@ namespace IxviRa
                     DataSetOPC.DevicesRow devicesRow = (DataSetOPC.DevicesRow)drsDevice[j];
                     TreeNode tnDevice = new TreeNode(devicesRow.Name.ToString());
                     tnDevice.Tag = devicesRow.ID;
-                    tnDevice.ImageIndex = 3;
-                    tnDevice.SelectedImageIndex = 3;
+                    tnDevice.ImageIndex = (int)ImgList_TreeView.Devices;
+                    tnDevice.SelectedImageIndex = (int)ImgList_TreeView.Devices;
                     // Nodes[i] is the port node added above only because each port adds exactly
                     // one child to the root, in row order.
                     tnRoot.Nodes[i].Nodes.Add(tnDevice);
@@ -64,8 +64,8 @@ namespace IxviRa
                         {
                             TreeNode tnFolder = new TreeNode(folderRow.Name.ToString());
                             tnFolder.Tag = folderRow.ID;
-                            tnFolder.ImageIndex = 4;
-                            tnFolder.SelectedImageIndex = 5;
+                            tnFolder.ImageIndex = (int)ImgList_TreeView.FolderClose;
+                            tnFolder.SelectedImageIndex = (int)ImgList_TreeView.FolderOpen;
                             tnRoot.Nodes[i].Nodes[j].Nodes.Add(tnFolder);
                             // This is the folder just added, fetched as a local variable so it can
                             // be passed by ref. The callee never reassigns it.
@@ -80,15 +80,15 @@ namespace IxviRa
                     {
                         TreeNode tnDataItem = new TreeNode(dataItemRow.Name.ToString());
                         tnDataItem.Tag = dataItemRow.ID;
-                        tnDataItem.ImageIndex = 6;
-                        tnDataItem.SelectedImageIndex = 7;
+                        tnDataItem.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        tnDataItem.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         tnRoot.Nodes[i].Nodes[j].Nodes.Add(tnDataItem);
                     }
                 }
             }
             TreeNode tnExtentConversions = new TreeNode("Data Conversions");
-            tnExtentConversions.ImageIndex = 10;
-            tnExtentConversions.SelectedImageIndex = 10;
+            tnExtentConversions.ImageIndex = (int)ImgList_TreeView.ConversionsRoot;
+            tnExtentConversions.SelectedImageIndex = (int)ImgList_TreeView.ConversionsRoot;
             treeView.Nodes.Add(tnExtentConversions);
             // Index 1 is valid only because Device Space was added first.
             tnRoot = treeView.Nodes[1];
@@ -97,14 +97,14 @@ namespace IxviRa
                 DataSetOPC.ConversionsRow conversionsRow = (DataSetOPC.ConversionsRow)conversionsDataTable.Rows[i];
                 TreeNode tnConversion = new TreeNode(conversionsRow.Name.ToString());
                 tnConversion.Tag = conversionsRow.ID;
-                tnConversion.ImageIndex = 11;
-                tnConversion.SelectedImageIndex = 11;
+                tnConversion.ImageIndex = (int)ImgList_TreeView.Conversions;
+                tnConversion.SelectedImageIndex = (int)ImgList_TreeView.Conversions;
                 tnRoot.Nodes.Add(tnConversion);
             }
 
             TreeNode tnExtentSimulation = new TreeNode("Simulation Signals");
-            tnExtentSimulation.ImageIndex = 12;
-            tnExtentSimulation.SelectedImageIndex = 12;
+            tnExtentSimulation.ImageIndex = (int)ImgList_TreeView.SimulationRoot;
+            tnExtentSimulation.SelectedImageIndex = (int)ImgList_TreeView.SimulationRoot;
             treeView.Nodes.Add(tnExtentSimulation);
             tnRoot = treeView.Nodes[2];
             for (int i = 0; i < simulationSignalsDataTable.Rows.Count; i++)
@@ -112,15 +112,15 @@ namespace IxviRa
                 DataSetOPC.SimulationSignalsRow simulationSignalsRow = (DataSetOPC.SimulationSignalsRow)simulationSignalsDataTable.Rows[i];
                 TreeNode tnSimulation = new TreeNode(simulationSignalsRow.Name.ToString());
                 tnSimulation.Tag = simulationSignalsRow.ID;
-                tnSimulation.ImageIndex = 13;
-                tnSimulation.SelectedImageIndex = 13;
+                tnSimulation.ImageIndex = (int)ImgList_TreeView.Simulation;
+                tnSimulation.SelectedImageIndex = (int)ImgList_TreeView.Simulation;
                 tnRoot.Nodes.Add(tnSimulation);
             }
 
 
             TreeNode tnAlarmDefinition = new TreeNode("Alarm Definitions");
-            tnAlarmDefinition.ImageIndex = 34;
-            tnAlarmDefinition.SelectedImageIndex = 34;
+            tnAlarmDefinition.ImageIndex = (int)ImgList_TreeView.AlarmRoot;
+            tnAlarmDefinition.SelectedImageIndex = (int)ImgList_TreeView.AlarmRoot;
             treeView.Nodes.Add(tnAlarmDefinition);
             tnRoot = treeView.Nodes[3];
             // Limit and digital alarms share the Alarm Definitions node. Limit alarms come first,
@@ -130,8 +130,8 @@ namespace IxviRa
                 DataSetOPC.LimitAlarmDefinitionsRow limitAlarmDefinitionsRow = (DataSetOPC.LimitAlarmDefinitionsRow)limitAlarmDefinitionsDataTable.Rows[i];
                 TreeNode tnAlarm = new TreeNode(limitAlarmDefinitionsRow.Name.ToString());
                 tnAlarm.Tag = limitAlarmDefinitionsRow.ID;
-                tnAlarm.ImageIndex = 35;
-                tnAlarm.SelectedImageIndex = 35;
+                tnAlarm.ImageIndex = (int)ImgList_TreeView.AlarmLimit;
+                tnAlarm.SelectedImageIndex = (int)ImgList_TreeView.AlarmLimit;
                 tnRoot.Nodes.Add(tnAlarm);
             }
             for (int i = 0; i < digitalAlarmDefinitionsDataTable.Rows.Count; i++)
@@ -139,8 +139,8 @@ namespace IxviRa
                 DataSetOPC.DigitalAlarmDefinitionsRow digitalAlarmDefinitionsRow = (DataSetOPC.DigitalAlarmDefinitionsRow)digitalAlarmDefinitionsDataTable.Rows[i];
                 TreeNode tnAlarm = new TreeNode(digitalAlarmDefinitionsRow.Name.ToString());
                 tnAlarm.Tag = digitalAlarmDefinitionsRow.ID;
-                tnAlarm.ImageIndex = 36;
-                tnAlarm.SelectedImageIndex = 36;
+                tnAlarm.ImageIndex = (int)ImgList_TreeView.AlarmDigital;
+                tnAlarm.SelectedImageIndex = (int)ImgList_TreeView.AlarmDigital;
                 tnRoot.Nodes.Add(tnAlarm);
             }
 
@@ -170,8 +170,8 @@ namespace IxviRa
                 DataSetOPC.FoldersRow foldersRow = (DataSetOPC.FoldersRow)drsRoot[i];
                 tnChild = new TreeNode(foldersRow.Name.ToString());
                 tnChild.Tag = foldersRow.ID;
-                tnChild.ImageIndex = 4;
-                tnChild.SelectedImageIndex = 5;
+                tnChild.ImageIndex = (int)ImgList_TreeView.FolderClose;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.FolderOpen;
                 rootNode.Nodes.Add(tnChild);
                 // This is the folder just added only because rootNode has no children on entry and
                 // no items are added before the folder loop ends. Adding anything to rootNode
@@ -184,8 +184,8 @@ namespace IxviRa
             {
                 tnChild = new TreeNode(dataItemRow.Name.ToString());
                 tnChild.Tag = dataItemRow.ID;
-                tnChild.ImageIndex = 6;
-                tnChild.SelectedImageIndex = 7;
+                tnChild.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 rootNode.Nodes.Add(tnChild);
             }
             treeView.EndUpdate();
@@ -207,8 +207,8 @@ namespace IxviRa
                 DataSetOPC.Template1FoldersRow template1FoldersRow = (DataSetOPC.Template1FoldersRow)drsRoot[i];
                 tnChild = new TreeNode(template1FoldersRow.Name.ToString());
                 tnChild.Tag = template1FoldersRow.ID;
-                tnChild.ImageIndex = 17;
-                tnChild.SelectedImageIndex = 18;
+                tnChild.ImageIndex = (int)ImgList_TreeView.Template1FolderClose;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.Template1FolderOpen;
                 rootNode.Nodes.Add(tnChild);
                 // The same index rule applies here: folders must be added before any items for
                 // Nodes[i] to be the new child.
@@ -220,8 +220,8 @@ namespace IxviRa
             {
                 tnChild = new TreeNode(dataItemRow.Name.ToString());
                 tnChild.Tag = dataItemRow.ID;
-                tnChild.ImageIndex = 6;
-                tnChild.SelectedImageIndex = 7;
+                tnChild.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 rootNode.Nodes.Add(tnChild);
             }
             treeView.EndUpdate();
@@ -243,8 +243,8 @@ namespace IxviRa
                 DataSetOPC.Template2FoldersRow template2FoldersRow = (DataSetOPC.Template2FoldersRow)drsRoot[i];
                 tnChild = new TreeNode(template2FoldersRow.Name.ToString());
                 tnChild.Tag = template2FoldersRow.ID;
-                tnChild.ImageIndex = 19;
-                tnChild.SelectedImageIndex = 20;
+                tnChild.ImageIndex = (int)ImgList_TreeView.Template2FolderClose;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.Template2FolderOpen;
                 rootNode.Nodes.Add(tnChild);
                 TreeNode tnFolder = rootNode.Nodes[i];
                 RecursiveTemplate2FoldersTreeNode(ref tnFolder, template2FoldersRow.ID.ToString());
@@ -254,8 +254,8 @@ namespace IxviRa
             {
                 tnChild = new TreeNode(dataItemRow.Name.ToString());
                 tnChild.Tag = dataItemRow.ID;
-                tnChild.ImageIndex = 6;
-                tnChild.SelectedImageIndex = 7;
+                tnChild.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                tnChild.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                 rootNode.Nodes.Add(tnChild);
             }
             treeView.EndUpdate();
