@@ -609,7 +609,7 @@ namespace IxviRa
             // With an empty tree there is no root to select, so the user is asked to open a
             // database first.
             if (this.treeView.Nodes.Count > 0)
-                this.treeView.SelectedNode = this.treeView.Nodes[0];
+                this.treeView.SelectedNode = this.treeView.Nodes[(int)Idx_TreeView.AddrSpace];
             else
             {
                 string strDisplayProblem = "Please create or open a MS Access database first.";
@@ -644,13 +644,13 @@ namespace IxviRa
                 {
                     // The root's children are ports. If there are none, a NewPort node is created
                     // under the root.
-                    if (this.treeView.Nodes[0].Nodes.Count == 0)
+                    if (this.treeView.Nodes[(int)Idx_TreeView.AddrSpace].Nodes.Count == 0)
                     {
                         string strDisplayProblem = "There are not any Port in the tree node.\nPlease create a Port component.";
                         string strDisplayCaption = "Information";
 
                         MessageBox.Show(strDisplayProblem, strDisplayCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        this.treeView.SelectedNode = treeView.Nodes[0];
+                        this.treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
                         NewObject("NewPort", (int)ImgList_TreeView.NewPort);
                     }
                 }

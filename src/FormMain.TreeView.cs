@@ -33,7 +33,7 @@ namespace IxviRa
             tnExtentPorts.ImageIndex = (int)ImgList_TreeView.AddrSpaceRoot;
             tnExtentPorts.SelectedImageIndex = (int)ImgList_TreeView.AddrSpaceRoot;
             treeView.Nodes.Add(tnExtentPorts);
-            TreeNode tnRoot = treeView.Nodes[0];
+            TreeNode tnRoot = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
             for (int i = 0; i < portsDataTable.Rows.Count; i++)
             {
                 DataSetOPC.PortsRow portsRow = (DataSetOPC.PortsRow)portsDataTable.Rows[i];
@@ -91,7 +91,7 @@ namespace IxviRa
             tnExtentConversions.SelectedImageIndex = (int)ImgList_TreeView.ConversionsRoot;
             treeView.Nodes.Add(tnExtentConversions);
             // Index 1 is valid only because Device Space was added first.
-            tnRoot = treeView.Nodes[1];
+            tnRoot = treeView.Nodes[(int)Idx_TreeView.Conversions];
             for (int i = 0; i < conversionsDataTable.Rows.Count; i++)
             {
                 DataSetOPC.ConversionsRow conversionsRow = (DataSetOPC.ConversionsRow)conversionsDataTable.Rows[i];
@@ -106,7 +106,7 @@ namespace IxviRa
             tnExtentSimulation.ImageIndex = (int)ImgList_TreeView.SimulationRoot;
             tnExtentSimulation.SelectedImageIndex = (int)ImgList_TreeView.SimulationRoot;
             treeView.Nodes.Add(tnExtentSimulation);
-            tnRoot = treeView.Nodes[2];
+            tnRoot = treeView.Nodes[(int)Idx_TreeView.SimulationSingals];
             for (int i = 0; i < simulationSignalsDataTable.Rows.Count; i++)
             {
                 DataSetOPC.SimulationSignalsRow simulationSignalsRow = (DataSetOPC.SimulationSignalsRow)simulationSignalsDataTable.Rows[i];
@@ -122,7 +122,7 @@ namespace IxviRa
             tnAlarmDefinition.ImageIndex = (int)ImgList_TreeView.AlarmRoot;
             tnAlarmDefinition.SelectedImageIndex = (int)ImgList_TreeView.AlarmRoot;
             treeView.Nodes.Add(tnAlarmDefinition);
-            tnRoot = treeView.Nodes[3];
+            tnRoot = treeView.Nodes[(int)Idx_TreeView.AlarmDefinitions];
             // Limit and digital alarms share the Alarm Definitions node. Limit alarms come first,
             // and only the image index (35 or 36) tells the two kinds apart.
             for (int i = 0; i < limitAlarmDefinitionsDataTable.Rows.Count; i++)
@@ -147,7 +147,7 @@ namespace IxviRa
             treeView.EndUpdate();
             // Done after EndUpdate so the selection lands on the finished tree. Changing
             // SelectedNode raises AfterSelect for the Device Space node.
-            treeView.SelectedNode = treeView.Nodes[0];
+            treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
         }
 
         /// <summary>
