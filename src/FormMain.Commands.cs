@@ -547,9 +547,9 @@ namespace IxviRa
 
         private void treeView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            // Key code 46 deletes the selected node, except on the fixed group nodes. The context
+            // Keys.Delete removes the selected node, except on the fixed group nodes. The context
             // menu also leaves Delete disabled for these nodes.
-            if (e.KeyValue == 46
+            if (e.KeyValue == (int)Keys.Delete
                 && treeView.SelectedNode != null
                 && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.AddrSpaceRoot
                 && treeView.SelectedNode.ImageIndex != (int)ImgList_TreeView.ConversionsRoot
@@ -749,7 +749,7 @@ namespace IxviRa
 
         private void listView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyValue == 46)
+            if (e.KeyValue == (int)Keys.Delete)
             {
                 DeleteOne_ListView();
             }
