@@ -299,9 +299,7 @@ namespace IxviRa
                 string[] names = new string[Columns];
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    // The bound 4 has to stay equal to Columns, since names holds Columns entries
-                    // and x indexes it.
-                    for (int x = 0; x < 4; x++)
+                    for (int x = 0; x < Columns; x++)
                     {
                         Color c = GetRandomColor(r);
                         names[x] = c.Name;
