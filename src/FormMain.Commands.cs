@@ -701,15 +701,15 @@ namespace IxviRa
                     // NumPlace 0 the format is empty and the plain number is used.
                     for (int i = 0; i < m_DataMultiply.NumItems; i++)
                     {
-                        string numStr = "";
-                        int num = m_DataMultiply.FirstNum + i;
+                        string numFormat = "";
+                        int itemNumber = m_DataMultiply.FirstNum + i;
 
                         for (int lenIndex = 0; lenIndex < m_DataMultiply.NumPlace; lenIndex++)
                         {
-                            numStr += "0";
+                            numFormat += "0";
                         }
 
-                        string strPrepareCompare = m_DataMultiply.strBasicText + num.ToString(numStr);
+                        string strPrepareCompare = m_DataMultiply.strBasicText + itemNumber.ToString(numFormat);
 
                         for (int j = 0; j < this.treeView.SelectedNode.Parent.Nodes.Count; j++)
                         {
