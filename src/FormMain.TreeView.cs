@@ -69,8 +69,8 @@ namespace IxviRa
                             tnRoot.Nodes[i].Nodes[j].Nodes.Add(tnFolder);
                             // This is the folder just added, fetched as a local variable so it can
                             // be passed by ref. The callee never reassigns it.
-                            TreeNode xRoot = tnRoot.Nodes[i].Nodes[j].Nodes[tnRoot.Nodes[i].Nodes[j].Nodes.Count - 1];
-                            RecursiveFoldersTreeNode(ref xRoot, folderRow.ID.ToString());
+                            TreeNode tnAddedFolder = tnRoot.Nodes[i].Nodes[j].Nodes[tnRoot.Nodes[i].Nodes[j].Nodes.Count - 1];
+                            RecursiveFoldersTreeNode(ref tnAddedFolder, folderRow.ID.ToString());
                         }
                     }
                     // Items that sit directly under a device come from DataItemsRoot. Items inside
@@ -161,13 +161,13 @@ namespace IxviRa
             DataSetOPC.DataItemsDataTable dataItemsDataTable = m_compMDB.dataSet.DataItems;
             DataSetOPC.FoldersDataTable foldersDataTable = m_compMDB.dataSet.Folders;
             TreeNode tnChild;
-            DataRow[] drsRoot = foldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
+            DataRow[] drsFolder = foldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
             // BeginUpdate calls nest on a TreeView. Drawing resumes only when the outermost
             // EndUpdate runs, so each recursion level must keep its pair balanced.
             treeView.BeginUpdate();
-            for (int i = 0; i < drsRoot.Length; i++)
+            for (int i = 0; i < drsFolder.Length; i++)
             {
-                DataSetOPC.FoldersRow foldersRow = (DataSetOPC.FoldersRow)drsRoot[i];
+                DataSetOPC.FoldersRow foldersRow = (DataSetOPC.FoldersRow)drsFolder[i];
                 tnChild = new TreeNode(foldersRow.Name.ToString());
                 tnChild.Tag = foldersRow.ID;
                 tnChild.ImageIndex = (int)ImgList_TreeView.FolderClose;
@@ -200,11 +200,11 @@ namespace IxviRa
             DataSetOPC.Template1DataItemsDataTable template1DataItemsDataTable = m_compMDB.dataSet.Template1DataItems;
             DataSetOPC.Template1FoldersDataTable template1FoldersDataTable = m_compMDB.dataSet.Template1Folders;
             TreeNode tnChild;
-            DataRow[] drsRoot = template1FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
+            DataRow[] drsFolder = template1FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
             treeView.BeginUpdate();
-            for (int i = 0; i < drsRoot.Length; i++)
+            for (int i = 0; i < drsFolder.Length; i++)
             {
-                DataSetOPC.Template1FoldersRow template1FoldersRow = (DataSetOPC.Template1FoldersRow)drsRoot[i];
+                DataSetOPC.Template1FoldersRow template1FoldersRow = (DataSetOPC.Template1FoldersRow)drsFolder[i];
                 tnChild = new TreeNode(template1FoldersRow.Name.ToString());
                 tnChild.Tag = template1FoldersRow.ID;
                 tnChild.ImageIndex = (int)ImgList_TreeView.Template1FolderClose;
@@ -236,11 +236,11 @@ namespace IxviRa
             DataSetOPC.Template2DataItemsDataTable template2DataItemsDataTable = m_compMDB.dataSet.Template2DataItems;
             DataSetOPC.Template2FoldersDataTable template2FoldersDataTable = m_compMDB.dataSet.Template2Folders;
             TreeNode tnChild;
-            DataRow[] drsRoot = template2FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
+            DataRow[] drsFolder = template2FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
             treeView.BeginUpdate();
-            for (int i = 0; i < drsRoot.Length; i++)
+            for (int i = 0; i < drsFolder.Length; i++)
             {
-                DataSetOPC.Template2FoldersRow template2FoldersRow = (DataSetOPC.Template2FoldersRow)drsRoot[i];
+                DataSetOPC.Template2FoldersRow template2FoldersRow = (DataSetOPC.Template2FoldersRow)drsFolder[i];
                 tnChild = new TreeNode(template2FoldersRow.Name.ToString());
                 tnChild.Tag = template2FoldersRow.ID;
                 tnChild.ImageIndex = (int)ImgList_TreeView.Template2FolderClose;
