@@ -239,13 +239,13 @@ namespace IxviRa
             }
         }
 
-        private void SetMonitor(bool bSrtT_StopF)
+        private void SetMonitor(bool bStart)
         {
             try
             {
                 // Stopping always collapses the monitor panel. Starting opens it only when the
                 // active database check and the connection both succeed.
-                if (!bSrtT_StopF)
+                if (!bStart)
                 {
                     MonitorStop();
                     toolMonitor.Checked = false;
@@ -545,11 +545,11 @@ namespace IxviRa
         {
             if (UpdateEvent != null)
             {
-                string ds = "";
-                ds += Opc.Convert.ToString(System.DateTime.Now);
-                ds += "\t";
-                ds += "Keep alive callback received.";
-                UpdateEvent(subscription, ds);
+                string keepAliveText = "";
+                keepAliveText += Opc.Convert.ToString(System.DateTime.Now);
+                keepAliveText += "\t";
+                keepAliveText += "Keep alive callback received.";
+                UpdateEvent(subscription, keepAliveText);
             }
         }
 
@@ -683,7 +683,7 @@ namespace IxviRa
 
         private void GetTreeNodeTags(out string[] strTreeTags)
         {
-            ArrayList atm_string = new ArrayList();
+            ArrayList tagList = new ArrayList();
             strTreeTags = null;
 
             /*找尋tag*/
@@ -697,12 +697,12 @@ namespace IxviRa
                 {
                     if (treeView.SelectedNode.Nodes[idx].ImageIndex == (int)ImgList_TreeView.AIOChOff)
                     {
-                        atm_string.Add(GetTreeNodeTagString(treeView.SelectedNode.Nodes[idx].FullPath));
+                        tagList.Add(GetTreeNodeTagString(treeView.SelectedNode.Nodes[idx].FullPath));
                     }
                 }
                 // The result is null when the selection is not a folder or device. It is an empty
                 // array when such a node has no tag children.
-                strTreeTags = (string[])atm_string.ToArray(typeof(string));
+                strTreeTags = (string[])tagList.ToArray(typeof(string));
             }
 
             return;
