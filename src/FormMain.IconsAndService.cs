@@ -188,8 +188,8 @@ namespace IxviRa
             // Backslashes and single quotes are escaped for the WQL string literal, e.g. a'b
             // becomes a\'b; a null name searches for an empty name.
             string safeName = (serviceName ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
-            string queryDoor = String.Format("SELECT * FROM Win32_Service WHERE Name = '{0}'", safeName);
-            ManagementObjectSearcher mosService = new ManagementObjectSearcher(queryDoor);
+            string query = String.Format("SELECT * FROM Win32_Service WHERE Name = '{0}'", safeName);
+            ManagementObjectSearcher mosService = new ManagementObjectSearcher(query);
             if (mosService == null)
             {
                 return false;
