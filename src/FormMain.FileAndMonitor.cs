@@ -169,7 +169,7 @@ namespace IxviRa
             {
                 string msg = ex.Message;
                 string caption = "Error";
-                DialogResult retval = MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 /*讀取登錄檔時發生異常錯誤*/
                 return false;
             }
@@ -207,7 +207,7 @@ namespace IxviRa
             {
                 string msg = ex.Message;
                 string caption = "Error";
-                DialogResult retval = MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 /*寫入登錄檔時發生異常錯誤*/
                 return false;
             }
@@ -357,10 +357,9 @@ namespace IxviRa
         {
             if (this.InvokeRequired)
             {
-                Opc.Da.DataChangedEventHandler mydele = new Opc.Da.DataChangedEventHandler(OnDataChange);
                 // Callbacks arrive on a non-UI thread. BeginInvoke re-enters this method on the UI
                 // thread with the same arguments, and the list view is only touched there.
-                this.BeginInvoke(mydele, subscriptionHandle, requestHandle, values);
+                this.BeginInvoke(new Opc.Da.DataChangedEventHandler(OnDataChange), subscriptionHandle, requestHandle, values);
                 return;
             }
 
@@ -384,7 +383,6 @@ namespace IxviRa
                 if (UpdateEvent != null)
                     UpdateEvent(subscriptionHandle, values);
 
-                ArrayList strChng = new ArrayList();
                 foreach (Opc.Da.ItemValueResult value in values)
                 {
                     if (value.ClientHandle != null)
@@ -424,8 +422,7 @@ namespace IxviRa
             Opc.Da.qualityBits qBits;
             Opc.Da.limitBits lBits;
 
-            Opc.Da.Quality cQuality = value.Quality;
-            qBits = cQuality.QualityBits;
+            qBits = value.Quality.QualityBits;
             lBits = value.Quality.LimitBits;
 
             if (value.Value != null)
@@ -759,7 +756,7 @@ namespace IxviRa
         {
             // The rate is wrapped in a one-element array so FormOptions can write the chosen value
             // back through the ref parameter.
-            int[] iMonitorUpdateRate = new int[] { (int)m_iMonitorUpdateRate };
+            int[] iMonitorUpdateRate = new int[] { m_iMonitorUpdateRate };
             FormOptions dlg = new FormOptions(ref iMonitorUpdateRate, m_bStartAsNtService);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
