@@ -40,9 +40,9 @@ namespace IxviRa
 
             }
 
-            // Kinds are told apart only by image index, so every number here must stay in step
+            // Kinds are told apart only by image index, so every index here must stay in step
             // with the images given to tree nodes of that kind.
-            if (e.ImageIndex == 2)
+            if (e.ImageIndex == (int)ImgList_TreeView.AddrSpaceRoot)
             {
                 // serials
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -64,7 +64,7 @@ namespace IxviRa
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.PortsRow dr = (Ralmerio.CompOPC.DataSetOPC.PortsRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 1);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Ports);
                     // The row's ID is kept in Tag so the list item can be tied back to its row.
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
@@ -78,7 +78,7 @@ namespace IxviRa
                 }
 
             }
-            else if (e.ImageIndex == 1)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Ports)
             {
                 // port
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -110,7 +110,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.DevicesRow dr = (Ralmerio.CompOPC.DataSetOPC.DevicesRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 3);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Devices);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i].SubItems.Add(dr.Address.ToString());
@@ -171,7 +171,7 @@ namespace IxviRa
                 // end of the method.
                 UIclass.AdjustColumns(ref this.listView);
             }
-            else if (e.ImageIndex == 3)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Devices)
             {
                 // devices
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -205,7 +205,7 @@ namespace IxviRa
                     // ones are listed under their parent folder instead.
                     if (dr.IsRecursiveParentIDNull())
                     {
-                        this.listView.Items.Add(dr.Name, 4);
+                        this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.FolderClose);
                         this.listView.Items[roof].Tag = dr.ID;
                         this.listView.Items[roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                         if (dr.UseTemplateSimple)
@@ -248,7 +248,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow dr = (Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add("");
@@ -272,7 +272,7 @@ namespace IxviRa
 
                 UIclass.AdjustColumns(ref this.listView);
             }
-            else if (e.ImageIndex == 4)
+            else if (e.ImageIndex == (int)ImgList_TreeView.FolderClose)
             {
                 // folders
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -299,7 +299,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.FoldersRow dr = (Ralmerio.CompOPC.DataSetOPC.FoldersRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 4);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.FolderClose);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     if (dr.UseTemplateSimple)
@@ -338,7 +338,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.DataItemsRow dr = (Ralmerio.CompOPC.DataSetOPC.DataItemsRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add("");
@@ -363,7 +363,7 @@ namespace IxviRa
 
                 UIclass.AdjustColumns(ref this.listView);
             }
-            else if (e.ImageIndex == 6 || e.ImageIndex == 8)
+            else if (e.ImageIndex == (int)ImgList_TreeView.AIOChOff || e.ImageIndex == (int)ImgList_TreeView.DIOChOff)
             {
                 // data items
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -381,12 +381,12 @@ namespace IxviRa
                     this.formDataItems.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 10)
+            else if (e.ImageIndex == (int)ImgList_TreeView.ConversionsRoot)
             {
                 // conversion
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
-                // Every conversion is listed; a single conversion node is handled as kind 11.
+                // Every conversion is listed; a single conversion node is handled as kind Conversions.
                 Ralmerio.CompOPC.DataSetOPC.ConversionsDataTable tb = m_compMDB.dataSet.Conversions;
                 this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
@@ -402,7 +402,7 @@ namespace IxviRa
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.ConversionsRow dr = (Ralmerio.CompOPC.DataSetOPC.ConversionsRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 11);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Conversions);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(CompMDB.GetString_ConversionsType(dr.Type));
                     this.listView.Items[i].SubItems.Add(dr.LowEU.ToString());
@@ -414,7 +414,7 @@ namespace IxviRa
                     this.listView.Items[i].SubItems.Add(dr.HighClamp.ToString());
                 }
             }
-            else if (e.ImageIndex == 11)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Conversions)
             {
                 // conversion
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -432,7 +432,7 @@ namespace IxviRa
                     this.formConversions.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 12)
+            else if (e.ImageIndex == (int)ImgList_TreeView.SimulationRoot)
             {
                 // simulations
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -451,7 +451,7 @@ namespace IxviRa
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow dr = (Ralmerio.CompOPC.DataSetOPC.SimulationSignalsRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 13);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Simulation);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(CompMDB.GetString_SimulationType(dr.Type));
                     this.listView.Items[i].SubItems.Add(dr.Amplitude.ToString());
@@ -462,7 +462,7 @@ namespace IxviRa
                     this.listView.Items[i].SubItems.Add(dr.Ratio.ToString());
                 }
             }
-            else if (e.ImageIndex == 13)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Simulation)
             {
                 // simulations
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -480,7 +480,7 @@ namespace IxviRa
                     this.formSimulations.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 14)
+            else if (e.ImageIndex == (int)ImgList_TreeView.TemplatesRoot)
             {
                 // templatefoldersroots
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -491,25 +491,25 @@ namespace IxviRa
                 Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootDataTable tb = m_compMDB.dataSet.Template1FoldersRoot;
                 Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootDataTable tb2 = m_compMDB.dataSet.Template2FoldersRoot;
                 this.listView.Items.Clear();
-                // Simple template roots come first with image 15 and parameterized ones follow
-                // with image 16, the same numbers the branches below handle.
+                // Simple template roots come first with image Template1FoldersRoot and parameterized
+                // ones follow with Template2FoldersRoot, the same kinds the branches below handle.
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow dr = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 15);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template1FoldersRoot);
                     this.listView.Items[i].Tag = dr.ID;
                 }
                 for (int i = 0; i < tb2.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow dr = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)tb2.Rows[i];
-                    this.listView.Items.Add(dr.Name, 16);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template2FoldersRoot);
                     // The second table's items follow the first table's. With 4 simple roots, the
                     // first parameterized root is Items[4].
                     this.listView.Items[i + tb.Rows.Count].Tag = dr.ID;
                 }
 
             }
-            else if (e.ImageIndex == 15)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
             {
                 // templatefolders
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -538,7 +538,7 @@ namespace IxviRa
                     Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow dr = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow)rows[i];
                     if (dr.IsRecursiveParentIDNull())
                     {
-                        this.listView.Items.Add(dr.Name, 17);
+                        this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template1FolderClose);
                         this.listView.Items[roof].Tag = dr.ID;
                         this.listView.Items[roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                         this.listView.Items[roof].SubItems.Add("");
@@ -553,7 +553,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow dr = (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRootRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_LocationType(dr.LocationType, dr.ModbusType));
@@ -561,8 +561,9 @@ namespace IxviRa
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_ModbusType(dr.ModbusType));
                 }
 
-                // Kinds 15 and 16 share one panel, formTemplateFoldersRoot, so whichever branch
-                // runs later repositions the panel the other created.
+                // Kinds Template1FoldersRoot and Template2FoldersRoot share one panel,
+                // formTemplateFoldersRoot, so whichever branch runs later repositions the panel the
+                // other created.
                 if (formTemplateFoldersRoot == null)
                 {
                     formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView,
@@ -576,7 +577,7 @@ namespace IxviRa
                     this.formTemplateFoldersRoot.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 16)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
             {
                 // templatefolders
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -603,7 +604,7 @@ namespace IxviRa
                     Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow dr = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow)rows[i];
                     if (dr.IsRecursiveParentIDNull())
                     {
-                        this.listView.Items.Add(dr.Name, 19);
+                        this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template2FolderClose);
                         this.listView.Items[roof].Tag = dr.ID;
                         this.listView.Items[roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                         this.listView.Items[roof].SubItems.Add("");
@@ -618,7 +619,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow dr = (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRootRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_LocationType(dr.LocationType, dr.ModbusType));
@@ -639,7 +640,7 @@ namespace IxviRa
                     this.formTemplateFoldersRoot.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 17)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
             {
                 // templatefolders
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -664,7 +665,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow dr = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 17);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template1FolderClose);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i].SubItems.Add("");
@@ -677,7 +678,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow dr = (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_LocationType(dr.LocationType, dr.ModbusType));
@@ -685,8 +686,8 @@ namespace IxviRa
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_ModbusType(dr.ModbusType));
                 }
 
-                // Kinds 17 and 19 share formTemplateFolders in the same way that 15 and 16 share
-                // the root panel.
+                // Kinds Template1FolderClose and Template2FolderClose share formTemplateFolders in
+                // the same way that the two template roots share the root panel.
                 if (formTemplateFolders == null)
                 {
                     formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView,
@@ -700,7 +701,7 @@ namespace IxviRa
                     this.formTemplateFolders.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 19)
+            else if (e.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
             {
                 // templatefolders
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -722,7 +723,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow dr = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 19);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.Template2FolderClose);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i].SubItems.Add("");
@@ -735,7 +736,7 @@ namespace IxviRa
                 for (int i = 0; i < rows.Length; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow dr = (Ralmerio.CompOPC.DataSetOPC.Template2DataItemsRow)rows[i];
-                    this.listView.Items.Add(dr.Name, 6);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AIOChOff);
                     this.listView.Items[i + roof].Tag = dr.ID;
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     this.listView.Items[i + roof].SubItems.Add(m_compMDB.GetString_LocationType(dr.LocationType, dr.ModbusType));
@@ -756,7 +757,7 @@ namespace IxviRa
                     this.formTemplateFolders.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 21)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewPort)
             {
                 // ports new
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -786,7 +787,7 @@ namespace IxviRa
                 this.formPorts.Focus_txtName();
 
             }
-            else if (e.ImageIndex == 22)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewDevice)
             {
                 // devices new
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -806,7 +807,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDevices; SetOnActiveArea(ref ff);
                 this.formDevices.Focus_txtName();
             }
-            else if (e.ImageIndex == 23)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewFolder)
             {
                 // folders new
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -826,7 +827,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formFolders; SetOnActiveArea(ref ff);
                 this.formFolders.Focus_txtName();
             }
-            else if (e.ImageIndex == 24)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewDataItem)
             {
                 // data items new
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -837,7 +838,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDataItems; SetOnActiveArea(ref ff);
                 this.formDataItems.Focus_txtName();
             }
-            else if (e.ImageIndex == 25)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewConversion)
             {
                 // conversions new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -848,7 +849,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formConversions; SetOnActiveArea(ref ff);
                 this.formConversions.Focus_txtName();
             }
-            else if (e.ImageIndex == 26)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewSimulationSignal)
             {
                 // simulations new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -858,7 +859,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formSimulations; SetOnActiveArea(ref ff);
                 this.formSimulations.Focus_txtName();
             }
-            else if (e.ImageIndex == 27 || e.ImageIndex == 28)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Root)
             {
                 // template folders root new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -872,7 +873,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFoldersRoot; SetOnActiveArea(ref ff);
                 this.formTemplateFoldersRoot.Focus_txtName();
             }
-            else if (e.ImageIndex == 29 || e.ImageIndex == 30)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Folder)
             {
                 // template folder new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -886,7 +887,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFolders; SetOnActiveArea(ref ff);
                 this.formTemplateFolders.Focus_txtName();
             }
-            else if (e.ImageIndex == 31)
+            else if (e.ImageIndex == (int)ImgList_TreeView.DeviceParametersRoot)
             {
                 // device parameters
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -907,7 +908,7 @@ namespace IxviRa
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.DeviceParametersRow dr = (Ralmerio.CompOPC.DataSetOPC.DeviceParametersRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 32);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.DeviceParameters);
                     this.listView.Items[i].Tag = dr.ID;
                     // Sub-items must follow the header order above. Each limit sits under the
                     // header of its address range, e.g. ReadCoilStatus_MaxCoils under Read 0xxxx
@@ -922,7 +923,7 @@ namespace IxviRa
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.SwapBits));
                 }
             }
-            else if (e.ImageIndex == 34)
+            else if (e.ImageIndex == (int)ImgList_TreeView.AlarmRoot)
             {
                 // alarm
                 this.splitContainerUD.Panel1Collapsed = false;
@@ -942,7 +943,7 @@ namespace IxviRa
                 for (int i = 0; i < tb.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow dr = (Ralmerio.CompOPC.DataSetOPC.LimitAlarmDefinitionsRow)tb.Rows[i];
-                    this.listView.Items.Add(dr.Name, 35);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AlarmLimit);
                     this.listView.Items[i].Tag = dr.ID;
                     this.listView.Items[i].SubItems.Add(dr.HiHiValue.ToString());
                     this.listView.Items[i].SubItems.Add(dr.HiValue.ToString());
@@ -954,7 +955,7 @@ namespace IxviRa
                 for (int i = 0; i < tb2.Rows.Count; i++)
                 {
                     Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow dr = (Ralmerio.CompOPC.DataSetOPC.DigitalAlarmDefinitionsRow)tb2.Rows[i];
-                    this.listView.Items.Add(dr.Name, 36);
+                    this.listView.Items.Add(dr.Name, (int)ImgList_TreeView.AlarmDigital);
                     // Digital items are offset by the limit row count. With 3 limit alarms, the
                     // first digital alarm is Items[3].
                     this.listView.Items[i + tb.Rows.Count].Tag = dr.ID;
@@ -965,7 +966,7 @@ namespace IxviRa
                     this.listView.Items[i + tb.Rows.Count].SubItems.Add(m_compMDB.GetString_AlarmValue(dr.AlarmValue));
                 }
             }
-            else if (e.ImageIndex == 32)
+            else if (e.ImageIndex == (int)ImgList_TreeView.DeviceParameters)
             {
                 // device parameters
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -983,7 +984,7 @@ namespace IxviRa
                     this.formDeviceParameters.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 36)
+            else if (e.ImageIndex == (int)ImgList_TreeView.AlarmDigital)
             {
                 // digital alarm
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -1001,7 +1002,7 @@ namespace IxviRa
                     this.formAlarmDigital.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 35)
+            else if (e.ImageIndex == (int)ImgList_TreeView.AlarmLimit)
             {
                 // limit alarm
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -1019,7 +1020,7 @@ namespace IxviRa
                     this.formAlarmLimit.SetCurrencyManagerPos((int)e.Tag);
                 }
             }
-            else if (e.ImageIndex == 33)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewDeviceParameters)
             {
                 // device parameters new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -1029,7 +1030,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDeviceParameters; SetOnActiveArea(ref ff);
                 this.formDeviceParameters.Focus_txtName();
             }
-            else if (e.ImageIndex == 37)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmLimit)
             {
                 // alarm limit new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -1039,7 +1040,7 @@ namespace IxviRa
                 System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formAlarmLimit; SetOnActiveArea(ref ff);
                 this.formAlarmLimit.Focus_txtName();
             }
-            else if (e.ImageIndex == 38)
+            else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmDigital)
             {
                 // alarm digital new
                 this.splitContainerUD.Panel1Collapsed = true;
@@ -1064,8 +1065,8 @@ namespace IxviRa
 
             }
 
-            // Kinds 1, 3 and 4 have already refit their columns. Every other kind is refit only
-            // when fewer than 10 items are listed, which includes an empty list.
+            // Kinds Ports, Devices and FolderClose have already refit their columns. Every other
+            // kind is refit only when fewer than 10 items are listed, which includes an empty list.
             if (this.listView.Items.Count < 10)
             {
                 UIclass.AdjustColumns(ref this.listView);
