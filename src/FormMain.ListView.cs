@@ -158,7 +158,7 @@ namespace IxviRa
                 if (formPorts == null)
                 {
                     formPorts = new FormPorts(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formPorts;
+                    System.Windows.Forms.Form ff = this.formPorts;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -261,7 +261,7 @@ namespace IxviRa
                 if (formDevices == null)
                 {
                     formDevices = new FormDevices(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDevices;
+                    System.Windows.Forms.Form ff = this.formDevices;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -352,7 +352,7 @@ namespace IxviRa
                 {
                     formFolders = new FormFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formFolders;
+                    System.Windows.Forms.Form ff = this.formFolders;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -372,7 +372,7 @@ namespace IxviRa
                 {
                     formDataItems = new FormDataItems(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDataItems;
+                    System.Windows.Forms.Form ff = this.formDataItems;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -423,7 +423,7 @@ namespace IxviRa
                 {
                     formConversions = new FormConversions(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formConversions;
+                    System.Windows.Forms.Form ff = this.formConversions;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -471,7 +471,7 @@ namespace IxviRa
                 {
                     formSimulations = new FormSimulations(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formSimulations;
+                    System.Windows.Forms.Form ff = this.formSimulations;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -568,7 +568,7 @@ namespace IxviRa
                 {
                     formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFoldersRoot;
+                    System.Windows.Forms.Form ff = this.formTemplateFoldersRoot;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -631,7 +631,7 @@ namespace IxviRa
                 {
                     formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFoldersRoot;
+                    System.Windows.Forms.Form ff = this.formTemplateFoldersRoot;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -692,7 +692,7 @@ namespace IxviRa
                 {
                     formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFolders;
+                    System.Windows.Forms.Form ff = this.formTemplateFolders;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -748,7 +748,7 @@ namespace IxviRa
                 {
                     formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFolders;
+                    System.Windows.Forms.Form ff = this.formTemplateFolders;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -781,7 +781,7 @@ namespace IxviRa
                 // SetupToolButton is hooked to the panel's UpdateRibbon event so the ribbon can be
                 // refreshed from inside the panel.
                 this.formPorts.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formPorts;
+                System.Windows.Forms.Form ff = this.formPorts;
                 SetOnActiveArea(ref ff);
                 // Focus is set only after SetOnActiveArea has placed the panel.
                 this.formPorts.Focus_txtName();
@@ -804,7 +804,7 @@ namespace IxviRa
                 this.formDevices = new FormDevices(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formDevices.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDevices; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formDevices; SetOnActiveArea(ref ff);
                 this.formDevices.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewFolder)
@@ -824,7 +824,7 @@ namespace IxviRa
                 this.formFolders = new FormFolders(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formFolders.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formFolders; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formFolders; SetOnActiveArea(ref ff);
                 this.formFolders.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewDataItem)
@@ -835,7 +835,7 @@ namespace IxviRa
                 this.formDataItems = new FormDataItems(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formDataItems.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDataItems; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formDataItems; SetOnActiveArea(ref ff);
                 this.formDataItems.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewConversion)
@@ -846,7 +846,7 @@ namespace IxviRa
                 this.formConversions = new FormConversions(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formConversions.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formConversions; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formConversions; SetOnActiveArea(ref ff);
                 this.formConversions.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewSimulationSignal)
@@ -856,7 +856,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formSimulations = new FormSimulations(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
                 this.formSimulations.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formSimulations; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formSimulations; SetOnActiveArea(ref ff);
                 this.formSimulations.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Root)
@@ -870,7 +870,7 @@ namespace IxviRa
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
                 this.listView.Columns.Add("Starting Address", m_ListColumnLen);
                 this.listView.Columns.Add("Modbus Type", m_ListColumnLen); this.formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFoldersRoot; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formTemplateFoldersRoot; SetOnActiveArea(ref ff);
                 this.formTemplateFoldersRoot.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Folder)
@@ -884,7 +884,7 @@ namespace IxviRa
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
                 this.listView.Columns.Add("Starting Address", m_ListColumnLen);
                 this.listView.Columns.Add("Modbus Type", m_ListColumnLen); this.formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formTemplateFolders; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formTemplateFolders; SetOnActiveArea(ref ff);
                 this.formTemplateFolders.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.DeviceParametersRoot)
@@ -975,7 +975,7 @@ namespace IxviRa
                 {
                     formDeviceParameters = new FormDeviceParameters(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDeviceParameters;
+                    System.Windows.Forms.Form ff = this.formDeviceParameters;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -993,7 +993,7 @@ namespace IxviRa
                 {
                     formAlarmDigital = new FormAlarmDigital(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formAlarmDigital;
+                    System.Windows.Forms.Form ff = this.formAlarmDigital;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -1011,7 +1011,7 @@ namespace IxviRa
                 {
                     formAlarmLimit = new FormAlarmLimit(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formAlarmLimit;
+                    System.Windows.Forms.Form ff = this.formAlarmLimit;
                     SetOnActiveArea(ref ff);
                 }
                 else
@@ -1027,7 +1027,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formDeviceParameters = new FormDeviceParameters(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formDeviceParameters; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formDeviceParameters; SetOnActiveArea(ref ff);
                 this.formDeviceParameters.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmLimit)
@@ -1037,7 +1037,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formAlarmLimit = new FormAlarmLimit(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formAlarmLimit; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formAlarmLimit; SetOnActiveArea(ref ff);
                 this.formAlarmLimit.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmDigital)
@@ -1047,7 +1047,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formAlarmDigital = new FormAlarmDigital(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = (System.Windows.Forms.Form)this.formAlarmDigital; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form ff = this.formAlarmDigital; SetOnActiveArea(ref ff);
                 this.formAlarmDigital.Focus_txtName();
             }
 
