@@ -124,23 +124,23 @@ namespace IxviRa
                     if (dr.UseTemplateSimple)
                     {
                         // The template is looked up by ID only to show its name.
-                        DataRow[] rowx = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
-                        if (rowx.Length > 0)
+                        DataRow[] templateRoots = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
+                        if (templateRoots.Length > 0)
                         {
-                            Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)rowx[0];
-                            this.listView.Items[i].SubItems.Add(dr2.Name);
+                            Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)templateRoots[0];
+                            this.listView.Items[i].SubItems.Add(templateRoot.Name);
                             this.listView.Items[i].SubItems.Add("");
                         }
 
                     }
                     else if (dr.UseTemplateParam)
                     {
-                        DataRow[] rowx = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
-                        if (rowx.Length > 0)
+                        DataRow[] templateRoots = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
+                        if (templateRoots.Length > 0)
                         {
-                            Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)rowx[0];
+                            Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)templateRoots[0];
                             this.listView.Items[i].SubItems.Add("");
-                            this.listView.Items[i].SubItems.Add(dr2.Name);
+                            this.listView.Items[i].SubItems.Add(templateRoot.Name);
                         }
 
                     }
@@ -210,23 +210,23 @@ namespace IxviRa
                         this.listView.Items[roof].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                         if (dr.UseTemplateSimple)
                         {
-                            DataRow[] rowx = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
-                            if (rowx.Length > 0)
+                            DataRow[] templateRoots = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
+                            if (templateRoots.Length > 0)
                             {
-                                Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)rowx[0];
-                                this.listView.Items[roof].SubItems.Add(dr2.Name);
+                                Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)templateRoots[0];
+                                this.listView.Items[roof].SubItems.Add(templateRoot.Name);
                                 this.listView.Items[roof].SubItems.Add("");
                             }
 
                         }
                         else if (dr.UseTemplateParam)
                         {
-                            DataRow[] rowx = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
-                            if (rowx.Length > 0)
+                            DataRow[] templateRoots = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
+                            if (templateRoots.Length > 0)
                             {
-                                Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)rowx[0];
+                                Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)templateRoots[0];
                                 this.listView.Items[roof].SubItems.Add("");
-                                this.listView.Items[roof].SubItems.Add(dr2.Name);
+                                this.listView.Items[roof].SubItems.Add(templateRoot.Name);
                             }
 
                         }
@@ -304,23 +304,23 @@ namespace IxviRa
                     this.listView.Items[i].SubItems.Add(m_compMDB.GetString_YesNo(dr.Simulate));
                     if (dr.UseTemplateSimple)
                     {
-                        DataRow[] rowx = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
-                        if (rowx.Length > 0)
+                        DataRow[] templateRoots = m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + dr.TemplateIDSimple.ToString() + "'");
+                        if (templateRoots.Length > 0)
                         {
-                            Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)rowx[0];
-                            this.listView.Items[i].SubItems.Add(dr2.Name);
+                            Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template1FoldersRootRow)templateRoots[0];
+                            this.listView.Items[i].SubItems.Add(templateRoot.Name);
                             this.listView.Items[i].SubItems.Add("");
                         }
 
                     }
                     else if (dr.UseTemplateParam)
                     {
-                        DataRow[] rowx = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
-                        if (rowx.Length > 0)
+                        DataRow[] templateRoots = m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + dr.TemplateIDParam.ToString() + "'");
+                        if (templateRoots.Length > 0)
                         {
-                            Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow dr2 = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)rowx[0];
+                            Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow templateRoot = (Ralmerio.CompOPC.DataSetOPC.Template2FoldersRootRow)templateRoots[0];
                             this.listView.Items[i].SubItems.Add("");
-                            this.listView.Items[i].SubItems.Add(dr2.Name);
+                            this.listView.Items[i].SubItems.Add(templateRoot.Name);
                         }
 
                     }
