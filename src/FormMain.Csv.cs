@@ -535,18 +535,18 @@ namespace IxviRa
                     RefreshTreeView();
 
                     // The node indexes assume the top-level order that RefreshTreeView builds.
-                    // Both alarm sections select node 3. Ports, Devices, Folders, Data Items and
-                    // All select node 0.
+                    // Both alarm sections select the AlarmDefinitions node. Ports, Devices, Folders,
+                    // Data Items and All select the AddrSpace node.
                     if(senderText == "Data Conversions")
-                        treeView.SelectedNode = treeView.Nodes[1];
+                        treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.Conversions];
                     else if (senderText == "Simulation Signals")
-                        treeView.SelectedNode = treeView.Nodes[2];
+                        treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.SimulationSingals];
                     else if (senderText == "Limit Alarms")
-                        treeView.SelectedNode = treeView.Nodes[3];
+                        treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AlarmDefinitions];
                     else if (senderText == "Digital Alarms")
-                        treeView.SelectedNode = treeView.Nodes[3];
+                        treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AlarmDefinitions];
                     else
-                        treeView.SelectedNode = treeView.Nodes[0];
+                        treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
 
                     treeView.SelectedNode.Expand();
                     treeView.EndUpdate();
