@@ -581,8 +581,7 @@ namespace IxviRa
         {
             // Example: "Ports" gives "#Ports;", which GetExportType turns back into "Ports" on
             // import.
-            string strMarkRet = "#" + str + ";";
-            return strMarkRet;
+            return "#" + str + ";";
         }
         #endregion
 
