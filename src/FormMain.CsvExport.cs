@@ -55,9 +55,7 @@ namespace IxviRa
                         // Type and Clamping are written as text names rather than stored codes.
                         string dataItemName = AddStringMark(conversionsRow.Name, true) + AddStringMark(CompMDB.GetString_ConversionsType(conversionsRow.Type), true) + AddStringMark(conversionsRow.LowEU.ToString(),true) + AddStringMark(conversionsRow.HighEU.ToString(),true) + AddStringMark(conversionsRow.LowIR.ToString(),true) + AddStringMark(conversionsRow.HighIR.ToString(),true) + AddStringMark(CompMDB.GetString_ConversionsClamp(conversionsRow.Clamping), true) + AddStringMark(conversionsRow.LowClamp.ToString(),true) + AddStringMark(conversionsRow.HighClamp.ToString(),false);
                         
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Simulation Signals")
@@ -74,9 +72,7 @@ namespace IxviRa
                         string itemLocation = AddStringMark(@"\\Simulation Signals", true);
                         string dataItemName = AddStringMark(simulationSignalRow.Name, true) + AddStringMark(CompMDB.GetString_SimulationType(simulationSignalRow.Type), true) + AddStringMark(simulationSignalRow.Amplitude.ToString(), true) + AddStringMark(simulationSignalRow.NumSteps.ToString(), true) + AddStringMark(simulationSignalRow.Period.ToString(), true) + AddStringMark(simulationSignalRow.Phase.ToString(), true) + AddStringMark(simulationSignalRow.Position.ToString(), true) + AddStringMark(simulationSignalRow.Ratio.ToString(), false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Limit Alarms")
@@ -96,9 +92,7 @@ namespace IxviRa
                         // 0.25 is written as 250.
                         string dataItemName = AddStringMark(limitAlarmRow.Name, true) + AddStringMark(limitAlarmRow.Deadband.ToString(), true) + AddStringMark(Convert.ToString(limitAlarmRow.UpdateRate * 1000d), true) + AddStringMark(limitAlarmRow.HiHiValue.ToString(), true) + AddStringMark(limitAlarmRow.HiValue.ToString(), true) + AddStringMark(limitAlarmRow.LoValue.ToString(), true) + AddStringMark(limitAlarmRow.LoLoValue.ToString(), true) + AddStringMark(limitAlarmRow.HiHiEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoLoEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiHiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiHiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoLoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoLoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiHiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.HiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoLoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalMessageBody.ToString(), false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Digital Alarms")
@@ -117,9 +111,7 @@ namespace IxviRa
                         // is written as 2000.
                         string dataItemName = AddStringMark(DigitalAlarmRow.Name, true) + AddStringMark(DigitalAlarmRow.Enable.ToString(), true) + AddStringMark(Convert.ToString(DigitalAlarmRow.UpdateRate * 1000d), true) + AddStringMark(m_compMDB.GetString_AlarmValue(DigitalAlarmRow.AlarmValue), true) + AddStringMark(DigitalAlarmRow.MessageBody.ToString(), true) + AddStringMark(DigitalAlarmRow.Severity.ToString(), true) + AddStringMark(DigitalAlarmRow.AckRequired.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalMessageBody.ToString(), false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Ports")
@@ -140,9 +132,7 @@ namespace IxviRa
                         // as its name.
                         string dataItemName = AddStringMark(portRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.Simulate), true) + AddStringMark(portRow.FileName, true) + AddStringMark(portRow.BaudRate.ToString(), true) + AddStringMark(portRow.ByteSize.ToString(), true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.ParityChecking), true) + AddStringMark(m_compMDB.GetString_ParityScheme(portRow.ParityScheme), true) + AddStringMark(portRow.StopBits.ToString(), false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Devices")
@@ -178,9 +168,7 @@ namespace IxviRa
                         // the same fixed text for every device.
                         string dataItemName = AddStringMark(deviceRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(deviceRow.Simulate), true) + AddStringMark(deviceRow.Address.ToString(), true) + AddStringMark(deviceRow.ReadTimeout.ToString(), true) + AddStringMark(deviceRow.WriteTimeout.ToString(), true) + AddStringMark(deviceRow.TimeoutsToSuspend.ToString(), true) + AddStringMark(deviceRow.SuspendPeriod.ToString(), true) + AddStringMark("0", true) + AddStringMark("192.168.0.168", true) + AddStringMark("52", false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Folders")
@@ -234,9 +222,7 @@ namespace IxviRa
                             
                         string dataItemName = AddStringMark(folderRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(folderRow.Simulate), false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
                 else if (senderText == "Data Items")
@@ -364,9 +350,7 @@ namespace IxviRa
                         // the one in the second pass.
                         string dataItemName = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
 
                     // Root data items have no folder, so their location ends at the device name.
@@ -464,9 +448,7 @@ namespace IxviRa
                         // write under the same header.
                         string dataItemName = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
 
-                        string stringTemp = itemLocation + dataItemName;
-
-                        srcWriter.WriteLine(stringTemp);
+                        srcWriter.WriteLine(itemLocation + dataItemName);
                     }
                 }
             }
