@@ -53,9 +53,9 @@ namespace IxviRa
                         // characters. Each later separator in these paths is also two backslashes.
                         string itemLocation = AddStringMark(@"\\Data Conversions", true);
                         // Type and Clamping are written as text names rather than stored codes.
-                        string dataItemName = AddStringMark(conversionsRow.Name, true) + AddStringMark(CompMDB.GetString_ConversionsType(conversionsRow.Type), true) + AddStringMark(conversionsRow.LowEU.ToString(),true) + AddStringMark(conversionsRow.HighEU.ToString(),true) + AddStringMark(conversionsRow.LowIR.ToString(),true) + AddStringMark(conversionsRow.HighIR.ToString(),true) + AddStringMark(CompMDB.GetString_ConversionsClamp(conversionsRow.Clamping), true) + AddStringMark(conversionsRow.LowClamp.ToString(),true) + AddStringMark(conversionsRow.HighClamp.ToString(),false);
+                        string rowCells = AddStringMark(conversionsRow.Name, true) + AddStringMark(CompMDB.GetString_ConversionsType(conversionsRow.Type), true) + AddStringMark(conversionsRow.LowEU.ToString(),true) + AddStringMark(conversionsRow.HighEU.ToString(),true) + AddStringMark(conversionsRow.LowIR.ToString(),true) + AddStringMark(conversionsRow.HighIR.ToString(),true) + AddStringMark(CompMDB.GetString_ConversionsClamp(conversionsRow.Clamping), true) + AddStringMark(conversionsRow.LowClamp.ToString(),true) + AddStringMark(conversionsRow.HighClamp.ToString(),false);
                         
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Simulation Signals")
@@ -70,9 +70,9 @@ namespace IxviRa
                         DataSetOPC.SimulationSignalsRow simulationSignalRow = (DataSetOPC.SimulationSignalsRow)simulationSignalDataTable.Rows[rowCnt];
 
                         string itemLocation = AddStringMark(@"\\Simulation Signals", true);
-                        string dataItemName = AddStringMark(simulationSignalRow.Name, true) + AddStringMark(CompMDB.GetString_SimulationType(simulationSignalRow.Type), true) + AddStringMark(simulationSignalRow.Amplitude.ToString(), true) + AddStringMark(simulationSignalRow.NumSteps.ToString(), true) + AddStringMark(simulationSignalRow.Period.ToString(), true) + AddStringMark(simulationSignalRow.Phase.ToString(), true) + AddStringMark(simulationSignalRow.Position.ToString(), true) + AddStringMark(simulationSignalRow.Ratio.ToString(), false);
+                        string rowCells = AddStringMark(simulationSignalRow.Name, true) + AddStringMark(CompMDB.GetString_SimulationType(simulationSignalRow.Type), true) + AddStringMark(simulationSignalRow.Amplitude.ToString(), true) + AddStringMark(simulationSignalRow.NumSteps.ToString(), true) + AddStringMark(simulationSignalRow.Period.ToString(), true) + AddStringMark(simulationSignalRow.Phase.ToString(), true) + AddStringMark(simulationSignalRow.Position.ToString(), true) + AddStringMark(simulationSignalRow.Ratio.ToString(), false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Limit Alarms")
@@ -90,9 +90,9 @@ namespace IxviRa
                         string itemLocation = AddStringMark(@"\\Alarm Definitions", true);
                         // UpdateRate is multiplied by 1000 to match the "(ms)" header, so a stored
                         // 0.25 is written as 250.
-                        string dataItemName = AddStringMark(limitAlarmRow.Name, true) + AddStringMark(limitAlarmRow.Deadband.ToString(), true) + AddStringMark(Convert.ToString(limitAlarmRow.UpdateRate * 1000d), true) + AddStringMark(limitAlarmRow.HiHiValue.ToString(), true) + AddStringMark(limitAlarmRow.HiValue.ToString(), true) + AddStringMark(limitAlarmRow.LoValue.ToString(), true) + AddStringMark(limitAlarmRow.LoLoValue.ToString(), true) + AddStringMark(limitAlarmRow.HiHiEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoLoEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiHiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiHiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoLoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoLoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiHiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.HiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoLoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalMessageBody.ToString(), false);
+                        string rowCells = AddStringMark(limitAlarmRow.Name, true) + AddStringMark(limitAlarmRow.Deadband.ToString(), true) + AddStringMark(Convert.ToString(limitAlarmRow.UpdateRate * 1000d), true) + AddStringMark(limitAlarmRow.HiHiValue.ToString(), true) + AddStringMark(limitAlarmRow.HiValue.ToString(), true) + AddStringMark(limitAlarmRow.LoValue.ToString(), true) + AddStringMark(limitAlarmRow.LoLoValue.ToString(), true) + AddStringMark(limitAlarmRow.HiHiEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoEnable.ToString(), true) + AddStringMark(limitAlarmRow.LoLoEnable.ToString(), true) + AddStringMark(limitAlarmRow.HiHiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiHiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.HiSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.LoLoMessageBody.ToString(), true) + AddStringMark(limitAlarmRow.LoLoSeverity.ToString(), true) + AddStringMark(limitAlarmRow.HiHiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.HiAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.LoLoAckRequired.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(limitAlarmRow.ReturnToNormalMessageBody.ToString(), false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Digital Alarms")
@@ -109,9 +109,9 @@ namespace IxviRa
                         string itemLocation = AddStringMark(@"\\Alarm Definitions", true);
                         // This uses the same ×1000 conversion as the limit alarms, so a stored 2
                         // is written as 2000.
-                        string dataItemName = AddStringMark(DigitalAlarmRow.Name, true) + AddStringMark(DigitalAlarmRow.Enable.ToString(), true) + AddStringMark(Convert.ToString(DigitalAlarmRow.UpdateRate * 1000d), true) + AddStringMark(m_compMDB.GetString_AlarmValue(DigitalAlarmRow.AlarmValue), true) + AddStringMark(DigitalAlarmRow.MessageBody.ToString(), true) + AddStringMark(DigitalAlarmRow.Severity.ToString(), true) + AddStringMark(DigitalAlarmRow.AckRequired.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalMessageBody.ToString(), false);
+                        string rowCells = AddStringMark(DigitalAlarmRow.Name, true) + AddStringMark(DigitalAlarmRow.Enable.ToString(), true) + AddStringMark(Convert.ToString(DigitalAlarmRow.UpdateRate * 1000d), true) + AddStringMark(m_compMDB.GetString_AlarmValue(DigitalAlarmRow.AlarmValue), true) + AddStringMark(DigitalAlarmRow.MessageBody.ToString(), true) + AddStringMark(DigitalAlarmRow.Severity.ToString(), true) + AddStringMark(DigitalAlarmRow.AckRequired.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalEnable.ToString(), true) + AddStringMark(DigitalAlarmRow.ReturnToNormalMessageBody.ToString(), false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Ports")
@@ -130,9 +130,9 @@ namespace IxviRa
                         string itemLocation = AddStringMark(@"\\Fatek Space", true);
                         // Simulate and ParityChecking are written as yes/no text, and ParityScheme
                         // as its name.
-                        string dataItemName = AddStringMark(portRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.Simulate), true) + AddStringMark(portRow.FileName, true) + AddStringMark(portRow.BaudRate.ToString(), true) + AddStringMark(portRow.ByteSize.ToString(), true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.ParityChecking), true) + AddStringMark(m_compMDB.GetString_ParityScheme(portRow.ParityScheme), true) + AddStringMark(portRow.StopBits.ToString(), false);
+                        string rowCells = AddStringMark(portRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.Simulate), true) + AddStringMark(portRow.FileName, true) + AddStringMark(portRow.BaudRate.ToString(), true) + AddStringMark(portRow.ByteSize.ToString(), true) + AddStringMark(m_compMDB.GetString_YesNo(portRow.ParityChecking), true) + AddStringMark(m_compMDB.GetString_ParityScheme(portRow.ParityScheme), true) + AddStringMark(portRow.StopBits.ToString(), false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Devices")
@@ -166,9 +166,9 @@ namespace IxviRa
 
                         // The station number column comes from Address. The last three cells are
                         // the same fixed text for every device.
-                        string dataItemName = AddStringMark(deviceRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(deviceRow.Simulate), true) + AddStringMark(deviceRow.Address.ToString(), true) + AddStringMark(deviceRow.ReadTimeout.ToString(), true) + AddStringMark(deviceRow.WriteTimeout.ToString(), true) + AddStringMark(deviceRow.TimeoutsToSuspend.ToString(), true) + AddStringMark(deviceRow.SuspendPeriod.ToString(), true) + AddStringMark("0", true) + AddStringMark("192.168.0.168", true) + AddStringMark("52", false);
+                        string rowCells = AddStringMark(deviceRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(deviceRow.Simulate), true) + AddStringMark(deviceRow.Address.ToString(), true) + AddStringMark(deviceRow.ReadTimeout.ToString(), true) + AddStringMark(deviceRow.WriteTimeout.ToString(), true) + AddStringMark(deviceRow.TimeoutsToSuspend.ToString(), true) + AddStringMark(deviceRow.SuspendPeriod.ToString(), true) + AddStringMark("0", true) + AddStringMark("192.168.0.168", true) + AddStringMark("52", false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Folders")
@@ -220,9 +220,9 @@ namespace IxviRa
                             }
                         }
                             
-                        string dataItemName = AddStringMark(folderRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(folderRow.Simulate), false);
+                        string rowCells = AddStringMark(folderRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(folderRow.Simulate), false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
                 else if (senderText == "Data Items")
@@ -348,9 +348,9 @@ namespace IxviRa
                         // Location Type needs ModbusType as well as LocationType, and the Data
                         // Type column comes from ModbusType. This cell list must stay identical to
                         // the one in the second pass.
-                        string dataItemName = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
+                        string rowCells = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
 
                     // Root data items have no folder, so their location ends at the device name.
@@ -446,9 +446,9 @@ namespace IxviRa
 
                         // Keep this in step with the first pass's cell list, since both passes
                         // write under the same header.
-                        string dataItemName = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
+                        string rowCells = AddStringMark(dataItemRow.Name, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.Simulate), true) + AddStringMark(tmpSimulatioSignal, true) + AddStringMark(m_compMDB.GetString_LocationType(dataItemRow.LocationType, dataItemRow.ModbusType), true) + AddStringMark(dataItemRow.StartingAddress.ToString(), true) + AddStringMark(m_compMDB.GetString_ModbusType(dataItemRow.ModbusType), true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.UseConversion), true) + AddStringMark(tmpConversion, true) + AddStringMark(tmpMessagePrefix, true) + AddStringMark(m_compMDB.GetString_YesNo(dataItemRow.GenerateAlarms), true) + AddStringMark(tmpLimitAlarm, true) + AddStringMark(tmpDigitalAlarm, true) + AddStringMark(tmpDescription, false);
 
-                        srcWriter.WriteLine(itemLocation + dataItemName);
+                        srcWriter.WriteLine(itemLocation + rowCells);
                     }
                 }
             }
