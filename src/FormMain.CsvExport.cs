@@ -158,10 +158,9 @@ namespace IxviRa
                         if (tmpDataRow.Length > 0)
                         {
                             DataSetOPC.PortsRow tmpPortsRow = (DataSetOPC.PortsRow)tmpDataRow[0];
-                            string tmpParentName = tmpPortsRow.Name;
                             // For example, a port named P1 makes the location the root, then two
                             // backslashes, then P1.
-                            itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpParentName,true);
+                            itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpPortsRow.Name,true);
                         }
 
                         // The station number column comes from Address. The last three cells are
@@ -210,13 +209,12 @@ namespace IxviRa
                             if (tmpDataRowTwo.Length > 0)
                             {
                                 DataSetOPC.PortsRow tmpPortsRow = (DataSetOPC.PortsRow)tmpDataRowTwo[0];
-                                string tmpParentNameOne = tmpPortsRow.Name;
                                 // The path needs both the device and its port. If either lookup
                                 // fails, the whole location falls back to the root and the suffix
                                 // is dropped. For example, port P1, device D1 and suffix S give
                                 // root\\P1\\D1 followed directly by S, so any separator before the
                                 // suffix must come from the suffix itself.
-                                itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpParentNameOne + @"\\" + tmpDeviceRow.Name + itemLocationRecursive,true);
+                                itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpPortsRow.Name + @"\\" + tmpDeviceRow.Name + itemLocationRecursive,true);
                             }
                         }
                             
@@ -270,10 +268,9 @@ namespace IxviRa
                                 if (tmpDataRowThree.Length > 0)
                                 {
                                     DataSetOPC.PortsRow tmpPortsRow = (DataSetOPC.PortsRow)tmpDataRowThree[0];
-                                    string tmpParentNameOne = tmpPortsRow.Name;
                                     // If the folder, device or port lookup fails, the row keeps
                                     // the root location.
-                                    itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpParentNameOne + @"\\" + tmpDeviceRow.Name + itemLocationRecursive,true);
+                                    itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpPortsRow.Name + @"\\" + tmpDeviceRow.Name + itemLocationRecursive,true);
                                 }
                             }
                         }
@@ -360,7 +357,6 @@ namespace IxviRa
 
                         DataSetOPC.DataItemsRootRow dataItemRow = (DataSetOPC.DataItemsRootRow)dataItemsRootDataTable.Rows[rowCnt];
 
-                        DataSetOPC.FoldersDataTable tmpFoldersDataTable = m_compMDB.dataSet.Folders;
                         DataSetOPC.DevicesDataTable tmpDevicesDataTable = m_compMDB.dataSet.Devices;
 
                         // Here ParentID names a device directly, with no folder in between.
@@ -376,10 +372,9 @@ namespace IxviRa
                             if (tmpDataRowThree.Length > 0)
                             {
                                 DataSetOPC.PortsRow tmpPortsRow = (DataSetOPC.PortsRow)tmpDataRowThree[0];
-                                string tmpParentNameOne = tmpPortsRow.Name;
                                 // If the device or its port is not found, the row keeps the root
                                 // location.
-                                itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpParentNameOne + @"\\" + tmpDeviceRow.Name,true);
+                                itemLocation = AddStringMark(@"\\Fatek Space\\" + tmpPortsRow.Name + @"\\" + tmpDeviceRow.Name,true);
                             }
                         }
 
