@@ -298,10 +298,10 @@ namespace IxviRa
                         string tmpConversion = "";
                         if (!dataItemRow.IsConversionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpConversionsDataTable.Select("ID = '" + dataItemRow.Conversion.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpConversionDataRow = tmpConversionsDataTable.Select("ID = '" + dataItemRow.Conversion.ToString() + "'");
+                            if (tmpConversionDataRow.Length > 0)
                             {
-                                DataSetOPC.ConversionsRow tmpConversionRow = (DataSetOPC.ConversionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.ConversionsRow tmpConversionRow = (DataSetOPC.ConversionsRow)tmpConversionDataRow[0];
                                 tmpConversion = tmpConversionRow.Name;
                             }
                         }
@@ -309,10 +309,10 @@ namespace IxviRa
                         string tmpLimitAlarm = "";
                         if (!dataItemRow.IsLimitAlarmDefinitionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpLimitAlarmDataTable.Select("ID = '" + dataItemRow.LimitAlarmDefinition.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpLimitAlarmDataRow = tmpLimitAlarmDataTable.Select("ID = '" + dataItemRow.LimitAlarmDefinition.ToString() + "'");
+                            if (tmpLimitAlarmDataRow.Length > 0)
                             {
-                                DataSetOPC.LimitAlarmDefinitionsRow tmpLimitAlarmRow = (DataSetOPC.LimitAlarmDefinitionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.LimitAlarmDefinitionsRow tmpLimitAlarmRow = (DataSetOPC.LimitAlarmDefinitionsRow)tmpLimitAlarmDataRow[0];
                                 tmpLimitAlarm = tmpLimitAlarmRow.Name;
                             }
                         }
@@ -320,10 +320,10 @@ namespace IxviRa
                         string tmpDigitalAlarm = "";
                         if (!dataItemRow.IsDigitalAlarmDefinitionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpDigitalAlarmDataTable.Select("ID = '" + dataItemRow.DigitalAlarmDefinition.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpDigitalAlarmDataRow = tmpDigitalAlarmDataTable.Select("ID = '" + dataItemRow.DigitalAlarmDefinition.ToString() + "'");
+                            if (tmpDigitalAlarmDataRow.Length > 0)
                             {
-                                DataSetOPC.DigitalAlarmDefinitionsRow tmpDigitalAlarmRow = (DataSetOPC.DigitalAlarmDefinitionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.DigitalAlarmDefinitionsRow tmpDigitalAlarmRow = (DataSetOPC.DigitalAlarmDefinitionsRow)tmpDigitalAlarmDataRow[0];
                                 tmpDigitalAlarm = tmpDigitalAlarmRow.Name;
                             }
                         }
@@ -397,10 +397,10 @@ namespace IxviRa
                         string tmpConversion = "";
                         if (!dataItemRow.IsConversionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpConversionsDataTable.Select("ID = '" + dataItemRow.Conversion.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpConversionDataRow = tmpConversionsDataTable.Select("ID = '" + dataItemRow.Conversion.ToString() + "'");
+                            if (tmpConversionDataRow.Length > 0)
                             {
-                                DataSetOPC.ConversionsRow tmpConversionRow = (DataSetOPC.ConversionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.ConversionsRow tmpConversionRow = (DataSetOPC.ConversionsRow)tmpConversionDataRow[0];
                                 tmpConversion = tmpConversionRow.Name;
                             }
                         }
@@ -408,10 +408,10 @@ namespace IxviRa
                         string tmpLimitAlarm = "";
                         if (!dataItemRow.IsLimitAlarmDefinitionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpLimitAlarmDataTable.Select("ID = '" + dataItemRow.LimitAlarmDefinition.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpLimitAlarmDataRow = tmpLimitAlarmDataTable.Select("ID = '" + dataItemRow.LimitAlarmDefinition.ToString() + "'");
+                            if (tmpLimitAlarmDataRow.Length > 0)
                             {
-                                DataSetOPC.LimitAlarmDefinitionsRow tmpLimitAlarmRow = (DataSetOPC.LimitAlarmDefinitionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.LimitAlarmDefinitionsRow tmpLimitAlarmRow = (DataSetOPC.LimitAlarmDefinitionsRow)tmpLimitAlarmDataRow[0];
                                 tmpLimitAlarm = tmpLimitAlarmRow.Name;
                             }
                         }
@@ -419,10 +419,10 @@ namespace IxviRa
                         string tmpDigitalAlarm = "";
                         if (!dataItemRow.IsDigitalAlarmDefinitionNull())
                         {
-                            DataRow[] tmpSignalDataRow = tmpDigitalAlarmDataTable.Select("ID = '" + dataItemRow.DigitalAlarmDefinition.ToString() + "'");
-                            if (tmpSignalDataRow.Length > 0)
+                            DataRow[] tmpDigitalAlarmDataRow = tmpDigitalAlarmDataTable.Select("ID = '" + dataItemRow.DigitalAlarmDefinition.ToString() + "'");
+                            if (tmpDigitalAlarmDataRow.Length > 0)
                             {
-                                DataSetOPC.DigitalAlarmDefinitionsRow tmpDigitalAlarmRow = (DataSetOPC.DigitalAlarmDefinitionsRow)tmpSignalDataRow[0];
+                                DataSetOPC.DigitalAlarmDefinitionsRow tmpDigitalAlarmRow = (DataSetOPC.DigitalAlarmDefinitionsRow)tmpDigitalAlarmDataRow[0];
                                 tmpDigitalAlarm = tmpDigitalAlarmRow.Name;
                             }
                         }
