@@ -158,8 +158,8 @@ namespace IxviRa
                 if (formPorts == null)
                 {
                     formPorts = new FormPorts(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formPorts;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formPorts;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -261,8 +261,8 @@ namespace IxviRa
                 if (formDevices == null)
                 {
                     formDevices = new FormDevices(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formDevices;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formDevices;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -352,8 +352,8 @@ namespace IxviRa
                 {
                     formFolders = new FormFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formFolders;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formFolders;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -372,8 +372,8 @@ namespace IxviRa
                 {
                     formDataItems = new FormDataItems(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formDataItems;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formDataItems;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -423,8 +423,8 @@ namespace IxviRa
                 {
                     formConversions = new FormConversions(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formConversions;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formConversions;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -471,8 +471,8 @@ namespace IxviRa
                 {
                     formSimulations = new FormSimulations(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formSimulations;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formSimulations;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -568,8 +568,8 @@ namespace IxviRa
                 {
                     formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formTemplateFoldersRoot;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formTemplateFoldersRoot;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -631,8 +631,8 @@ namespace IxviRa
                 {
                     formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formTemplateFoldersRoot;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formTemplateFoldersRoot;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -692,8 +692,8 @@ namespace IxviRa
                 {
                     formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formTemplateFolders;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formTemplateFolders;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -748,8 +748,8 @@ namespace IxviRa
                 {
                     formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formTemplateFolders;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formTemplateFolders;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -781,8 +781,8 @@ namespace IxviRa
                 // SetupToolButton is hooked to the panel's UpdateRibbon event so the ribbon can be
                 // refreshed from inside the panel.
                 this.formPorts.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formPorts;
-                SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formPorts;
+                SetOnActiveArea(ref panel);
                 // Focus is set only after SetOnActiveArea has placed the panel.
                 this.formPorts.Focus_txtName();
 
@@ -804,7 +804,7 @@ namespace IxviRa
                 this.formDevices = new FormDevices(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formDevices.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formDevices; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formDevices; SetOnActiveArea(ref panel);
                 this.formDevices.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewFolder)
@@ -824,7 +824,7 @@ namespace IxviRa
                 this.formFolders = new FormFolders(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formFolders.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formFolders; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formFolders; SetOnActiveArea(ref panel);
                 this.formFolders.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewDataItem)
@@ -835,7 +835,7 @@ namespace IxviRa
                 this.formDataItems = new FormDataItems(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formDataItems.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formDataItems; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formDataItems; SetOnActiveArea(ref panel);
                 this.formDataItems.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewConversion)
@@ -846,7 +846,7 @@ namespace IxviRa
                 this.formConversions = new FormConversions(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
                 this.formConversions.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formConversions; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formConversions; SetOnActiveArea(ref panel);
                 this.formConversions.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewSimulationSignal)
@@ -856,7 +856,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formSimulations = new FormSimulations(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
                 this.formSimulations.UpdateRibbon += new UpdateRibbonEventHandler(this.SetupToolButton);
-                System.Windows.Forms.Form ff = this.formSimulations; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formSimulations; SetOnActiveArea(ref panel);
                 this.formSimulations.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Root)
@@ -870,7 +870,7 @@ namespace IxviRa
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
                 this.listView.Columns.Add("Starting Address", m_ListColumnLen);
                 this.listView.Columns.Add("Modbus Type", m_ListColumnLen); this.formTemplateFoldersRoot = new FormTemplateFoldersRoot(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = this.formTemplateFoldersRoot; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formTemplateFoldersRoot; SetOnActiveArea(ref panel);
                 this.formTemplateFoldersRoot.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Folder)
@@ -884,7 +884,7 @@ namespace IxviRa
                 this.listView.Columns.Add("Locatoin Type", m_ListColumnLen);
                 this.listView.Columns.Add("Starting Address", m_ListColumnLen);
                 this.listView.Columns.Add("Modbus Type", m_ListColumnLen); this.formTemplateFolders = new FormTemplateFolders(ref this.m_compMDB, ref this.treeView, ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = this.formTemplateFolders; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formTemplateFolders; SetOnActiveArea(ref panel);
                 this.formTemplateFolders.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.DeviceParametersRoot)
@@ -975,8 +975,8 @@ namespace IxviRa
                 {
                     formDeviceParameters = new FormDeviceParameters(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formDeviceParameters;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formDeviceParameters;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -993,8 +993,8 @@ namespace IxviRa
                 {
                     formAlarmDigital = new FormAlarmDigital(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formAlarmDigital;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formAlarmDigital;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -1011,8 +1011,8 @@ namespace IxviRa
                 {
                     formAlarmLimit = new FormAlarmLimit(ref this.m_compMDB, ref this.treeView,
                     ref this.StatusLabelInfo, (int)e.Tag);
-                    System.Windows.Forms.Form ff = this.formAlarmLimit;
-                    SetOnActiveArea(ref ff);
+                    System.Windows.Forms.Form panel = this.formAlarmLimit;
+                    SetOnActiveArea(ref panel);
                 }
                 else
                 {
@@ -1027,7 +1027,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formDeviceParameters = new FormDeviceParameters(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = this.formDeviceParameters; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formDeviceParameters; SetOnActiveArea(ref panel);
                 this.formDeviceParameters.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmLimit)
@@ -1037,7 +1037,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formAlarmLimit = new FormAlarmLimit(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = this.formAlarmLimit; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formAlarmLimit; SetOnActiveArea(ref panel);
                 this.formAlarmLimit.Focus_txtName();
             }
             else if (e.ImageIndex == (int)ImgList_TreeView.NewAlarmDigital)
@@ -1047,7 +1047,7 @@ namespace IxviRa
                 this.splitContainerUD.Panel2Collapsed = false;
                 this.formAlarmDigital = new FormAlarmDigital(ref this.m_compMDB, ref this.treeView,
                    ref this.StatusLabelInfo);
-                System.Windows.Forms.Form ff = this.formAlarmDigital; SetOnActiveArea(ref ff);
+                System.Windows.Forms.Form panel = this.formAlarmDigital; SetOnActiveArea(ref panel);
                 this.formAlarmDigital.Focus_txtName();
             }
 
