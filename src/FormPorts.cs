@@ -761,8 +761,8 @@ namespace IxviRa
 	                // 插入成功將樹狀結構文字修改乘正常
                     m_inTreeNode.Text               = txtName.Text;
                     m_inTreeNode.NodeFont           =  new Font(treeView.Font, FontStyle.Regular);
-                    m_inTreeNode.ImageIndex         = 1;
-                    m_inTreeNode.SelectedImageIndex = 1;
+                    m_inTreeNode.ImageIndex         = (int)ImgList_TreeView.Ports;
+                    m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.Ports;
                     m_inTreeNode.Tag = m_ID;
                     // Cleared before RefreshConfiguration, so Apply now updates this row and
                     // closing no longer removes the node.
