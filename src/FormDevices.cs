@@ -413,7 +413,7 @@ namespace IxviRa
 
             if (m_inTreeNode.Parent != null){
                 txtName.Text = UIclass.UniqueName(
-                            (TreeNode)m_inTreeNode.Parent, "NewDevice");
+                            m_inTreeNode.Parent, "NewDevice");
             }else{
                 txtName.Text = "NewDevice";  // temp name for root
             }

@@ -589,7 +589,7 @@ namespace IxviRa
 
             if (m_inTreeNode.Parent != null){
                 txtName.Text = UIclass.UniqueName(
-                            (TreeNode)m_inTreeNode.Parent, "NewPort");
+                            m_inTreeNode.Parent, "NewPort");
             }else{
                 txtName.Text = "NewPort";  // temp name for root
             }
