@@ -286,8 +286,8 @@ namespace IxviRa
                 return false;
             }
 
-            int j = Convert.ToInt32(txtStationNo.Text);
-            if (j < 1 || j > 255){
+            int iValue = Convert.ToInt32(txtStationNo.Text);
+            if (iValue < 1 || iValue > 255){
                 sMessage = "Please enter an integer between 1 and 255.";
                 sCaption = "Error";
                 MessageBox.Show(sMessage, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -296,8 +296,8 @@ namespace IxviRa
             }
             TextBox[] txtTimes = { txtReadTimeout, txtWriteTimeout, txtTimeoutsToSuspend, txtSuspendPeriod };
             foreach (TextBox txt in txtTimes){
-                j = Convert.ToInt32(txt.Text);
-                if (j < 0 || j > 65535){
+                iValue = Convert.ToInt32(txt.Text);
+                if (iValue < 0 || iValue > 65535){
                     sMessage = "Please enter an integer between 0 and 65535.";
                     sCaption = "Error";
                     MessageBox.Show(sMessage, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);

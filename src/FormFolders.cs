@@ -443,9 +443,9 @@ namespace IxviRa
 				}
 			}
 
-			int j = Convert.ToInt32(txtStarAddrBase.Text);
+			int iValue = Convert.ToInt32(txtStarAddrBase.Text);
 			// MaxLength 5 still allows up to 99999, so the range still needs checking here.
-			if (j < 0 || j > 65535)
+			if (iValue < 0 || iValue > 65535)
 			{
 				string strMessage = "Please enter an integer between 0 and 65535.";
 				string strCaption = "Error";
