@@ -129,9 +129,7 @@ namespace IxviRa
 			{
 				string strMessage = ex.Message;
 				string strCaption = "Exception";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -299,9 +297,7 @@ namespace IxviRa
 								{
 									string strMessage = "Can't update Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Folder with the name you specified already exists. Specify a different Folder name.";
 									string strCaption = "Error";
-									MessageBoxButtons MB = MessageBoxButtons.OK;
-									MessageBoxIcon MI = MessageBoxIcon.Error;
-									MessageBox.Show(strMessage, strCaption, MB, MI);
+									MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 									return false;
 								}
 							}
@@ -359,9 +355,7 @@ namespace IxviRa
 					{
 						string strMessage = "Failed to apply setting.";
 						string strCaption = "Error";
-						MessageBoxButtons MB = MessageBoxButtons.OK;
-						MessageBoxIcon MI = MessageBoxIcon.Error;
-						MessageBox.Show(strMessage, strCaption, MB, MI);
+						MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 				}
@@ -369,9 +363,7 @@ namespace IxviRa
 				{
 					string strMessage = "Failed to apply setting. Can not get the information of database!";
 					string strCaption = "Error";
-					MessageBoxButtons MB = MessageBoxButtons.OK;
-					MessageBoxIcon MI = MessageBoxIcon.Error;
-					MessageBox.Show(strMessage, strCaption, MB, MI);
+					MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
 				return true;
@@ -380,9 +372,7 @@ namespace IxviRa
 			{
 				string strMessage = ex.Message;
 				string strCaption = "Error";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 		}
@@ -399,9 +389,7 @@ namespace IxviRa
 			{
 				string strMessage = "Can't update Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + "<empty>'. Value in field 'Name' is require.";
 				string strCaption = "Error";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 
@@ -409,9 +397,7 @@ namespace IxviRa
 			{
 				string strMessage = "Please enter an integer.";
 				string strCaption = "Error";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 
@@ -423,9 +409,7 @@ namespace IxviRa
 			{
 				string strMessage = "Can't update Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Folder name contain invalid character(s).";
 				string strCaption = "Error";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 
@@ -436,9 +420,7 @@ namespace IxviRa
 				{
 					string strMessage = "Can't update Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Folder name contain invalid character(s).";
 					string strCaption = "Error";
-					MessageBoxButtons MB = MessageBoxButtons.OK;
-					MessageBoxIcon MI = MessageBoxIcon.Error;
-					MessageBox.Show(strMessage, strCaption, MB, MI);
+					MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
 			}
@@ -449,9 +431,7 @@ namespace IxviRa
 			{
 				string strMessage = "Please enter an integer between 0 and 65535.";
 				string strCaption = "Error";
-				MessageBoxButtons MB = MessageBoxButtons.OK;
-				MessageBoxIcon MI = MessageBoxIcon.Error;
-				MessageBox.Show(strMessage, strCaption, MB, MI);
+				MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 
@@ -463,9 +443,7 @@ namespace IxviRa
 					{
 						string strMessage = "No template is selected. Please choose a template and try again.";
 						string strCaption = "Error";
-						MessageBoxButtons MB = MessageBoxButtons.OK;
-						MessageBoxIcon MI = MessageBoxIcon.Error;
-						MessageBox.Show(strMessage, strCaption, MB, MI);
+						MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 				}
@@ -475,9 +453,7 @@ namespace IxviRa
 					{
 						string strMessage = "No template is selected. Please choose a template and try again.";
 						string strCaption = "Error";
-						MessageBoxButtons MB = MessageBoxButtons.OK;
-						MessageBoxIcon MI = MessageBoxIcon.Error;
-						MessageBox.Show(strMessage, strCaption, MB, MI);
+						MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 				}
@@ -657,9 +633,7 @@ namespace IxviRa
 			{
 				string strMessage = "The data has been changed.\nDo you want to save the changes?";
 				string strCaption = "Confirm";
-				MessageBoxButtons MB = MessageBoxButtons.YesNo;
-				MessageBoxIcon MI = MessageBoxIcon.Question;
-				if (MessageBox.Show(strMessage, strCaption, MB, MI) == DialogResult.Yes)
+				if (MessageBox.Show(strMessage, strCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					if (m_IsNew)
 					{
@@ -689,9 +663,7 @@ namespace IxviRa
                         {
                             string strMessage = "Can't insert Folder '\\\\" + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text + "'. Folder with the name you specified already exists. Specify a different Folder name.";
                             string strCaption = "Error";
-                            MessageBoxButtons MB = MessageBoxButtons.OK;
-                            MessageBoxIcon MI = MessageBoxIcon.Error;
-                            MessageBox.Show(strMessage, strCaption, MB, MI);
+                            MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
                     }
@@ -782,9 +754,7 @@ namespace IxviRa
                     dtf.RemoveFoldersRow(dtfr_n);
                     string strMessage = "Failed to add new folder.";
                     string strCaption = "Error";
-                    MessageBoxButtons MB = MessageBoxButtons.OK;
-                    MessageBoxIcon MI = MessageBoxIcon.Error;
-                    MessageBox.Show(strMessage, strCaption, MB, MI);
+                    MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
                 return true;
@@ -793,9 +763,7 @@ namespace IxviRa
             {
                 string strMessage = ex.Message;
                 string strCaption = "Exception";
-                MessageBoxButtons MB = MessageBoxButtons.OK;
-                MessageBoxIcon MI = MessageBoxIcon.Error;
-                MessageBox.Show(strMessage, strCaption, MB, MI);
+                MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
