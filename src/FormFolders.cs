@@ -140,15 +140,13 @@ namespace IxviRa
 			DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
 			for (i = 0; i < dtt1.Rows.Count; i++)
 			{
-				DataSetOPC.Template1FoldersRootRow dtt1r_i = dtt1[i];
-				cbxSimple.Items.Add(dtt1r_i.Name);
+				cbxSimple.Items.Add(dtt1[i].Name);
 			}
 
 			DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
 			for (i = 0; i < dtt2.Rows.Count; i++)
 			{
-				DataSetOPC.Template2FoldersRootRow dtt2r_i = dtt2[i];
-				cbxParameterized.Items.Add(dtt2r_i.Name);
+				cbxParameterized.Items.Add(dtt2[i].Name);
 			}
 		}
 
@@ -181,10 +179,9 @@ namespace IxviRa
 					DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
 					for (i = 0; i < dtt1.Rows.Count; i++)
 					{
-						DataSetOPC.Template1FoldersRootRow dtt1r_i = dtt1[i];
 						// Every non-matching row resets the selection to 0, so an ID with no
 						// matching template leaves "<Not Assigned>" selected.
-						if (drow.TemplateIDSimple == dtt1r_i.ID)
+						if (drow.TemplateIDSimple == dtt1[i].ID)
 						{
 							cbxSimple.SelectedIndex = i + 1;
 							break;
@@ -205,8 +202,7 @@ namespace IxviRa
 					DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
 					for (i = 0; i < dtt2.Rows.Count; i++)
 					{
-						DataSetOPC.Template2FoldersRootRow dtt2r_i = dtt2[i];
-						if (drow.TemplateIDParam == dtt2r_i.ID)
+						if (drow.TemplateIDParam == dtt2[i].ID)
 						{
 							cbxParameterized.SelectedIndex = i + 1;
 							break;
@@ -315,20 +311,16 @@ namespace IxviRa
 						{
 							drow.UseTemplateSimple = true;
 							drow.UseTemplateParam = false;
-							DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
 							// The -1 undoes the "<Not Assigned>" offset. CheckInputName has
 							// already rejected index 0.
-							DataSetOPC.Template1FoldersRootRow dtt1r = dtt1[cbxSimple.SelectedIndex - 1];
-							drow.TemplateIDSimple = dtt1r.ID;
+							drow.TemplateIDSimple = m_compMDB.dataSet.Template1FoldersRoot[cbxSimple.SelectedIndex - 1].ID;
 							drow.SetTemplateIDParamNull();
 						}
 						else
 						{
 							drow.UseTemplateSimple = false;
 							drow.UseTemplateParam = true;
-							DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
-							DataSetOPC.Template2FoldersRootRow dtt2r = dtt2[cbxParameterized.SelectedIndex - 1];
-							drow.TemplateIDParam = dtt2r.ID;
+							drow.TemplateIDParam = m_compMDB.dataSet.Template2FoldersRoot[cbxParameterized.SelectedIndex - 1].ID;
 							drow.SetTemplateIDSimpleNull();
 						}
 					}
@@ -681,18 +673,14 @@ namespace IxviRa
                     {
                         dtfr_n.UseTemplateSimple = true;
                         dtfr_n.UseTemplateParam = false;
-                        DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
-                        DataSetOPC.Template1FoldersRootRow dtt1r = dtt1[cbxSimple.SelectedIndex - 1];
-                        dtfr_n.TemplateIDSimple = dtt1r.ID;
+                        dtfr_n.TemplateIDSimple = m_compMDB.dataSet.Template1FoldersRoot[cbxSimple.SelectedIndex - 1].ID;
                         dtfr_n.SetTemplateIDParamNull();
                     }
                     else
                     {
                         dtfr_n.UseTemplateSimple = false;
                         dtfr_n.UseTemplateParam = true;
-                        DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
-                        DataSetOPC.Template2FoldersRootRow dtt2r = dtt2[cbxParameterized.SelectedIndex - 1];
-                        dtfr_n.TemplateIDParam = dtt2r.ID;
+                        dtfr_n.TemplateIDParam = m_compMDB.dataSet.Template2FoldersRoot[cbxParameterized.SelectedIndex - 1].ID;
                         dtfr_n.SetTemplateIDSimpleNull();
                     }
                 }
