@@ -137,16 +137,16 @@ namespace IxviRa
 		{
 			int i;
 
-			DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
-			for (i = 0; i < dtt1.Rows.Count; i++)
+			DataSetOPC.Template1FoldersRootDataTable simpleTemplates = m_compMDB.dataSet.Template1FoldersRoot;
+			for (i = 0; i < simpleTemplates.Rows.Count; i++)
 			{
-				cbxSimple.Items.Add(dtt1[i].Name);
+				cbxSimple.Items.Add(simpleTemplates[i].Name);
 			}
 
-			DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
-			for (i = 0; i < dtt2.Rows.Count; i++)
+			DataSetOPC.Template2FoldersRootDataTable paramTemplates = m_compMDB.dataSet.Template2FoldersRoot;
+			for (i = 0; i < paramTemplates.Rows.Count; i++)
 			{
-				cbxParameterized.Items.Add(dtt2[i].Name);
+				cbxParameterized.Items.Add(paramTemplates[i].Name);
 			}
 		}
 
@@ -176,12 +176,12 @@ namespace IxviRa
 					radioSimple.Checked = true;
 					radioParameterized.Checked = false;
 
-					DataSetOPC.Template1FoldersRootDataTable dtt1 = m_compMDB.dataSet.Template1FoldersRoot;
-					for (i = 0; i < dtt1.Rows.Count; i++)
+					DataSetOPC.Template1FoldersRootDataTable simpleTemplates = m_compMDB.dataSet.Template1FoldersRoot;
+					for (i = 0; i < simpleTemplates.Rows.Count; i++)
 					{
 						// Every non-matching row resets the selection to 0, so an ID with no
 						// matching template leaves "<Not Assigned>" selected.
-						if (drow.TemplateIDSimple == dtt1[i].ID)
+						if (drow.TemplateIDSimple == simpleTemplates[i].ID)
 						{
 							cbxSimple.SelectedIndex = i + 1;
 							break;
@@ -199,10 +199,10 @@ namespace IxviRa
 					radioSimple.Checked = false;
 					radioParameterized.Checked = true;
 
-					DataSetOPC.Template2FoldersRootDataTable dtt2 = m_compMDB.dataSet.Template2FoldersRoot;
-					for (i = 0; i < dtt2.Rows.Count; i++)
+					DataSetOPC.Template2FoldersRootDataTable paramTemplates = m_compMDB.dataSet.Template2FoldersRoot;
+					for (i = 0; i < paramTemplates.Rows.Count; i++)
 					{
-						if (drow.TemplateIDParam == dtt2[i].ID)
+						if (drow.TemplateIDParam == paramTemplates[i].ID)
 						{
 							cbxParameterized.SelectedIndex = i + 1;
 							break;
