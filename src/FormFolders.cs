@@ -660,7 +660,7 @@ namespace IxviRa
                         }
                     }
                 }
-                DataSetOPC.IDSequencesDataTable dtsids = m_compMDB.dataSet.IDSequences;
+                DataSetOPC.IDSequencesDataTable seqTable = m_compMDB.dataSet.IDSequences;
                 DataSetOPC.FoldersDataTable dtf = m_compMDB.dataSet.Folders;
                 DataSetOPC.FoldersRow dtfr_n = dtf.NewFoldersRow();
                 dtfr_n.BeginEdit();
@@ -693,16 +693,16 @@ namespace IxviRa
                 }
                 // "Folders" supplies the row ID and "$Folders" the Sequence. Each counter is
                 // advanced after use and written before the folder row is added.
-                DataSetOPC.IDSequencesRow dtsidsr = dtsids.FindBySeqName("Folders");
-                dtfr_n.ID = dtsidsr.ID;
-                dtsidsr.ID = dtsidsr.ID + 1;
+                DataSetOPC.IDSequencesRow idCounter = seqTable.FindBySeqName("Folders");
+                dtfr_n.ID = idCounter.ID;
+                idCounter.ID = idCounter.ID + 1;
 				// The ID comes from the nearest node at or above the placeholder that has the
 				// Status image. That node's Tag must hold an int.
 				dtfr_n.ParentID = GetFolderParentID(m_inTreeNode);
                 
-                DataSetOPC.IDSequencesRow dtisias = dtsids.FindBySeqName("$Folders");
-                dtfr_n.Sequence = dtisias.ID;
-                dtisias.ID = dtisias.ID + 1;
+                DataSetOPC.IDSequencesRow sequenceCounter = seqTable.FindBySeqName("$Folders");
+                dtfr_n.Sequence = sequenceCounter.ID;
+                sequenceCounter.ID = sequenceCounter.ID + 1;
 
                 m_compMDB.UpdateData_IDSequences();
 
@@ -957,7 +957,7 @@ namespace IxviRa
                     } 
                 }
                 // INSERT
-                DataSetOPC.IDSequencesDataTable dtsids = compMDB.dataSet.IDSequences;
+                DataSetOPC.IDSequencesDataTable seqTable = compMDB.dataSet.IDSequences;
                 DataSetOPC.FoldersDataTable dtf = compMDB.dataSet.Folders;
                 DataSetOPC.FoldersRow dtfr_n = dtf.NewFoldersRow();
                 dtfr_n.BeginEdit();
@@ -969,14 +969,14 @@ namespace IxviRa
                 dtfr_n.SetTemplateIDSimpleNull();
                 dtfr_n.SetTemplateIDParamNull();
                 
-                DataSetOPC.IDSequencesRow dtsidsr = dtsids.FindBySeqName("Folders");
-                dtfr_n.ID = dtsidsr.ID;
-                dtsidsr.ID = dtsidsr.ID + 1;
+                DataSetOPC.IDSequencesRow idCounter = seqTable.FindBySeqName("Folders");
+                dtfr_n.ID = idCounter.ID;
+                idCounter.ID = idCounter.ID + 1;
                 dtfr_n.ParentID = iDeviceID;
 
-                DataSetOPC.IDSequencesRow dtisias = dtsids.FindBySeqName("$Folders");
-                dtfr_n.Sequence = dtisias.ID;
-                dtisias.ID = dtisias.ID + 1;
+                DataSetOPC.IDSequencesRow sequenceCounter = seqTable.FindBySeqName("$Folders");
+                dtfr_n.Sequence = sequenceCounter.ID;
+                sequenceCounter.ID = sequenceCounter.ID + 1;
 
                 compMDB.UpdateData_IDSequences();
 
