@@ -661,47 +661,47 @@ namespace IxviRa
                     }
                 }
                 DataSetOPC.IDSequencesDataTable seqTable = m_compMDB.dataSet.IDSequences;
-                DataSetOPC.FoldersDataTable dtf = m_compMDB.dataSet.Folders;
-                DataSetOPC.FoldersRow dtfr_n = dtf.NewFoldersRow();
-                dtfr_n.BeginEdit();
-                dtfr_n.Name = txtName.Text;
-                dtfr_n.Simulate = chbxSimulate.Checked;
-                dtfr_n.StartingAddressBase = Convert.ToInt32(txtStarAddrBase.Text);
+                DataSetOPC.FoldersDataTable foldersTable = m_compMDB.dataSet.Folders;
+                DataSetOPC.FoldersRow newRow = foldersTable.NewFoldersRow();
+                newRow.BeginEdit();
+                newRow.Name = txtName.Text;
+                newRow.Simulate = chbxSimulate.Checked;
+                newRow.StartingAddressBase = Convert.ToInt32(txtStarAddrBase.Text);
                 if (chbxUseTemplate.Checked)
                 {
                     if (radioSimple.Checked)
                     {
-                        dtfr_n.UseTemplateSimple = true;
-                        dtfr_n.UseTemplateParam = false;
-                        dtfr_n.TemplateIDSimple = m_compMDB.dataSet.Template1FoldersRoot[cbxSimple.SelectedIndex - 1].ID;
-                        dtfr_n.SetTemplateIDParamNull();
+                        newRow.UseTemplateSimple = true;
+                        newRow.UseTemplateParam = false;
+                        newRow.TemplateIDSimple = m_compMDB.dataSet.Template1FoldersRoot[cbxSimple.SelectedIndex - 1].ID;
+                        newRow.SetTemplateIDParamNull();
                     }
                     else
                     {
-                        dtfr_n.UseTemplateSimple = false;
-                        dtfr_n.UseTemplateParam = true;
-                        dtfr_n.TemplateIDParam = m_compMDB.dataSet.Template2FoldersRoot[cbxParameterized.SelectedIndex - 1].ID;
-                        dtfr_n.SetTemplateIDSimpleNull();
+                        newRow.UseTemplateSimple = false;
+                        newRow.UseTemplateParam = true;
+                        newRow.TemplateIDParam = m_compMDB.dataSet.Template2FoldersRoot[cbxParameterized.SelectedIndex - 1].ID;
+                        newRow.SetTemplateIDSimpleNull();
                     }
                 }
                 else
                 {
-                    dtfr_n.UseTemplateSimple = false;
-                    dtfr_n.UseTemplateParam = false;
-                    dtfr_n.SetTemplateIDSimpleNull();
-                    dtfr_n.SetTemplateIDParamNull();
+                    newRow.UseTemplateSimple = false;
+                    newRow.UseTemplateParam = false;
+                    newRow.SetTemplateIDSimpleNull();
+                    newRow.SetTemplateIDParamNull();
                 }
                 // "Folders" supplies the row ID and "$Folders" the Sequence. Each counter is
                 // advanced after use and written before the folder row is added.
                 DataSetOPC.IDSequencesRow idCounter = seqTable.FindBySeqName("Folders");
-                dtfr_n.ID = idCounter.ID;
+                newRow.ID = idCounter.ID;
                 idCounter.ID = idCounter.ID + 1;
 				// The ID comes from the nearest node at or above the placeholder that has the
 				// Status image. That node's Tag must hold an int.
-				dtfr_n.ParentID = GetFolderParentID(m_inTreeNode);
+				newRow.ParentID = GetFolderParentID(m_inTreeNode);
                 
                 DataSetOPC.IDSequencesRow sequenceCounter = seqTable.FindBySeqName("$Folders");
-                dtfr_n.Sequence = sequenceCounter.ID;
+                newRow.Sequence = sequenceCounter.ID;
                 sequenceCounter.ID = sequenceCounter.ID + 1;
 
                 m_compMDB.UpdateData_IDSequences();
@@ -711,22 +711,22 @@ namespace IxviRa
                 // under a device it stays null, which matches the sibling rule in ApplyDataSet.
                 if (m_inTreeNode.Parent.ImageIndex == (int)UIclass.ImageIndexList.Closed_Folder)
                 {
-                    dtfr_n.RecursiveParentID = (int)m_inTreeNode.Parent.Tag;
+                    newRow.RecursiveParentID = (int)m_inTreeNode.Parent.Tag;
                 }
                 else
                 {
-                    dtfr_n.SetRecursiveParentIDNull();
+                    newRow.SetRecursiveParentIDNull();
                 }
 
-                dtfr_n.EndEdit();
+                newRow.EndEdit();
 
-                dtf.AddFoldersRow(dtfr_n);
+                foldersTable.AddFoldersRow(newRow);
                 // After a successful save the placeholder becomes a real folder node tagged with
                 // its new ID. m_IsNew is cleared so that closing the form keeps the node.
                 if (m_compMDB.UpdateData_Folders())
                 {
                     this.IsModifiedState(false);
-                    m_ID = dtfr_n.ID;
+                    m_ID = newRow.ID;
                     m_inTreeNode.Text = txtName.Text;
                     m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                     m_inTreeNode.ImageIndex = (int)UIclass.ImageIndexList.Closed_Folder;
@@ -739,7 +739,7 @@ namespace IxviRa
                 }
                 else
                 {
-                    dtf.RemoveFoldersRow(dtfr_n);
+                    foldersTable.RemoveFoldersRow(newRow);
                     string strMessage = "Failed to add new folder.";
                     string strCaption = "Error";
                     MessageBox.Show(strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -958,24 +958,24 @@ namespace IxviRa
                 }
                 // INSERT
                 DataSetOPC.IDSequencesDataTable seqTable = compMDB.dataSet.IDSequences;
-                DataSetOPC.FoldersDataTable dtf = compMDB.dataSet.Folders;
-                DataSetOPC.FoldersRow dtfr_n = dtf.NewFoldersRow();
-                dtfr_n.BeginEdit();
-                dtfr_n.Name = strFolderName;
-                dtfr_n.Simulate = CompMDB.GetIndex_YesNo(strSimulate);
-                dtfr_n.StartingAddressBase = 0;
-                dtfr_n.UseTemplateSimple = false;
-                dtfr_n.UseTemplateParam = false;
-                dtfr_n.SetTemplateIDSimpleNull();
-                dtfr_n.SetTemplateIDParamNull();
+                DataSetOPC.FoldersDataTable foldersTable = compMDB.dataSet.Folders;
+                DataSetOPC.FoldersRow newRow = foldersTable.NewFoldersRow();
+                newRow.BeginEdit();
+                newRow.Name = strFolderName;
+                newRow.Simulate = CompMDB.GetIndex_YesNo(strSimulate);
+                newRow.StartingAddressBase = 0;
+                newRow.UseTemplateSimple = false;
+                newRow.UseTemplateParam = false;
+                newRow.SetTemplateIDSimpleNull();
+                newRow.SetTemplateIDParamNull();
                 
                 DataSetOPC.IDSequencesRow idCounter = seqTable.FindBySeqName("Folders");
-                dtfr_n.ID = idCounter.ID;
+                newRow.ID = idCounter.ID;
                 idCounter.ID = idCounter.ID + 1;
-                dtfr_n.ParentID = iDeviceID;
+                newRow.ParentID = iDeviceID;
 
                 DataSetOPC.IDSequencesRow sequenceCounter = seqTable.FindBySeqName("$Folders");
-                dtfr_n.Sequence = sequenceCounter.ID;
+                newRow.Sequence = sequenceCounter.ID;
                 sequenceCounter.ID = sequenceCounter.ID + 1;
 
                 compMDB.UpdateData_IDSequences();
@@ -984,21 +984,21 @@ namespace IxviRa
                 // a value above -1 passed in becomes the RecursiveParentID of the new row.
                 if (iRID > -1)
                 {
-                    dtfr_n.RecursiveParentID = iRID;
+                    newRow.RecursiveParentID = iRID;
                 }
                 else
                 {
-                    dtfr_n.SetRecursiveParentIDNull();
+                    newRow.SetRecursiveParentIDNull();
                 }
 
-                dtfr_n.EndEdit();
+                newRow.EndEdit();
 
-                dtf.AddFoldersRow(dtfr_n);
+                foldersTable.AddFoldersRow(newRow);
                 if (!compMDB.UpdateData_Folders())
                 {
                     return -1;
                 }
-                return dtfr_n.ID;
+                return newRow.ID;
 			}
 			catch
 			{
