@@ -911,19 +911,18 @@ namespace IxviRa
                     }
                     for (int j = 0; j < compMDB.dataSet.Folders.Count; j++)
                     {
-                        DataSetOPC.FoldersDataTable dtfs = compMDB.dataSet.Folders;
-                        DataSetOPC.FoldersRow dtfr = dtfs[j];
+                        DataSetOPC.FoldersRow folderRow = compMDB.dataSet.Folders[j];
 
-                        if (iDeviceID == dtfr.ParentID && strFN == dtfr.Name)
+                        if (iDeviceID == folderRow.ParentID && strFN == folderRow.Name)
                         {
                             // A first-level folder matches only with a null RecursiveParentID. A
                             // deeper one must have the previous segment's folder as its
                             // RecursiveParentID, so equal names under different parents are not
                             // mixed up.
-                            if ((i == iDevID + 1 && dtfr.IsRecursiveParentIDNull()) || (!dtfr.IsRecursiveParentIDNull() && dtfr.RecursiveParentID == iParentFolderID))
+                            if ((i == iDevID + 1 && folderRow.IsRecursiveParentIDNull()) || (!folderRow.IsRecursiveParentIDNull() && folderRow.RecursiveParentID == iParentFolderID))
                             {
                                 bFind = true;
-                                iRID = dtfr.ID;
+                                iRID = folderRow.ID;
                                 iParentFolderID = iRID;
                                 break;
                             }
