@@ -777,7 +777,7 @@ namespace IxviRa
 				string strSimulate = strPDS[2];
 				int iPortsID = 1; //default NewPort ID
 				int iPortIdx = -1;
-                int iDevID = -1;
+                int iDevIdx = -1;
 				string[] strLocation = strPorts.Split(new string[] { "\\\\" }, StringSplitOptions.RemoveEmptyEntries);
 				// In net format the port part is absent, so the port is "NewPort", part 1 is the
 				// device and folders start at part 2. Otherwise part 1 is the port, part 2 the
@@ -790,7 +790,7 @@ namespace IxviRa
 					}
 					else
 					{
-						iDevID = 1;
+						iDevIdx = 1;
 					}
 				}
 				else //not net format
@@ -802,7 +802,7 @@ namespace IxviRa
 					else
 					{
 						iPortIdx = 1;
-						iDevID = 2;
+						iDevIdx = 2;
 					}
 				}
 				bool bFind = false;
@@ -840,9 +840,9 @@ namespace IxviRa
 				}
 				string strDeviceName = "NewDevice";
                 int iDeviceID = -1;
-				if (iDevID != -1)
+				if (iDevIdx != -1)
 				{
-					strDeviceName = strLocation[iDevID];
+					strDeviceName = strLocation[iDevIdx];
 				}
 				bFind = false;
 				for (int i = 0; i < compMDB.dataSet.Devices.Rows.Count; i++)
@@ -901,7 +901,7 @@ namespace IxviRa
                 // strLocation.Length for strFolderName itself. Example: "\\Ralmerio
                 // Space\\P1\\D1\\F1" splits to four parts; not in net format, i runs 3 (F1) then 4
                 // (the new name).
-                for (int i = iDevID + 1; i < strLocation.Length + 1; i++)
+                for (int i = iDevIdx + 1; i < strLocation.Length + 1; i++)
                 {
                     bFind = false;
                     string strFN = strFolderName;
@@ -919,7 +919,7 @@ namespace IxviRa
                             // deeper one must have the previous segment's folder as its
                             // RecursiveParentID, so equal names under different parents are not
                             // mixed up.
-                            if ((i == iDevID + 1 && folderRow.IsRecursiveParentIDNull()) || (!folderRow.IsRecursiveParentIDNull() && folderRow.RecursiveParentID == iParentFolderID))
+                            if ((i == iDevIdx + 1 && folderRow.IsRecursiveParentIDNull()) || (!folderRow.IsRecursiveParentIDNull() && folderRow.RecursiveParentID == iParentFolderID))
                             {
                                 bFind = true;
                                 iRID = folderRow.ID;
