@@ -173,7 +173,7 @@ namespace IxviRa
                        //check same name exist? 
                        for (int i = 0; i < m_compMDB.dataSet.DeviceParameters.Rows.Count; i++)
                        {
-                           DataSetOPC.DeviceParametersRow row_i = (DataSetOPC.DeviceParametersRow)m_compMDB.dataSet.DeviceParameters.Rows[i];
+                           DataSetOPC.DeviceParametersRow row_i = m_compMDB.dataSet.DeviceParameters[i];
                            if (row_i.ID != m_ID && row_i.ParentID == row.ParentID && txtName.Text == row_i.Name) // found same name
                            {
                                string strE = "Can't update DeviceParameters '\\\\"
@@ -418,7 +418,7 @@ namespace IxviRa
                 //check same name exist? 
                 for (int i = 0; i < m_compMDB.dataSet.DeviceParameters.Rows.Count; i++)
                 {
-                    if (txtName.Text == ((DataSetOPC.DeviceParametersRow)m_compMDB.dataSet.DeviceParameters.Rows[i]).Name)
+                    if (txtName.Text == m_compMDB.dataSet.DeviceParameters[i].Name)
                     {
                         string strE = "Can't insert DeviceParameters '\\\\"
                                            + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text +
