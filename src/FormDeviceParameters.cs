@@ -173,8 +173,8 @@ namespace IxviRa
                        //check same name exist? 
                        for (int i = 0; i < m_compMDB.dataSet.DeviceParameters.Rows.Count; i++)
                        {
-                           DataSetOPC.DeviceParametersRow row_i = m_compMDB.dataSet.DeviceParameters[i];
-                           if (row_i.ID != m_ID && row_i.ParentID == row.ParentID && txtName.Text == row_i.Name) // found same name
+                           DataSetOPC.DeviceParametersRow otherRow = m_compMDB.dataSet.DeviceParameters[i];
+                           if (otherRow.ID != m_ID && otherRow.ParentID == row.ParentID && txtName.Text == otherRow.Name) // found same name
                            {
                                string strE = "Can't update DeviceParameters '\\\\"
                                                   + treeView.SelectedNode.Parent.FullPath + "\\" + txtName.Text +
