@@ -74,31 +74,31 @@ namespace IxviRa
 			// The item kind comes from the image index of the selected node's parent, so the tree
 			// must have a selected node with a parent when this form is built. An index matching
 			// none of these leaves the field unchanged (0 when the form is built).
-			if (treeView.SelectedNode.Parent.ImageIndex == 3)
+			if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Devices)
 			{  //simulation signal
 				m_iIsDataItemsType = 0;
 			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 4)
+			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.FolderClose)
 			{ //conversion
 				m_iIsDataItemsType = 1;
 			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 15)
+			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
 			{ 
 				//browsed items
 				m_iIsDataItemsType = 2;
 			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 17)
+			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
 			{ //defined items
 				m_iIsDataItemsType = 3;
 			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 16)
+			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
 			{
 				//Ralmerio Modbus
 				m_iIsDataItemsType = 4;
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
 			}
-			else if (treeView.SelectedNode.Parent.ImageIndex == 19)
+			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
 			{
 				//Ralmerio TCP Modbus
 				m_iIsDataItemsType = 5;
