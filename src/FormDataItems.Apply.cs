@@ -26,7 +26,7 @@ namespace IxviRa
                 if (!CheckInputName())
                     return false;
 
-                if (m_iIsDataItemsType == 0)
+                if (m_iIsDataItemsType == (int)DataItemsType.DataItemsRoot)
                 {
                     // The ID is written into the filter as a quoted literal, so Select compares it
                     // by DataColumn expression rules rather than as a parameter. Each kind of item
@@ -34,20 +34,20 @@ namespace IxviRa
                     // the table chosen here must match m_iIsDataItemsType.
                     dataRow = m_compMDB.dataSet.DataItemsRoot.Select("ID = '" + m_ID.ToString() + "'");
                 }
-                else if (m_iIsDataItemsType == 1)
+                else if (m_iIsDataItemsType == (int)DataItemsType.DataItems)
                 {
                     dataRow = m_compMDB.dataSet.DataItems.Select("ID = '" + m_ID.ToString() + "'");
                 }
-                else if (m_iIsDataItemsType == 2)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItemsRoot)
                 {
                     dataRow = m_compMDB.dataSet.Template1DataItemsRoot.Select(
                         "ID = '" + m_ID.ToString() + "'");
                 }
-                else if (m_iIsDataItemsType == 3)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItems)
                 {
                     dataRow = m_compMDB.dataSet.Template1DataItems.Select("ID = '" + m_ID.ToString() + "'");
                 }
-                else if (m_iIsDataItemsType == 4)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template2DataItemsRoot)
                 {
                     dataRow = m_compMDB.dataSet.Template2DataItemsRoot.Select(
                         "ID = '" + m_ID.ToString() + "'");
@@ -61,7 +61,7 @@ namespace IxviRa
                 // goes to the final else and aborts without touching any table.
                 if (dataRow.Length == 1)
                 {
-                    if (m_iIsDataItemsType == 0)
+                    if (m_iIsDataItemsType == (int)DataItemsType.DataItemsRoot)
                     {
                         Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow dataItemsRootRow = (Ralmerio.CompOPC.DataSetOPC.DataItemsRootRow)dataRow[0];
                         // A name must be unique only among rows with the same ParentID. The row
@@ -236,7 +236,7 @@ namespace IxviRa
                             return false;
                          }
                     }
-                    else if (m_iIsDataItemsType == 1)
+                    else if (m_iIsDataItemsType == (int)DataItemsType.DataItems)
                     {
                         // Child items follow the same rules as root items. Uniqueness is still
                         // scoped by ParentID, but it checks the DataItems table rather than the
@@ -360,7 +360,7 @@ namespace IxviRa
                             return false;
                         }
                     }
-                    else if (m_iIsDataItemsType == 2)
+                    else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItemsRoot)
                     {
                         // Template roots take location and data type directly from the radio
                         // buttons instead of from the location helper used for plain items.
@@ -534,7 +534,7 @@ namespace IxviRa
                             return false;
                         }
                     }
-                    else if (m_iIsDataItemsType == 3)
+                    else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItems)
                     {
                         Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow templateRow = (Ralmerio.CompOPC.DataSetOPC.Template1DataItemsRow)dataRow[0];
 
@@ -701,7 +701,7 @@ namespace IxviRa
                         }
                     }
 
-                    else if (m_iIsDataItemsType == 4)
+                    else if (m_iIsDataItemsType == (int)DataItemsType.Template2DataItemsRoot)
                     {
                         // The second template's root rows use StartingAddressOffset rather than
                         // StartingAddress. Everything else matches the first template.
@@ -870,7 +870,7 @@ namespace IxviRa
                             return false;
                         }
                     }
-                    else if (m_iIsDataItemsType == 5)
+                    else if (m_iIsDataItemsType == (int)DataItemsType.Template2DataItems)
                     {
                         // Only the value 5 is handled here, even though the lookup above used
                         // Template2DataItems for any value not in 0 through 4.

@@ -272,7 +272,7 @@ namespace IxviRa
            txtDescription.Text = "";
            chbxSimulate.Checked = false;
            // Types 4 and 5 start at address 0. All others start at 1.
-           if(m_iIsDataItemsType == 4 || m_iIsDataItemsType == 5) 
+           if(m_iIsDataItemsType == (int)DataItemsType.Template2DataItemsRoot || m_iIsDataItemsType == (int)DataItemsType.Template2DataItems) 
               numUDStartAddr.Value = 0;
            else  numUDStartAddr.Value = 1;
            // The location is set before the type, because a 0X or 1X location would force BOOL and

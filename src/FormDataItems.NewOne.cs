@@ -32,7 +32,7 @@ namespace IxviRa
 
                 //this is for DataItems Root
 
-                if (m_iIsDataItemsType == 0)
+                if (m_iIsDataItemsType == (int)DataItemsType.DataItemsRoot)
                 {
                     // The duplicate check scans every row of the table and matches on ParentID
                     // plus Name. Names compare with ordinal, case-sensitive string equality, so
@@ -252,7 +252,7 @@ namespace IxviRa
                     }
 
                 } //if (m_iIsDataItemsType == 0)
-                else if (m_iIsDataItemsType == 1)
+                else if (m_iIsDataItemsType == (int)DataItemsType.DataItems)
                 {
                     // This branch repeats the steps above against the DataItems table, with its
                     // own "DataItems" and "$DataItems" counters.
@@ -410,7 +410,7 @@ namespace IxviRa
                     }
 
                 } // if (m_iIsDataItemsType == 1)
-                else if (m_iIsDataItemsType == 2)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItemsRoot)
                 {
                     // This branch repeats the steps against Template1DataItemsRoot, with the
                     // "Template1DataItemsRoot" and "$Template1DataItemsRoot" counters.
@@ -587,7 +587,7 @@ namespace IxviRa
                     }
 
                 } //if (m_iIsDataItemsType == 2)
-                else if (m_iIsDataItemsType == 3)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItems)
                 {
                     // This branch repeats the steps against Template1DataItems, with the
                     // "Template1DataItems" and "$Template1DataItems" counters.
@@ -759,7 +759,7 @@ namespace IxviRa
                     }
 
                 } // if (m_iIsDataItemsType == 3)
-                else if (m_iIsDataItemsType == 4)
+                else if (m_iIsDataItemsType == (int)DataItemsType.Template2DataItemsRoot)
                 {
                     // This branch repeats the steps against Template2DataItemsRoot, with the
                     // "Template2DataItemsRoot" and "$Template2DataItemsRoot" counters.

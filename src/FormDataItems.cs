@@ -76,32 +76,32 @@ namespace IxviRa
 			// none of these leaves the field unchanged (0 when the form is built).
 			if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Devices)
 			{  //simulation signal
-				m_iIsDataItemsType = 0;
+				m_iIsDataItemsType = (int)DataItemsType.DataItemsRoot;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.FolderClose)
 			{ //conversion
-				m_iIsDataItemsType = 1;
+				m_iIsDataItemsType = (int)DataItemsType.DataItems;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
 			{ 
 				//browsed items
-				m_iIsDataItemsType = 2;
+				m_iIsDataItemsType = (int)DataItemsType.Template1DataItemsRoot;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
 			{ //defined items
-				m_iIsDataItemsType = 3;
+				m_iIsDataItemsType = (int)DataItemsType.Template1DataItems;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
 			{
 				//Ralmerio Modbus
-				m_iIsDataItemsType = 4;
+				m_iIsDataItemsType = (int)DataItemsType.Template2DataItemsRoot;
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
 			{
 				//Ralmerio TCP Modbus
-				m_iIsDataItemsType = 5;
+				m_iIsDataItemsType = (int)DataItemsType.Template2DataItems;
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
 			}
@@ -276,11 +276,11 @@ namespace IxviRa
 			m_bRefreshConfiguration = true;
 
 			DataTable dt;
-			if (m_iIsDataItemsType == 0) dt = m_compMDB.dataSet.DataItemsRoot;
-			else if (m_iIsDataItemsType == 1) dt = m_compMDB.dataSet.DataItems;
-			else if (m_iIsDataItemsType == 2) dt = m_compMDB.dataSet.Template1DataItemsRoot;
-			else if (m_iIsDataItemsType == 3) dt = m_compMDB.dataSet.Template1DataItems;
-			else if (m_iIsDataItemsType == 4) dt = m_compMDB.dataSet.Template2DataItemsRoot;
+			if (m_iIsDataItemsType == (int)DataItemsType.DataItemsRoot) dt = m_compMDB.dataSet.DataItemsRoot;
+			else if (m_iIsDataItemsType == (int)DataItemsType.DataItems) dt = m_compMDB.dataSet.DataItems;
+			else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItemsRoot) dt = m_compMDB.dataSet.Template1DataItemsRoot;
+			else if (m_iIsDataItemsType == (int)DataItemsType.Template1DataItems) dt = m_compMDB.dataSet.Template1DataItems;
+			else if (m_iIsDataItemsType == (int)DataItemsType.Template2DataItemsRoot) dt = m_compMDB.dataSet.Template2DataItemsRoot;
 			else dt = m_compMDB.dataSet.Template2DataItems;
 			DataRow[] dr = dt.Select("ID = '" + m_ID.ToString() + "'");
 			if (dr.Length == 1)
@@ -292,7 +292,7 @@ namespace IxviRa
 				int iLocType = (int)drow[(int)IdxCol_DataItems.LocationType];
 				int iAddr = (int)drow[(int)IdxCol_DataItems.StartingAddress];
 				int iModbusType = (int)drow[(int)IdxCol_DataItems.ModbusType];
-				if (m_iIsDataItemsType < 2)
+				if (m_iIsDataItemsType < (int)DataItemsType.Template1DataItemsRoot)
 				{
 					int iRegister, iType, iRegAddr;
 					// The inverse of GetRalmerioLocationInfo. The type is set first because it
