@@ -222,15 +222,15 @@ namespace IxviRa
                     if (m_compMDB.UpdateData_DataItemsRoot())
                     {
                         // From here on the tree node stands for the saved item. It shows the name
-                        // and takes the regular font and the 6/7 image pair. Its Tag now holds the
+                        // and takes the regular font and the AIOChOff/AIOChOn image pair. Its Tag now holds the
                         // new item's ID, read back as an int wherever the code unboxes a node's
                         // Tag.
                         this.IsModifiedState(false);
                         this.m_ID = newDataItemRow.ID; 
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         // m_IsNew is cleared only after a successful save, so any failure above
                         // leaves the form still treating the entry as new.
@@ -394,8 +394,8 @@ namespace IxviRa
                         this.m_ID = newDataItemRow.ID; // Update the ID
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
@@ -571,8 +571,8 @@ namespace IxviRa
                         this.m_ID = newDataItemRow.ID; // Update the ID
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
@@ -743,8 +743,8 @@ namespace IxviRa
                         this.m_ID = newDataItemRow.ID; // Update the ID
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
@@ -918,8 +918,8 @@ namespace IxviRa
                         this.m_ID = newDataItemRow.ID; // Update the ID
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
@@ -1092,8 +1092,8 @@ namespace IxviRa
                         this.m_ID = newDataItemRow.ID; // Update the ID
                         m_inTreeNode.Text = txtName.Text;
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                        m_inTreeNode.ImageIndex = 6;
-                        m_inTreeNode.SelectedImageIndex = 7;
+                        m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
+                        m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
                         m_inTreeNode.Tag = (object)m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
