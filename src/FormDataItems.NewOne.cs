@@ -447,34 +447,34 @@ namespace IxviRa
                     // than from the location lookup.
                     newDataItemRow.StartingAddress = (int)numUDStartAddr.Value;
                     // If none of the first three location buttons is checked, LocationType falls
-                    // through to 4, so 2 is never stored here.
+                    // through to Holding.
                     if (radio0X.Checked)
-                        newDataItemRow.LocationType = 0;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Coil;
                     else if (radio1X.Checked)
-                        newDataItemRow.LocationType = 1;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Discrete;
                     else if (radio3X.Checked)
-                        newDataItemRow.LocationType = 3;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Input;
                     else
-                        newDataItemRow.LocationType = 4;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Holding;
 
-                    // If no type button is checked, ModbusType falls through to 7, the same value
+                    // If no type button is checked, ModbusType falls through to UInt16, the same value
                     // UINT stores.
                     if (radioBOOL.Checked)
-                        newDataItemRow.ModbusType = 1;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Bool;
                     else if (radioINT.Checked)
-                        newDataItemRow.ModbusType = 3;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int16;
                     else if (radioDINT.Checked)
-                        newDataItemRow.ModbusType = 4;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int32;
                     else if (radioUINT.Checked)
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
                     else if (radioUDINT.Checked)
-                        newDataItemRow.ModbusType = 8;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt32;
                     else if (radioREAL.Checked)
-                        newDataItemRow.ModbusType = 10;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Float;
                     else if (radioSTRING.Checked)
-                        newDataItemRow.ModbusType = 16;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.String;
                     else
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
 
                     newDataItemRow.Simulate = chbxSimulate.Checked;
                     if (cbxSignal.SelectedIndex > 0)
@@ -625,30 +625,30 @@ namespace IxviRa
                     // the same fall-through values as above.
                     newDataItemRow.StartingAddress = (int)numUDStartAddr.Value;
                     if (radio0X.Checked)
-                        newDataItemRow.LocationType = 0;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Coil;
                     else if (radio1X.Checked)
-                        newDataItemRow.LocationType = 1;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Discrete;
                     else if (radio3X.Checked)
-                        newDataItemRow.LocationType = 3;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Input;
                     else
-                        newDataItemRow.LocationType = 4;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Holding;
 
                     if (radioBOOL.Checked)
-                        newDataItemRow.ModbusType = 1;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Bool;
                     else if (radioINT.Checked)
-                        newDataItemRow.ModbusType = 3;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int16;
                     else if (radioDINT.Checked)
-                        newDataItemRow.ModbusType = 4;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int32;
                     else if (radioUINT.Checked)
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
                     else if (radioUDINT.Checked)
-                        newDataItemRow.ModbusType = 8;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt32;
                     else if (radioREAL.Checked)
-                        newDataItemRow.ModbusType = 10;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Float;
                     else if (radioSTRING.Checked)
-                        newDataItemRow.ModbusType = 16;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.String;
                     else
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
 
                     newDataItemRow.Simulate = chbxSimulate.Checked;
                     if (cbxSignal.SelectedIndex > 0)
@@ -795,34 +795,34 @@ namespace IxviRa
                     // In the Template2 tables the spin box value is stored as
                     // StartingAddressOffset, not StartingAddress.
                     newDataItemRow.StartingAddressOffset = (int)numUDStartAddr.Value;
-                    // Same location mapping as the Template1 branches, with 4 when none of the
+                    // Same location mapping as the Template1 branches, with Holding when none of the
                     // first three is checked.
                     if (radio0X.Checked)
-                        newDataItemRow.LocationType = 0;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Coil;
                     else if (radio1X.Checked)
-                        newDataItemRow.LocationType = 1;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Discrete;
                     else if (radio3X.Checked)
-                        newDataItemRow.LocationType = 3;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Input;
                     else
-                        newDataItemRow.LocationType = 4;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Holding;
 
-                    // Same type mapping, with 7 when no type button is checked.
+                    // Same type mapping, with UInt16 when no type button is checked.
                     if (radioBOOL.Checked)
-                        newDataItemRow.ModbusType = 1;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Bool;
                     else if (radioINT.Checked)
-                        newDataItemRow.ModbusType = 3;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int16;
                     else if (radioDINT.Checked)
-                        newDataItemRow.ModbusType = 4;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int32;
                     else if (radioUINT.Checked)
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
                     else if (radioUDINT.Checked)
-                        newDataItemRow.ModbusType = 8;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt32;
                     else if (radioREAL.Checked)
-                        newDataItemRow.ModbusType = 10;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Float;
                     else if (radioSTRING.Checked)
-                        newDataItemRow.ModbusType = 16;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.String;
                     else
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
 
                     newDataItemRow.Simulate = chbxSimulate.Checked;
                     if (cbxSignal.SelectedIndex > 0)
@@ -972,30 +972,30 @@ namespace IxviRa
                     // StartingAddressOffset.
                     newDataItemRow.StartingAddressOffset = (int)numUDStartAddr.Value;
                     if (radio0X.Checked)
-                        newDataItemRow.LocationType = 0;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Coil;
                     else if (radio1X.Checked)
-                        newDataItemRow.LocationType = 1;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Discrete;
                     else if (radio3X.Checked)
-                        newDataItemRow.LocationType = 3;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Input;
                     else
-                        newDataItemRow.LocationType = 4;
+                        newDataItemRow.LocationType = (int)DataItemLocationTypeEnum.Holding;
 
                     if (radioBOOL.Checked)
-                        newDataItemRow.ModbusType = 1;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Bool;
                     else if (radioINT.Checked)
-                        newDataItemRow.ModbusType = 3;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int16;
                     else if (radioDINT.Checked)
-                        newDataItemRow.ModbusType = 4;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Int32;
                     else if (radioUINT.Checked)
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
                     else if (radioUDINT.Checked)
-                        newDataItemRow.ModbusType = 8;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt32;
                     else if (radioREAL.Checked)
-                        newDataItemRow.ModbusType = 10;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.Float;
                     else if (radioSTRING.Checked)
-                        newDataItemRow.ModbusType = 16;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.String;
                     else
-                        newDataItemRow.ModbusType = 7;
+                        newDataItemRow.ModbusType = (int)DataItemModbusTypeEnum.UInt16;
 
                     newDataItemRow.Simulate = chbxSimulate.Checked;
                     if (cbxSignal.SelectedIndex > 0)
