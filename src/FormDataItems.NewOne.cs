@@ -231,7 +231,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         // m_IsNew is cleared only after a successful save, so any failure above
                         // leaves the form still treating the entry as new.
                         m_IsNew = false;
@@ -396,7 +396,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
                     }
@@ -573,7 +573,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
                     }
@@ -745,7 +745,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
                     }
@@ -920,7 +920,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
                     }
@@ -1094,7 +1094,7 @@ namespace IxviRa
                         m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
                         m_inTreeNode.ImageIndex = (int)ImgList_TreeView.AIOChOff;
                         m_inTreeNode.SelectedImageIndex = (int)ImgList_TreeView.AIOChOn;
-                        m_inTreeNode.Tag = (object)m_ID;
+                        m_inTreeNode.Tag = m_ID;
                         m_IsNew = false;
                         RefreshConfiguration();
                     }
