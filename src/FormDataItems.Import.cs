@@ -313,7 +313,7 @@ namespace IxviRa
                     if (strDigitalAlarmDefinition.Length > 0)
                     {
                         DataSetOPC.DigitalAlarmDefinitionsDataTable tableDigitalAlarmDefinitions = compMDB.dataSet.DigitalAlarmDefinitions;
-                        DataRow[] dataRowAry = tableDigitalAlarmDefinitions.Select("Name = '" + strDigitalAlarmDefinition.ToString().Replace("'", "''") + "'");
+                        DataRow[] dataRowAry = tableDigitalAlarmDefinitions.Select("Name = '" + strDigitalAlarmDefinition.Replace("'", "''") + "'");
                         if (dataRowAry.Length > 0)
                         {
                             DataSetOPC.DigitalAlarmDefinitionsRow digitalAlarmDefinitionsRow = (DataSetOPC.DigitalAlarmDefinitionsRow)dataRowAry[0];
@@ -482,7 +482,7 @@ namespace IxviRa
                     if (strDigitalAlarmDefinition.Length > 0)
                     {
                         DataSetOPC.DigitalAlarmDefinitionsDataTable tableDigitalAlarmDefinitions = compMDB.dataSet.DigitalAlarmDefinitions;
-                        DataRow[] dataRowAry = tableDigitalAlarmDefinitions.Select("Name = '" + strDigitalAlarmDefinition.ToString().Replace("'", "''") + "'");
+                        DataRow[] dataRowAry = tableDigitalAlarmDefinitions.Select("Name = '" + strDigitalAlarmDefinition.Replace("'", "''") + "'");
                         if (dataRowAry.Length > 0)
                         {
                             DataSetOPC.DigitalAlarmDefinitionsRow digitalAlarmDefinitionsRow = (DataSetOPC.DigitalAlarmDefinitionsRow)dataRowAry[0];
