@@ -47,8 +47,8 @@ namespace IxviRa
                 String strDescription = arrayParameters[13];
 
                 int iPortID = 1;
-                int iFatekSpaceID = -1;
-                int iDeviceID = -1;
+                int iPortLevel = -1;
+                int iDeviceLevel = -1;
                 bool bNewFolder = false;
 
                 // Levels are separated by two backslashes. Empty entries are dropped, so a leading
@@ -64,7 +64,7 @@ namespace IxviRa
                     if (arrayHierarchy.Length < 2) return false;
                     // The root must match exactly, with the same letter case.
                     if (arrayHierarchy[0] != "Fatek Space") return false;
-                    iDeviceID = 1;
+                    iDeviceLevel = 1;
 
                     if (arrayHierarchy.Length > 2) bNewFolder = true;
                 }
@@ -72,14 +72,14 @@ namespace IxviRa
                 {
                     if (arrayHierarchy.Length < 3) return false;
                     if (arrayHierarchy[0] != "Fatek Space") return false;
-                    iFatekSpaceID = 1;
-                    iDeviceID = 2;
+                    iPortLevel = 1;
+                    iDeviceLevel = 2;
                     if (arrayHierarchy.Length > 3) bNewFolder = true;
                 }
 
                 bool bFound = false;
                 string strPortName = "NewPort";
-                if (iFatekSpaceID > -1) strPortName = arrayHierarchy[iFatekSpaceID];
+                if (iPortLevel > -1) strPortName = arrayHierarchy[iPortLevel];
                 for (int i = 0; i < compMDB.dataSet.Ports.Rows.Count; ++i)
                 {
                     if (compMDB.dataSet.Ports[i].Name == strPortName)
@@ -103,7 +103,7 @@ namespace IxviRa
 
                 String strDeviceName = "NewDevice";
                 int iOriginalDeviceID = -1;
-                if (iDeviceID != -1) strDeviceName = arrayHierarchy[iDeviceID];
+                if (iDeviceLevel != -1) strDeviceName = arrayHierarchy[iDeviceLevel];
                 bFound = false;
                 for (int i = 0; i < compMDB.dataSet.Devices.Rows.Count; ++i)
                 {
@@ -125,8 +125,8 @@ namespace IxviRa
                     // The device path stops at the port level. The device name is passed
                     // separately to DefaultNewString.
                     String strPathDevice = "\\\\Fatek Space";
-                    if (iFatekSpaceID == -1) strPathDevice += "\\\\NewPort";
-                    else strPathDevice += "\\\\" + arrayHierarchy[iFatekSpaceID];
+                    if (iPortLevel == -1) strPathDevice += "\\\\NewPort";
+                    else strPathDevice += "\\\\" + arrayHierarchy[iPortLevel];
                     strPathDevice = FormDevices.DefaultNewString(strPathDevice, strDeviceName);
                     if (!FormDevices.NewOneByString(strPathDevice, ref compMDB)) return false;
                     if (compMDB.dataSet.Devices[compMDB.dataSet.Devices.Rows.Count - 1].Name == strDeviceName)
@@ -137,18 +137,18 @@ namespace IxviRa
                     else return false;
                 }
 
-                int iNewOne = -1;
+                int iFolderID = -1;
                 if (bNewFolder)
                 {
                     String strPathDevice = "\\\\Fatek Space";
-                    if (iFatekSpaceID == -1) strPathDevice += "\\\\NewPort";
-                    else strPathDevice += "\\\\" + arrayHierarchy[iFatekSpaceID];
+                    if (iPortLevel == -1) strPathDevice += "\\\\NewPort";
+                    else strPathDevice += "\\\\" + arrayHierarchy[iPortLevel];
                     strPathDevice += "\\\\" + strDeviceName;
 
                     // iParentID moves down one folder per pass, starting at the device.
                     iParentID = iOriginalDeviceID;
-                    int iV2Base = iDeviceID + 1;
-                    for (int i = iV2Base; i < arrayHierarchy.Length; ++i)
+                    int iFirstFolderLevel = iDeviceLevel + 1;
+                    for (int i = iFirstFolderLevel; i < arrayHierarchy.Length; ++i)
                     {
                         bFound = false;
                         String strRightFolderName = strName;
@@ -166,12 +166,12 @@ namespace IxviRa
                             {
                                 // The first level must have no folder above it. Deeper levels must
                                 // hang under the folder found or created on the previous pass.
-                                if ((i == iV2Base && tempFolderRow.IsRecursiveParentIDNull()) ||
+                                if ((i == iFirstFolderLevel && tempFolderRow.IsRecursiveParentIDNull()) ||
                                     (!tempFolderRow.IsRecursiveParentIDNull() && tempFolderRow.RecursiveParentID == iParentID))
                                 {
                                     bFound = true;
-                                    iNewOne = tempFolderRow.ID;
-                                    iParentID = iNewOne;
+                                    iFolderID = tempFolderRow.ID;
+                                    iParentID = iFolderID;
                                     break;
                                 }
                             }
@@ -187,11 +187,11 @@ namespace IxviRa
                             String strPortDevicesNewFolder = strPathDevice + "," +
                             arrayHierarchy[i] + "," +
                             arrayParameters[2];
-                            iNewOne = FormFolders.NewOneByString(false, iNewOne, strPortDevicesNewFolder, ref compMDB);
-                            if (iNewOne < 0) return false;
+                            iFolderID = FormFolders.NewOneByString(false, iFolderID, strPortDevicesNewFolder, ref compMDB);
+                            if (iFolderID < 0) return false;
                             else
                             {
-                                iParentID = iNewOne;
+                                iParentID = iFolderID;
                             }
                         }
                         // The path grows after each level, so the next creation call gets its
@@ -201,7 +201,7 @@ namespace IxviRa
                 }
 
                 // Without folders the item goes into DataItemsRoot under the device. With folders
-                // it goes into DataItems under the deepest folder, iNewOne.
+                // it goes into DataItems under the deepest folder, iFolderID.
                 if (!bNewFolder)
                 {
                     // check name dup.
@@ -384,7 +384,7 @@ namespace IxviRa
                     // int ParentID, string Name
                     for (int i = 0; i < compMDB.dataSet.DataItems.Rows.Count; ++i)
                     {
-                        if ((iNewOne == compMDB.dataSet.DataItems[i].ParentID) &&
+                        if ((iFolderID == compMDB.dataSet.DataItems[i].ParentID) &&
                             (strName == compMDB.dataSet.DataItems[i].Name))
                         {
                             return false;
@@ -525,7 +525,7 @@ namespace IxviRa
                     DataSetOPC.IDSequencesRow idRow = tempIDSequences.FindBySeqName("DataItems");
                     dataItemsRow.ID = idRow.ID;
                     idRow.ID = idRow.ID + 1;
-                    dataItemsRow.ParentID = iNewOne;
+                    dataItemsRow.ParentID = iFolderID;
                     DataSetOPC.IDSequencesRow sequencesRow = tempIDSequences.FindBySeqName("$DataItems");
                     dataItemsRow.Sequence = sequencesRow.ID;
                     sequencesRow.ID = sequencesRow.ID + 1;
