@@ -151,13 +151,11 @@ namespace IxviRa
                     for (int i = iFirstFolderLevel; i < arrayHierarchy.Length; ++i)
                     {
                         bFound = false;
-                        String strRightFolderName = strName;
-                        strRightFolderName = arrayHierarchy[i];
+                        String strRightFolderName = arrayHierarchy[i];
 
                         for (int j = 0; j < compMDB.dataSet.Folders.Count; j++)
                         {
-                            DataSetOPC.FoldersDataTable tempFolders = compMDB.dataSet.Folders;
-                            DataSetOPC.FoldersRow tempFolderRow = tempFolders[j];
+                            DataSetOPC.FoldersRow tempFolderRow = compMDB.dataSet.Folders[j];
 
                             // Every folder, at any depth, stores the device in ParentID. Depth is
                             // told by RecursiveParentID, which is null directly under the device
