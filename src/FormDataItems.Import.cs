@@ -151,24 +151,24 @@ namespace IxviRa
                     for (int i = iFirstFolderLevel; i < arrayHierarchy.Length; ++i)
                     {
                         bFound = false;
-                        String strRightFolderName = arrayHierarchy[i];
+                        String strFolderName = arrayHierarchy[i];
 
                         for (int j = 0; j < compMDB.dataSet.Folders.Count; j++)
                         {
-                            DataSetOPC.FoldersRow tempFolderRow = compMDB.dataSet.Folders[j];
+                            DataSetOPC.FoldersRow folderRow = compMDB.dataSet.Folders[j];
 
                             // Every folder, at any depth, stores the device in ParentID. Depth is
                             // told by RecursiveParentID, which is null directly under the device
                             // and otherwise holds the ID of the folder above.
-                            if (iOriginalDeviceID == tempFolderRow.ParentID && strRightFolderName == tempFolderRow.Name)
+                            if (iOriginalDeviceID == folderRow.ParentID && strFolderName == folderRow.Name)
                             {
                                 // The first level must have no folder above it. Deeper levels must
                                 // hang under the folder found or created on the previous pass.
-                                if ((i == iFirstFolderLevel && tempFolderRow.IsRecursiveParentIDNull()) ||
-                                    (!tempFolderRow.IsRecursiveParentIDNull() && tempFolderRow.RecursiveParentID == iParentID))
+                                if ((i == iFirstFolderLevel && folderRow.IsRecursiveParentIDNull()) ||
+                                    (!folderRow.IsRecursiveParentIDNull() && folderRow.RecursiveParentID == iParentID))
                                 {
                                     bFound = true;
-                                    iFolderID = tempFolderRow.ID;
+                                    iFolderID = folderRow.ID;
                                     iParentID = iFolderID;
                                     break;
                                 }
