@@ -232,33 +232,33 @@ namespace IxviRa
 		{
 			//signals
 			int i;
-			DataSetOPC.SimulationSignalsDataTable dtTmpTable1 = m_compMDB.dataSet.SimulationSignals;
+			DataSetOPC.SimulationSignalsDataTable signals = m_compMDB.dataSet.SimulationSignals;
 			// Names are added in table row order, which keeps the index offset of one against the
 			// rows.
-			for (i=0;i<dtTmpTable1.Rows.Count;i++)
+			for (i=0;i<signals.Rows.Count;i++)
 			{
-				DataSetOPC.SimulationSignalsRow rowTmp = dtTmpTable1[i];
+				DataSetOPC.SimulationSignalsRow rowTmp = signals[i];
 				cbxSignal.Items.Add(rowTmp.Name);
 			}
 			//conversions
-			DataSetOPC.ConversionsDataTable dtTmpTable2 = m_compMDB.dataSet.Conversions;
-			for (i=0;i<dtTmpTable2.Rows.Count;i++)
+			DataSetOPC.ConversionsDataTable conversions = m_compMDB.dataSet.Conversions;
+			for (i=0;i<conversions.Rows.Count;i++)
 			{
-				DataSetOPC.ConversionsRow rowTmp = dtTmpTable2[i];
+				DataSetOPC.ConversionsRow rowTmp = conversions[i];
 				cbxConversion.Items.Add(rowTmp.Name);
 			}
 			//limit alarm definitions
-			DataSetOPC.LimitAlarmDefinitionsDataTable dtTmpTable3 = m_compMDB.dataSet.LimitAlarmDefinitions;
-			for (i=0;i<dtTmpTable3.Rows.Count;i++)
+			DataSetOPC.LimitAlarmDefinitionsDataTable limitAlarms = m_compMDB.dataSet.LimitAlarmDefinitions;
+			for (i=0;i<limitAlarms.Rows.Count;i++)
 			{
-				DataSetOPC.LimitAlarmDefinitionsRow rowTmp = dtTmpTable3[i];
+				DataSetOPC.LimitAlarmDefinitionsRow rowTmp = limitAlarms[i];
 				cbxLimitAlarm.Items.Add(rowTmp.Name);
 			}
 			//digital alarm definitions
-			DataSetOPC.DigitalAlarmDefinitionsDataTable dtTmpTable4 = m_compMDB.dataSet.DigitalAlarmDefinitions;
-			for (i=0;i<dtTmpTable4.Rows.Count;i++)
+			DataSetOPC.DigitalAlarmDefinitionsDataTable digitalAlarms = m_compMDB.dataSet.DigitalAlarmDefinitions;
+			for (i=0;i<digitalAlarms.Rows.Count;i++)
 			{
-				DataSetOPC.DigitalAlarmDefinitionsRow rowTmp = dtTmpTable4[i];
+				DataSetOPC.DigitalAlarmDefinitionsRow rowTmp = digitalAlarms[i];
 				cbxDigitalAlarm.Items.Add(rowTmp.Name);
 			}
 		}
