@@ -237,29 +237,25 @@ namespace IxviRa
 			// rows.
 			for (i=0;i<signals.Rows.Count;i++)
 			{
-				DataSetOPC.SimulationSignalsRow rowTmp = signals[i];
-				cbxSignal.Items.Add(rowTmp.Name);
+				cbxSignal.Items.Add(signals[i].Name);
 			}
 			//conversions
 			DataSetOPC.ConversionsDataTable conversions = m_compMDB.dataSet.Conversions;
 			for (i=0;i<conversions.Rows.Count;i++)
 			{
-				DataSetOPC.ConversionsRow rowTmp = conversions[i];
-				cbxConversion.Items.Add(rowTmp.Name);
+				cbxConversion.Items.Add(conversions[i].Name);
 			}
 			//limit alarm definitions
 			DataSetOPC.LimitAlarmDefinitionsDataTable limitAlarms = m_compMDB.dataSet.LimitAlarmDefinitions;
 			for (i=0;i<limitAlarms.Rows.Count;i++)
 			{
-				DataSetOPC.LimitAlarmDefinitionsRow rowTmp = limitAlarms[i];
-				cbxLimitAlarm.Items.Add(rowTmp.Name);
+				cbxLimitAlarm.Items.Add(limitAlarms[i].Name);
 			}
 			//digital alarm definitions
 			DataSetOPC.DigitalAlarmDefinitionsDataTable digitalAlarms = m_compMDB.dataSet.DigitalAlarmDefinitions;
 			for (i=0;i<digitalAlarms.Rows.Count;i++)
 			{
-				DataSetOPC.DigitalAlarmDefinitionsRow rowTmp = digitalAlarms[i];
-				cbxDigitalAlarm.Items.Add(rowTmp.Name);
+				cbxDigitalAlarm.Items.Add(digitalAlarms[i].Name);
 			}
 		}
 
