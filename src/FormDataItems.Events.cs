@@ -15,7 +15,7 @@ namespace IxviRa
    public partial class FormDataItems : System.Windows.Forms.Form
    {   private bool CheckInputName()
         {   string msg, caption; 
-            // The empty check must come first, because the checks below read bb[0], which does not
+            // The empty check must come first, because the checks below read asciiBytes[0], which does not
             // exist for an empty name. The message needs a selected node that has a parent.
             if(txtName.Text.Length == 0)
             {  msg = "Can't update DataItems '\\\\" + treeView.SelectedNode.Parent.FullPath +
@@ -26,10 +26,10 @@ namespace IxviRa
             }
             // Encoding.ASCII turns any non-ASCII character into '?', so such characters fail the
             // range checks below instead of slipping through.
-            byte[] bb; bb = Encoding.ASCII.GetBytes(txtName.Text); 
+            byte[] asciiBytes; asciiBytes = Encoding.ASCII.GetBytes(txtName.Text); 
             // The first character must be a letter: "Tank_1" passes, "1Tank" and "_Tank" are
             // rejected.
-            if(!(('a' <= bb[0] && bb[0] <= 'z') || ('A' <= bb[0] && bb[0] <= 'Z')))
+            if(!(('a' <= asciiBytes[0] && asciiBytes[0] <= 'z') || ('A' <= asciiBytes[0] && asciiBytes[0] <= 'Z')))
             {  msg = "Can't update DataItems '\\\\" + treeView.SelectedNode.Parent.FullPath +
                      "\\" + txtName.Text + "'. DataItems name contain invalid character(s).";
                caption = "Error";
@@ -39,9 +39,9 @@ namespace IxviRa
             // Later characters may be letters, digits, underscore or space. For example, "Tänk"
             // fails because 'ä' is encoded as '?'.
             for(int i=0;i<txtName.Text.Length; i++)
-            {  bb = Encoding.ASCII.GetBytes(txtName.Text.Substring(i, 1));
-               if(!(0x61 <= bb[0] && bb[0] <= 0x7a) && !(0x41 <= bb[0] && bb[0] <= 0x5a) &&
-                  !(0x30 <= bb[0] && bb[0] <= 0x39) && bb[0] != '_' && bb[0] != ' ')
+            {  asciiBytes = Encoding.ASCII.GetBytes(txtName.Text.Substring(i, 1));
+               if(!(0x61 <= asciiBytes[0] && asciiBytes[0] <= 0x7a) && !(0x41 <= asciiBytes[0] && asciiBytes[0] <= 0x5a) &&
+                  !(0x30 <= asciiBytes[0] && asciiBytes[0] <= 0x39) && asciiBytes[0] != '_' && asciiBytes[0] != ' ')
                {  msg = "Can't update DataItems '\\\\" + treeView.SelectedNode.Parent.FullPath +
                         "\\" + txtName.Text + "'. DataItems name contain invalid character(s).";
                   caption = "Error";
