@@ -18,7 +18,7 @@ namespace IxviRa
         private bool NewOne()
         {
             int index;
-            bool retflag;
+            bool succeeded;
             string szErrText, szErrCaption;
             DataSetOPC.IDSequencesDataTable idSeqDataTable;
             DataSetOPC.IDSequencesRow idSeqRow, newIDSeqRow;
@@ -1110,7 +1110,7 @@ namespace IxviRa
                 } // Template2 data items
 
                 // Reached only when the chosen branch saved its row and updated the tree node.
-                retflag = true;
+                succeeded = true;
             }
             catch (Exception ex)
             {
@@ -1120,10 +1120,10 @@ namespace IxviRa
                 szErrText = ex.Message;
                 szErrCaption = "Exception";
                 MessageBox.Show(szErrText, szErrCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                retflag = false;
+                succeeded = false;
             }
 
-            return retflag;
+            return succeeded;
         }
 
 	} //public partial class FormDataItems : System.Windows.Forms.Form
