@@ -81,11 +81,11 @@ namespace IxviRa
                                 // backslashes and "\\" yields one. A parent path "Dev1\Group" with
                                 // the name "Temp" reads '\\Dev1\Group\Temp', assuming the tree
                                 // uses a backslash separator.
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -230,8 +230,8 @@ namespace IxviRa
                            // failed write therefore leaves the DataSet holding the edited item
                            // while the form still counts as modified.
                            string caption = "Error";
-                           string tmp = "Failed to apply setting.";
-                           System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                           string message = "Failed to apply setting.";
+                           System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                          }
@@ -250,11 +250,11 @@ namespace IxviRa
                                 (txtName.Text == m_compMDB.dataSet.DataItems[i].Name))
                             {
 
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -354,8 +354,8 @@ namespace IxviRa
                         else
                         {
                             string caption = "Error";
-                            string tmp = "Failed to apply setting.";
-                            System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                            string message = "Failed to apply setting.";
+                            System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
@@ -372,11 +372,11 @@ namespace IxviRa
                                 (m_compMDB.dataSet.Template1DataItemsRoot[i].ParentID == templateRootRow.ParentID) &&
                                 (txtName.Text == m_compMDB.dataSet.Template1DataItemsRoot[i].Name))
                             {
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -528,8 +528,8 @@ namespace IxviRa
                         else
                         {
                             string caption = "Error";
-                            string tmp = "Failed to apply setting.";
-                            System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                            string message = "Failed to apply setting.";
+                            System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
@@ -545,11 +545,11 @@ namespace IxviRa
                                 (txtName.Text == m_compMDB.dataSet.Template1DataItems[i].Name))
                             {
 
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -694,8 +694,8 @@ namespace IxviRa
                         else
                         {
                             string caption = "Error";
-                            string tmp = "Failed to apply setting.";
-                            System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                            string message = "Failed to apply setting.";
+                            System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
@@ -714,11 +714,11 @@ namespace IxviRa
                                 (m_compMDB.dataSet.Template2DataItemsRoot[i].ParentID == templateRootRow.ParentID) &&
                                 (txtName.Text == m_compMDB.dataSet.Template2DataItemsRoot[i].Name))
                             {
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -864,8 +864,8 @@ namespace IxviRa
                         else
                         {
                             string caption = "Error";
-                            string tmp = "Failed to apply setting.";
-                            System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                            string message = "Failed to apply setting.";
+                            System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
@@ -884,11 +884,11 @@ namespace IxviRa
                                 (txtName.Text == m_compMDB.dataSet.Template2DataItems[i].Name))
                             {
 
-                                string strTmp = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
+                                string message = "Can't update DataItem '\\\\" + treeView.SelectedNode.Parent.FullPath +
                                 "\\" + txtName.Text + "'. DataItem with the name you specified " +
                                 "already exists. Specify a different DataItem name.";
                                 string caption = "Error";
-                                System.Windows.Forms.MessageBox.Show(strTmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                     System.Windows.Forms.MessageBoxIcon.Error);
                                 return false;
                             }
@@ -1033,8 +1033,8 @@ namespace IxviRa
                         else
                         {
                             string caption = "Error";
-                            string tmp = "Failed to apply setting.";
-                            System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                            string message = "Failed to apply setting.";
+                            System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
@@ -1043,9 +1043,9 @@ namespace IxviRa
                 else
                 {
                     // Reached when the ID matches no row, or more than one, in the chosen table.
-                    string tmp = "Failed to apply setting. Can not get the information of database!";
+                    string message = "Failed to apply setting. Can not get the information of database!";
                     string caption = "Error";
-                    System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                     return false;
                 }
@@ -1057,8 +1057,8 @@ namespace IxviRa
                 // Only the exception message is shown, with no type or stack, and the method
                 // returns false like every other failure.
                 string caption = "Error";
-                string tmp = exp.Message;
-                System.Windows.Forms.MessageBox.Show(tmp, caption, System.Windows.Forms.MessageBoxButtons.OK,
+                string message = exp.Message;
+                System.Windows.Forms.MessageBox.Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK,
                                      System.Windows.Forms.MessageBoxIcon.Error);
                 return false;
             }
