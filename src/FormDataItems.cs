@@ -75,32 +75,29 @@ namespace IxviRa
 			// must have a selected node with a parent when this form is built. An index matching
 			// none of these leaves the field unchanged (0 when the form is built).
 			if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Devices)
-			{  //simulation signal
+			{
 				m_iIsDataItemsType = (int)DataItemsType.DataItemsRoot;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.FolderClose)
-			{ //conversion
+			{
 				m_iIsDataItemsType = (int)DataItemsType.DataItems;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FoldersRoot)
 			{ 
-				//browsed items
 				m_iIsDataItemsType = (int)DataItemsType.Template1DataItemsRoot;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template1FolderClose)
-			{ //defined items
+			{
 				m_iIsDataItemsType = (int)DataItemsType.Template1DataItems;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FoldersRoot)
 			{
-				//Ralmerio Modbus
 				m_iIsDataItemsType = (int)DataItemsType.Template2DataItemsRoot;
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
 			}
 			else if (treeView.SelectedNode.Parent.ImageIndex == (int)ImgList_TreeView.Template2FolderClose)
 			{
-				//Ralmerio TCP Modbus
 				m_iIsDataItemsType = (int)DataItemsType.Template2DataItems;
 				labStartAddrOff.Visible = true;
 				numUDStartAddr.Minimum=0;
