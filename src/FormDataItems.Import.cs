@@ -570,41 +570,41 @@ namespace IxviRa
 
         private void cbxModule_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The 1000 offset maps the list index onto the cases. Indices 8 and 9 both show Data
-            // Register. With no selection the index is -1, giving 999, which shows Unknown.
-            switch ((cbxFatekRegister.SelectedIndex + 1000))
+            // Indices 8 and 9 both show Data Register. With no selection the index is -1, which
+            // shows Unknown.
+            switch (cbxFatekRegister.SelectedIndex)
             {
-                case 1000:
+                case 0:
                     txtSymbolName.Text = "Input Discrete";
                     break;
-                case 1001:
+                case 1:
                     txtSymbolName.Text = "Output Relay";
                     break;
-                case 1002:
+                case 2:
                     txtSymbolName.Text = "Internal Relay";
                     break;
-                case 1003:
+                case 3:
                     txtSymbolName.Text = "Step Relay";
                     break;
-                case 1004:
+                case 4:
                     txtSymbolName.Text = "Timer Discrete";
                     break;
-                case 1005:
+                case 5:
                     txtSymbolName.Text = "Counter Discrete";
                     break;
-                case 1006:
+                case 6:
                     txtSymbolName.Text = "Timer Register";
                     break;
-                case 1007:
+                case 7:
                     txtSymbolName.Text = "Counter Register";
                     break;
-                case 1008:
+                case 8:
                     txtSymbolName.Text = "Data Register";
                     break;
-                case 1009:
+                case 9:
                     txtSymbolName.Text = "Data Register";
                     break;
-                case 1010:
+                case 10:
                     txtSymbolName.Text = "File Register";
                     break;
                 default:
@@ -614,7 +614,7 @@ namespace IxviRa
             // Register indices 0 to 5 with type index below 2 step by 8, and the current address
             // is rounded down to a multiple of 8, so 13 becomes 8. A missing selection (-1) also
             // lands here.
-            if ((cbxFatekRegister.SelectedIndex + 1000) < 1006 && cbxFatekType.SelectedIndex < 2)
+            if (cbxFatekRegister.SelectedIndex < 6 && cbxFatekType.SelectedIndex < 2)
             {
                 numRegisterAddress.Increment = 8;
                 m_bIsRalmerioLimit8Bits = true;
@@ -654,7 +654,7 @@ namespace IxviRa
 
         private void numRegisterAddress_ValueChanged(object sender, EventArgs e)
         {
-            if ((cbxFatekRegister.SelectedIndex + 1000) < 1006 && cbxFatekType.SelectedIndex < 2)
+            if (cbxFatekRegister.SelectedIndex < 6 && cbxFatekType.SelectedIndex < 2)
             {
                 // Assigning Value inside its own ValueChanged raises the event again. By then the
                 // value is already a multiple of 8, so the second pass changes nothing and the
